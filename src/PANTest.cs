@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class PANTest : MonoBehaviour
+{
+	public UIPanel upListPanel;
+
+	void Start() 
+	{
+
+	}
+
+	void Update() 
+	{
+
+	}
+}
