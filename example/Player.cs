@@ -1,0 +1,157 @@
+// The start: does the engine's part that a scene file and a user would do. It loads the first scene,
+// runs frames (about 30 a second) and takes one command a line from standard input:
+//   click NAME | send CLASS METHOD [ARG] | type CLASS.FIELD TEXT | key KEYCODE | wait SECONDS | show | quit
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+
+public static class Player
+{
+	const float FrameTime = 1f / 30f;
+	static readonly BlockingCollection<string> commands = new BlockingCollection<string>();
+	static float waitUntil;
+
+	public static int Main(string[] args)
+	{
+		Start();
+		Thread reader = new Thread(() =>
+		{
+			string line;
+			while ((line = Console.In.ReadLine()) != null) commands.Add(line);
+			commands.CompleteAdding();
+		}) { IsBackground = true };
+		reader.Start();
+		Run();
+		return 0;
+	}
+
+	/// <summary>Loads the first scene, as the engine does when the program starts.</summary>
+	public static void Start()
+	{
+		Engine.LoadLevel("SCScreenSet");
+	}
+
+	// Frames until the input ends (or quit), taking the next command whenever no wait is running.
+	static void Run()
+	{
+		while (!Engine.QuitRequested)
+		{
+			if (Time.time >= waitUntil && commands.TryTake(out string command)) { if (!Execute(command)) break; }
+			else if (Time.time >= waitUntil && commands.IsCompleted) break;
+			Engine.Frame();
+			Thread.Sleep((int)(FrameTime * 1000));
+		}
+	}
+
+	/// <summary>Runs frames for the given seconds of game time.</summary>
+	public static void Wait(float seconds)
+	{
+		float end = Time.time + seconds;
+		while (Time.time < end && !Engine.QuitRequested) { Engine.Frame(); Thread.Sleep((int)(FrameTime * 1000)); }
+	}
+
+	/// <summary>One command of the player's input; false ends the player.</summary>
+	public static bool Execute(string line)
+	{
+		string[] part = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+		if (part.Length == 0) return true;
+		string rest = part.Length > 1 ? part[1] : "";
+		switch (part[0])
+		{
+			case "quit": return false;
+			case "wait": waitUntil = Time.time + float.Parse(rest, CultureInfo.InvariantCulture); break;
+			case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); break;
+			case "click": Click(rest); break;
+			case "send": Send(rest.Split(' ', 3)); break;
+			case "type": Type(rest); break;
+			case "show": Show(Console.Out); break;
+			default: Console.WriteLine("unknown command: " + part[0]); break;
+		}
+		return true;
+	}
+
+	// NGUI's click: a disabled button or collider takes none; OnClick reaches every script on the object.
+	static void Click(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		if (go == null) { Console.WriteLine("no object " + name); return; }
+		Collider collider = go.GetComponent<Collider>();
+		UIButtonColor button = go.GetComponent<UIButtonColor>();
+		UIImageButton image = go.GetComponent<UIImageButton>();
+		if ((collider != null && !collider.enabled) || (button != null && !button.isEnabled) || (image != null && !image.isEnabled))
+		{
+			Console.WriteLine(name + " is disabled");
+			return;
+		}
+		go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+	}
+
+	static MonoBehaviour Find(string className)
+	{
+		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
+			if (mb.GetType().Name == className) return mb;
+		Console.WriteLine("no " + className + " in the scene");
+		return null;
+	}
+
+	// The message a button wired in the editor would send to that component (with the button's object).
+	static void Send(string[] a)
+	{
+		if (a.Length < 2) { Console.WriteLine("send CLASS METHOD [ARG]"); return; }
+		MonoBehaviour target = Find(a[0]);
+		if (target == null) return;
+		foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+		{
+			if (m.Name != a[1]) continue;
+			ParameterInfo[] p = m.GetParameters();
+			if (p.Length > 1) continue;
+			object[] args = p.Length == 0 ? null : new[] { Argument(p[0].ParameterType, a.Length > 2 ? a[2] : null, target) };
+			object result = m.Invoke(target, args);
+			if (result is System.Collections.IEnumerator routine) target.StartCoroutine(routine);
+			return;
+		}
+		Console.WriteLine("no method " + a[1] + " on " + a[0]);
+	}
+
+	static object Argument(System.Type type, string text, MonoBehaviour target)
+	{
+		if (type == typeof(GameObject)) return text == null ? target.gameObject : GameObject.Find(text);
+		if (type == typeof(string)) return text;
+		if (type.IsEnum) return Enum.Parse(type, text, true);
+		return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+	}
+
+	static void Type(string rest)
+	{
+		string[] a = rest.Split(' ', 2);
+		string[] cf = a[0].Split('.');
+		MonoBehaviour target = cf.Length == 2 ? Find(cf[0]) : null;
+		if (target == null) return;
+		FieldInfo f = target.GetType().GetField(cf[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		UIInput input = f == null ? null : f.GetValue(target) as UIInput;
+		if (input == null) { Console.WriteLine("no input " + a[0]); return; }
+		input.value = a.Length > 1 ? a[1] : "";
+	}
+
+	/// <summary>The scene's name, then each visible label and input as path: text.</summary>
+	public static void Show(TextWriter output)
+	{
+		output.WriteLine("[" + Application.loadedLevelName + "]");
+		HashSet<UILabel> inputLabels = new HashSet<UILabel>();
+		foreach (UIInput input in UnityEngine.Object.FindObjectsOfType<UIInput>())
+			if (input.label != null) inputLabels.Add(input.label);
+		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
+		{
+			if (!mb.enabled) continue;
+			if (mb is UIInput input) output.WriteLine(Path(mb.transform) + " (input): " + input.value);
+			else if (mb is UILabel label && !inputLabels.Contains(label) && label.text.Length > 0 && label.alpha > 0f) output.WriteLine(Path(mb.transform) + ": " + label.text);
+		}
+	}
+
+	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
+}

@@ -1,0 +1,5 @@
+// Stands in for the UI kit's UISpriteData: one sprite's entry in an atlas.
+public class UISpriteData
+{
+	public string name;
+}
