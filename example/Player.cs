@@ -33,6 +33,8 @@ public static class Player
 	/// <summary>Loads the first scene, as the engine does when the program starts.</summary>
 	public static void Start()
 	{
+		Server.Servers.Start();
+		Engine.SceneBuilder = Scenes.Build;
 		Engine.LoadLevel("SCScreenSet");
 	}
 

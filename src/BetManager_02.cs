@@ -568,31 +568,31 @@ public class BetManager_02 : MonoBehaviour
     {
         if (idx == BTN_IDX_02.BTN_CALL || idx == BTN_IDX_02.BTN_ANYCALL)
         {
-            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.SND_BET3 : SOUNDIDX_02.SND_BET4);
+            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.BET_CALL_M : SOUNDIDX_02.BET_CALL_W);
         }
         else if (idx == BTN_IDX_02.BTN_CHECK || idx == BTN_IDX_02.BTN_CHECKFOLD)
         {
-            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.SND_BET5 : SOUNDIDX_02.SND_BET6);
+            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.BET_CHECK_M : SOUNDIDX_02.BET_CHECK_W);
         }
         else if (idx == BTN_IDX_02.BTN_RAISE || idx == BTN_IDX_02.BTN_RAISE_OK)
         {
-            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.SND_BET9 : SOUNDIDX_02.SND_BET10);
+            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.BET_RAISE_M : SOUNDIDX_02.BET_RAISE_W);
         }
         else if (idx == BTN_IDX_02.BTN_RAISE_12 || idx == BTN_IDX_02.BTN_RAISE_34)
         {
-            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.SND_BET9 : SOUNDIDX_02.SND_BET10);
+            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.BET_RAISE_M : SOUNDIDX_02.BET_RAISE_W);
         }
         else if (idx == BTN_IDX_02.BTN_RAISE_POT || idx == BTN_IDX_02.BTN_RAISE_X3 || idx == BTN_IDX_02.BTN_RAISE_X5)
         {
-            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.SND_BET9 : SOUNDIDX_02.SND_BET10);
+            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.BET_RAISE_M : SOUNDIDX_02.BET_RAISE_W);
         }
         else if (idx == BTN_IDX_02.BTN_RAISE_ALLIN)
         {
-            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.SND_ALLIN1 : SOUNDIDX_02.SND_ALLIN2);
+            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.BET_ALLIN_M : SOUNDIDX_02.BET_ALLIN_W);
         }
         else
         {
-            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.SND_BET7 : SOUNDIDX_02.SND_BET8);
+            Sound_02.Instance.play((sex == (int)PLAYERINFO.SEX.Male) ? SOUNDIDX_02.BET_FOLD_M : SOUNDIDX_02.BET_FOLD_W);
         }
     }
 

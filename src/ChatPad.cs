@@ -187,7 +187,7 @@ public class ChatPad : MonoBehaviour
 
         int nPad = arrPad[nCountPad]; //setPad
 
-        if (TypePad == Type_Pad.Type_Input)
+        if (TypePad == Type_Pad.Type_First)
         {
 
             lPadOnUser.Add(userinfo);

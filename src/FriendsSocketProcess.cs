@@ -91,31 +91,31 @@ public class FriendsSocketProcess : MonoBehaviour
 		for (i = 0; i < eventMaxLimited; i++)
 			ptFunc[i] = null;
 
-		SetPEHandler((int)IK.CONNECTED,				new ProtocolEventCall(_rec_Connected));
-		SetPEHandler((int)IK.CONNECTEDEND,			new ProtocolEventCall(_rec_ConnectEnd));
-		SetPEHandler((int)IK.REQERR,				new ProtocolEventCall(_rec_ReqError));
+		SetPEHandler((int)IK.R_INFO_CONNECTED,				new ProtocolEventCall(_rec_Connected));
+		SetPEHandler((int)IK.R_INFO_CONNECTEDEND,			new ProtocolEventCall(_rec_ConnectEnd));
+		SetPEHandler((int)IK.R_INFO_REQERR,				new ProtocolEventCall(_rec_ReqError));
 
-		SetPEHandler((int)IK.INFO_MSGLISTREQ,		new ProtocolEventCall(_rec_Info_MsgListReq));
-		SetPEHandler((int)IK.INFO_SENDMESSAGE,		new ProtocolEventCall(_rec_Info_SendMessage));
-		SetPEHandler((int)IK.INFO_DELMESSAGE,		new ProtocolEventCall(_rec_Info_DelMessage));
-		SetPEHandler((int)IK.INFO_USERINFOREQ,		new ProtocolEventCall(_rec_Info_UserInfoReq));
-		SetPEHandler((int)IK.INFO_FRIENDLISTREQ,	new ProtocolEventCall(_rec_Info_FriendListReq));
-		SetPEHandler((int)IK.INFO_FRIENDLISTADD,	new ProtocolEventCall(_rec_Info_FriendListAdd));
-		SetPEHandler((int)IK.INFO_BLOCKLISTREQ,		new ProtocolEventCall(_rec_Info_BlockListReq));
-		SetPEHandler((int)IK.INFO_BLOCKFRIEND,		new ProtocolEventCall(_rec_Info_BlockFriend));
+		SetPEHandler((int)IK.R_INFO_MSGLISTREQ,		new ProtocolEventCall(_rec_Info_MsgListReq));
+		SetPEHandler((int)IK.R_INFO_SENDMESSAGE,		new ProtocolEventCall(_rec_Info_SendMessage));
+		SetPEHandler((int)IK.R_INFO_DELMESSAGE,		new ProtocolEventCall(_rec_Info_DelMessage));
+		SetPEHandler((int)IK.R_INFO_USERINFOREQ,		new ProtocolEventCall(_rec_Info_UserInfoReq));
+		SetPEHandler((int)IK.R_INFO_FRIENDLISTREQ,	new ProtocolEventCall(_rec_Info_FriendListReq));
+		SetPEHandler((int)IK.R_INFO_FRIENDLISTADD,	new ProtocolEventCall(_rec_Info_FriendListAdd));
+		SetPEHandler((int)IK.R_INFO_BLOCKLISTREQ,		new ProtocolEventCall(_rec_Info_BlockListReq));
+		SetPEHandler((int)IK.R_INFO_BLOCKFRIEND,		new ProtocolEventCall(_rec_Info_BlockFriend));
 
-		SetPEHandler((int)IK.INFO_FINDFRIEND,		new ProtocolEventCall(_rec_Info_FindFriend));
-		SetPEHandler((int)IK.INFO_SENDUSERLIKE,		new ProtocolEventCall(_rec_Info_SendUserLike));
+		SetPEHandler((int)IK.R_INFO_FINDFRIEND,		new ProtocolEventCall(_rec_Info_FindFriend));
+		SetPEHandler((int)IK.R_INFO_SENDUSERLIKE,		new ProtocolEventCall(_rec_Info_SendUserLike));
 
-		SetPEHandler((int)IK.INFO_CHECKINCHANNEL,	new ProtocolEventCall(_rec_Info_CheckInChannel));
+		SetPEHandler((int)IK.R_INFO_CHECKINCHANNEL,	new ProtocolEventCall(_rec_Info_CheckInChannel));
 
-		SetPEHandler((int)IK.INFO_FBINVITEINFO,		new ProtocolEventCall(_rec_Info_FBInviteInfo));
+		SetPEHandler((int)IK.R_INFO_FBINVITEINFO,		new ProtocolEventCall(_rec_Info_FBInviteInfo));
 
-		SetPEHandler((int)IK.INFO_USERGOLDGIFTREQ,	new ProtocolEventCall(_rec_Info_UserGoldGiftReq));
+		SetPEHandler((int)IK.R_INFO_USERGOLDGIFTREQ,	new ProtocolEventCall(_rec_Info_UserGoldGiftReq));
 
-		SetPEHandler((int)IK.INFO_FBCASESHAREINFOREQ,	new ProtocolEventCall(_rec_Info_FBCaseShareInfoReq));
+		SetPEHandler((int)IK.R_INFO_FBCASESHAREINFOREQ,	new ProtocolEventCall(_rec_Info_FBCaseShareInfoReq));
 
-		SetPEHandler((int)IK.INFO_FBCASESHAREREWARD,	new ProtocolEventCall(_rec_Info_FBCaseShareReward));
+		SetPEHandler((int)IK.R_INFO_FBCASESHAREREWARD,	new ProtocolEventCall(_rec_Info_FBCaseShareReward));
 	}
 
 	private void Update()

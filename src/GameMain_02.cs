@@ -1245,7 +1245,7 @@ public class GameMain_02 : MonoBehaviour
             AvtDownloader.Instance.reqAvatar(false, pModPacket.stAFTER.stPHOTO.szPHOTO.Length > 0 ? true : false, false, pModPacket.stAFTER.stPHOTO.szPHOTO, null, players[idx].texProfile, 80f, 80f, false, false, pModPacket.stAFTER.nCONN);                         
         }
 
-        if (pModPacket.nNEXTSTATE == (int)USERSTATE_02._US_DISSCON)
+        if (pModPacket.nNEXTSTATE == (int)USERSTATE_02._US_DIS)
         {
 
 

@@ -1083,6 +1083,12 @@ public class GarnerelCoroutines : MonoBehaviour
 		}
 	}
 
+	// The same move with no end call (Player_02 calls it so).
+	public IEnumerator ObjGlobalMove<T>(GameObject go, float time, Vector3 startPos, Vector3 EndPos)
+	{
+		return ObjGlobalMove<T>(go, time, startPos, EndPos, default(T));
+	}
+
     // 오브젝트 전체좌표 값 변경 - 가속 X
 	public IEnumerator ObjGlobalMove<T>(GameObject go, float time, Vector3 startPos, Vector3 EndPos, T factorValue, string endMethod = null, GameObject target = null)
 	{
@@ -1391,6 +1397,12 @@ public class GarnerelCoroutines : MonoBehaviour
 				target.SendMessage(endMethod, factorValue);
 			}
 		}
+	}
+
+	// The same turn with no end call (Player_02 calls it so).
+	public IEnumerator RotateZChange(UISprite img, bool clockwise, float startRotate, float endRotate, float totalTime)
+	{
+		return RotateZChange<string>(img, clockwise, startRotate, endRotate, totalTime, null);
 	}
 
 	public IEnumerator RotateZChange<T>(UISprite img, bool clockwise, float startRotate, float endRotate, float totalTime, T factorValue, string endMethod = null, GameObject target = null)

@@ -66,13 +66,13 @@ public class NewsSocketProcess : MonoBehaviour
 			ptFunc[i] = null;
 		}
 		
-		SetPEHandler((int)IK.CONNECTED, _rec_Connected);
-		SetPEHandler((int)IK.CONNECTEDEND, _rec_ConnectEnd);
+		SetPEHandler((int)IK.R_INFO_CONNECTED, _rec_Connected);
+		SetPEHandler((int)IK.R_INFO_CONNECTEDEND, _rec_ConnectEnd);
 		
-		SetPEHandler((int)IK.PP_REQ_ERROR, _rec_ReqError);
+		SetPEHandler((int)IK.R_INFO_REQERR, _rec_ReqError);
 		
-		SetPEHandler((int)IK.PP_INFO_NEWSREQ, _rec_Info_NewsReq);
-		SetPEHandler((int)IK.PP_INFO_EVENTREQ, _rec_Info_EventReq);
+		SetPEHandler((int)IK.R_INFO_NEWSREQ, _rec_Info_NewsReq);
+		SetPEHandler((int)IK.R_INFO_EVENTREQ, _rec_Info_EventReq);
 	}
 
 	// Update is called once per frame

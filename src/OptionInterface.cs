@@ -199,7 +199,7 @@ public class OptionInterface : MonoBehaviour
 		ulPassword.text 	= LTEXTUI.get ((int)LTEXTUIIDX.COMMON_B_OK);
 		
 		ulSupportWeb.text 	= "http://support.games.example";
-		ulSupportTel.text 	= webServerSet.Instance.Get_Url((int)WEBURL.REQ_SUPPORT_PHONENUMBER);
+		ulSupportTel.text 	= webServerSet.Instance.Get_Url(WEBURL.REQ_SUPPORT_PHONENUMBER);
 		ulVibrationON.text 	= LTEXTUI.get ((int)LTEXTUIIDX.COMMON_T_ON);
 		ulVibrationOFF.text = LTEXTUI.get ((int)LTEXTUIIDX.COMMON_T_OFF);
 		ulInviteON.text 	= LTEXTUI.get ((int)LTEXTUIIDX.COMMON_T_ON);

@@ -55,7 +55,7 @@ public class OtherGamesItem : MonoBehaviour
 		if (appInfo != null)
 		{
 			// Only English has its own text; every other language shows infoVietnam.
-			if (gPTBuffer.curLanguage == LANGUAGE.LANGUAGE_ENGLISH)
+			if (gPTBuffer.curLanguage == LANGUAGE.ENGLISH)
 			{
 				ulAppInfo.text = appInfo.infoEnglish;
 			}

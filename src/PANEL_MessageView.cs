@@ -154,7 +154,7 @@ public class PANEL_MessageView : MonoBehaviour
 		friendType.nISFACEBOOK	= (int)FLAG.OFF ;
 		friendType.nISONGAME	= (int)FLAG.OFF ;
 		
-		FriendsSocketProcess.Instance.PP_BlockFriend(FriendEditType.SET, profile, friendType) ;
+		FriendsSocketProcess.Instance.PP_BlockFriend((int)FriendEditType.SET, profile, friendType, 0, 0, 0) ;
 	}
 	
 	public void OnAddFriend()

@@ -38,9 +38,9 @@ public class PANEL_Reconnection : MonoBehaviour
 		ulCancel.text = LTEXTUI.get(LTEXTUIIDX.COMMON_B_CANCEL);
 		ulMsg1.text = LTEXTMSG.get(LTEXTMSGIDX.RECONNECTION_NOTICE); //"접속이 끊겨 재접속 하였습니다.";
 
-		// The "Reconnect" title depends on the game language; every language except Korean gets
+		// The "Reconnect" title depends on the game language; every language except English gets
 		// the Indonesian text.
-		if (gPTBuffer.curLanguage == GameLanguage.GL_KR)
+		if (gPTBuffer.curLanguage == LANGUAGE.ENGLISH)
 			m_lbTitle.text = "Reconnect";
 		else
 			m_lbTitle.text = "Menyambung Kembali";

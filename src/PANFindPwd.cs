@@ -197,9 +197,9 @@ public class PANFindPwd : MonoBehaviour
         a                               = 0;
         for( a = 0; a < chkChar.Length; a++ )
         {
-            // For a char, GetHashCode gives its code: 97-122 a-z, 48-57 0-9, 65-90 A-Z, 64 '@', 46
+            // The character's code: 97-122 a-z, 48-57 0-9, 65-90 A-Z, 64 '@', 46
             // '.'. Any other character fails the check.
-            b                           = chkChar[a].GetHashCode();
+            b                           = (int)chkChar[a];
             
             if( (b >= 97) && (b <= 122) || ( b >= 48 ) && ( b <= 57 ) || ( b == 64 ) || ( b == 46 ) || (b >= 65 ) && ( b <= 90 ) )
             {

@@ -468,7 +468,7 @@ public class PANRegister : MonoBehaviour
 
 				for (int i = 0; i < aryValue.Length; i++) 
 				{
-					int ASCII = aryValue[i].GetHashCode();
+					int ASCII = (int)aryValue[i];
 					
 					if (!((ASCII >= 97 && ASCII <= 122) ||	// a-z
 				          	  (ASCII >= 48 && ASCII <= 57) ||	// 0-9
@@ -485,7 +485,7 @@ public class PANRegister : MonoBehaviour
 				
 				for (int i = 0; i < aryValue.Length; i++) 
 				{
-					int ASCII = aryValue[i].GetHashCode();
+					int ASCII = (int)aryValue[i];
 					
 					if (!((ASCII >= 97 && ASCII <= 122) || 	// a-z
 				          (ASCII >= 48 && ASCII <= 57) ||	// 0-9
@@ -503,7 +503,7 @@ public class PANRegister : MonoBehaviour
 				
 				for (int i = 0; i < aryValue.Length; i++) 
 				{
-					int ASCII = aryValue[i].GetHashCode();
+					int ASCII = (int)aryValue[i];
 					
 					if (!((ASCII >= 48 && ASCII <= 57))) 	// 0-9					          
 						return false;
@@ -519,7 +519,7 @@ public class PANRegister : MonoBehaviour
 				
 				for (int i = 0; i < aryValue.Length; i++) 
 				{
-					int ASCII = aryValue[i].GetHashCode();
+					int ASCII = (int)aryValue[i];
 					
 					if (!((ASCII >= 48 && ASCII <= 57))) 	// 0-9					          
 						return false;
@@ -538,7 +538,7 @@ public class PANRegister : MonoBehaviour
 				
 				for (int i = 0; i < aryValue.Length; i++) 
 				{
-					int ASCII = aryValue[i].GetHashCode();
+					int ASCII = (int)aryValue[i];
 					
 					//95 _ 95 _45 -64 @ 46 . 48-57 0-9 65~90 A-Z 97~122 a-z
 					if (((ASCII >= 97 && ASCII <= 122) || 	// a-z

@@ -523,11 +523,11 @@ public class PANEL_SetGiftGold : MonoBehaviour
 		// through to the regular money format.
 		if( money > 1000000000 )
 		{
-			szMoney = string.Format(( money/1000000000 ).ToString() +((int)gPTBuffer.curLanguage == (int) LANGUAGE_TYPE.LT_ENGLISH?" Billion":" Milyar"));
+			szMoney = string.Format(( money/1000000000 ).ToString() +((int)gPTBuffer.curLanguage == (int) LANGUAGE.ENGLISH?" Billion":" Milyar"));
 		}
 		else if( money > 1000000 )
 		{
-			szMoney = string.Format(( money/1000000 ).ToString() +((int)gPTBuffer.curLanguage == (int) LANGUAGE_TYPE.LT_ENGLISH?" Million":" Juta"));
+			szMoney = string.Format(( money/1000000 ).ToString() +((int)gPTBuffer.curLanguage == (int) LANGUAGE.ENGLISH?" Million":" Juta"));
 		}else
 		{
 			szMoney = gPTBuffer.GetMoneyString( money, true, true );

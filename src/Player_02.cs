@@ -172,7 +172,7 @@ public class Player_02 : MonoBehaviour {
 		m_sprRightCountBG.color = new Color(1f,1f,1f);
 
 		// Setting state btn in player setUp
-		if (gPTBuffer.curLanguage == eLANGUAGE.ENG) {
+		if (gPTBuffer.curLanguage == LANGUAGE.ENGLISH) {
 			m_btnInvite.spriteName = "PAD_INVITE_ENG";
 			btnSit.spriteName = "PAD_SEAT_ENG";
 		} else {
@@ -2853,7 +2853,7 @@ public class Player_02 : MonoBehaviour {
 
 	public void SetShuffleBtn( bool bEnable )
 	{
-		if(gPTBuffer.curLanguage == eLANGUAGE.ENG)
+		if(gPTBuffer.curLanguage == LANGUAGE.ENGLISH)
 		{
 			m_lbShuffle.fontSize = 25;
 			m_lbShuffle.text = "I want to shuffle";

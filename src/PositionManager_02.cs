@@ -334,7 +334,7 @@ public class PositionManager_02 : MonoBehaviour
                     else
                     {
                         // 현재 게임이 카드 오픈 단계 이상의 단계이면 다른 사람 카드도 오픈해준다.
-                        if (GameMain_02.Instance.gStep > GameMain_02.GameStep.CARD_OPEN)
+                        if (GameMain_02.Instance.gStep > GAME_STEP_02.GODORA)
                         {
                             CardManager_02.Instance.cardInfo[p.GetCardNum(i) - 1].CardSpriteOpen();
                         }

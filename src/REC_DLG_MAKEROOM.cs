@@ -48,7 +48,7 @@ public class REC_DLG_MAKEROOM : MonoBehaviour {
 
 	private string _szCurSelAnti 	= string.Empty;
 	private int 	_nCurSelRule	= 1;
-	private stMYINFO		_stInfo		= null;
+	private stMYINFO		_stInfo;
 	private stMAKEROOM		_pR_Info	= null;
 	private long			_nCurSelAnti	= 0;
     private float orgX, orgY, orgZ;
@@ -544,7 +544,7 @@ public class REC_DLG_MAKEROOM : MonoBehaviour {
 		char[] arr = pwd.ToCharArray();
 		for(int i=0; i<arr.Length; i++)
 		{
-			int key = arr[i].GetHashCode();
+			int key = (int)arr[i];
 			if(key < 48 || key > 57)
 			{
 				return false;

@@ -357,7 +357,7 @@ public class REC_DLG_MAKEROOM_DOMINO : MonoBehaviour
 		char[] array = pwd.ToCharArray();
 		for (int i = 0; i < array.Length; i++)
 		{
-			int hashCode = array[i].GetHashCode();
+			int hashCode = (int)array[i];
 			if (hashCode >= 48 && hashCode <= 57)
 			{
 				continue;

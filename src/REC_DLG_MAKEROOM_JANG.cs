@@ -179,7 +179,7 @@ public class REC_DLG_MAKEROOM_JANG : MonoBehaviour
         if (_stInfo.nPlatinum == 1)
         {
             int nIdx = 0;
-            nMaxAnte = _pR_Info.csANTE.get_Count(_stInfo.nChLevel, out nIdx);
+            nMaxAnte = _pR_Info.csANTE.get_Count(_stInfo.nChLevel, ref nIdx);
             // Stakes are added from the last index down to index 0, so the grid order follows
             // that.
             for (int b = nMaxAnte - 1; b >= 0; b--)
@@ -189,7 +189,7 @@ public class REC_DLG_MAKEROOM_JANG : MonoBehaviour
                 if (_input_EntryMoney(b, _stInfo.nChLevel) == true)
                 {
                     string szMoney = string.Empty;
-                    long lMoney = _pR_Info.csANTE.getAnte_char(b, out szMoney);
+                    long lMoney = _pR_Info.csANTE.getAnte_char(b, ref szMoney);
 
                     GameObject pItemOjObj = (GameObject)Instantiate(Resources.Load("Prefab/ITEM_ANTI"));
                     pItemOjObj.name = "ITEM_ANTI";
@@ -231,7 +231,7 @@ public class REC_DLG_MAKEROOM_JANG : MonoBehaviour
                 else
                 {
                     string szMoney = string.Empty;
-                    long lMoney = _pR_Info.csANTE.getAnte_char(b, out szMoney);
+                    long lMoney = _pR_Info.csANTE.getAnte_char(b, ref szMoney);
 
                     GameObject pItemOjObj = (GameObject)Instantiate(Resources.Load("Prefab/ITEM_ANTI"));
                     pItemOjObj.name = "ITEM_ANTI";
@@ -295,14 +295,14 @@ public class REC_DLG_MAKEROOM_JANG : MonoBehaviour
         else
         {
             int nIdx = 0;
-            nMaxAnte = _pR_Info.csANTE.get_Count(_stInfo.nChLevel, out nIdx);
+            nMaxAnte = _pR_Info.csANTE.get_Count(_stInfo.nChLevel, ref nIdx);
             for (int b = nMaxAnte - 1; b >= 0; b--)
             {
                 if (_input_EntryMoney(b, _stInfo.nChLevel) == true)
                 {
 
                     string szMoney = string.Empty;
-                    long lMoney = _pR_Info.csANTE.getAnte_char(b, out szMoney);
+                    long lMoney = _pR_Info.csANTE.getAnte_char(b, ref szMoney);
 
                     GameObject pItemOjObj = (GameObject)Instantiate(Resources.Load("Prefab/ITEM_ANTI"));
                     pItemOjObj.name = "ITEM_ANTI";
@@ -343,7 +343,7 @@ public class REC_DLG_MAKEROOM_JANG : MonoBehaviour
                 else
                 {
                     string szMoney = string.Empty;
-                    long lMoney = _pR_Info.csANTE.getAnte_char(b, out szMoney);
+                    long lMoney = _pR_Info.csANTE.getAnte_char(b, ref szMoney);
 
                     GameObject pItemOjObj = (GameObject)Instantiate(Resources.Load("Prefab/ITEM_ANTI"));
                     pItemOjObj.name = "ITEM_ANTI";
@@ -422,7 +422,7 @@ public class REC_DLG_MAKEROOM_JANG : MonoBehaviour
     private bool _input_EntryMoney(int nNo, int nChLevel)
     {
         long n64Ante = 0;
-        n64Ante = _pR_Info.csANTE.getAnte(nChLevel, nNo, out n64Ante);
+        n64Ante = _pR_Info.csANTE.getAnte(nChLevel, nNo, ref n64Ante);
 
         int nCount = _scAntiGrid.gameObject.transform.childCount;
         string szMoney = string.Empty;
@@ -433,8 +433,8 @@ public class REC_DLG_MAKEROOM_JANG : MonoBehaviour
             szMoney = item._szAntiMoney;
 
             long n64AnteSub = 0;
-            int nNoSub = _pR_Info.csANTE.check_Ante_char(_stInfo.nChLevel, out szMoney);
-            long n64AnteTmp = _pR_Info.csANTE.getAnte(_stInfo.nChLevel, nNoSub, out n64AnteSub);
+            int nNoSub = _pR_Info.csANTE.check_Ante_char(_stInfo.nChLevel, ref szMoney);
+            long n64AnteTmp = _pR_Info.csANTE.getAnte(_stInfo.nChLevel, nNoSub, ref n64AnteSub);
 
             if (n64AnteTmp == n64Ante)
             {
@@ -460,8 +460,8 @@ public class REC_DLG_MAKEROOM_JANG : MonoBehaviour
             szMoney = item._szAntiMoney;
 
             long n64AnteSub = 0;
-            int nNoSub = _pR_Info.csANTE.check_Ante_char(_stInfo.nChLevel, out szMoney);
-            long n64AnteTmp = _pR_Info.csANTE.getAnte(_stInfo.nChLevel, nNoSub, out n64AnteSub);
+            int nNoSub = _pR_Info.csANTE.check_Ante_char(_stInfo.nChLevel, ref szMoney);
+            long n64AnteTmp = _pR_Info.csANTE.getAnte(_stInfo.nChLevel, nNoSub, ref n64AnteSub);
 
             if (n64AnteTmp == nDefaulMoney)
             {

@@ -559,7 +559,7 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 		for (int i = 0; i < array.Length; i++)
 		{
 			char c = array[i];
-			int hashCode = c.GetHashCode();
+			int hashCode = (int)c;
 			if (hashCode < 48 || hashCode > 57)
 			{
 				return false;

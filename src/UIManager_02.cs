@@ -174,7 +174,7 @@ public class UIManager_02 : MonoBehaviour
     void SetUIText()
     {
         // Any language other than English falls back to Indonesian.
-        if (gPTBuffer.curLanguage == LANGUGUE.LANGUAGE_ENGLISH)
+        if (gPTBuffer.curLanguage == LANGUAGE.ENGLISH)
         {
             m_lbGoShop.text = "Insufficient gold. \nDo you want to move to shop?";
             m_lbOut.text = "Are you sure to leave the room?";

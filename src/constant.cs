@@ -61,7 +61,11 @@ public enum MSG_TYPE
     LOGIN,
     MAIN_HOME,
     SETBOX,
-    STORE
+    STORE,
+    // Friend-message types of stINFO_MESSAGE.nMSGTYPE: 1 asks to be friends (FriendsInfoMessageItem),
+    // 5 asks for a gift (PANEL_UserProfile.OnReqGift).
+    ADDREQ = 1,
+    GIFTREQ = 5
 }
 
 /// <summary>

@@ -332,9 +332,8 @@ public class gPTBuffer
 			}
 			for(int i = 0; i < chName.Length; ++i)
 			{
-				// A char's GetHashCode equals its code value here, so these compare character
-				// codes.
-				int ibyte = chName[i].GetHashCode();
+				// These compare character codes.
+				int ibyte = (int)chName[i];
 				if(!(( ibyte >= 'a' && ibyte <= 'z' ) || ( ibyte >= '0' && ibyte <= '9' ) || ( ibyte >= 'A' && ibyte <= 'Z' )))
 				{
 					return false;
@@ -348,7 +347,7 @@ public class gPTBuffer
 			}
 			for(int i = 0; i < chName.Length; ++i)
 			{
-				int ibyte = chName[i].GetHashCode();
+				int ibyte = (int)chName[i];
 				if(!(( ibyte >= 'a' && ibyte <= 'z' ) || ( ibyte >= '0' && ibyte <= '9' ) || ( ibyte >= 'A' && ibyte <= 'Z' )))
 				{
 					return false;
@@ -362,7 +361,7 @@ public class gPTBuffer
 			}
 			for(int i = 0; i < chName.Length; ++i)
 			{
-				int ibyte = chName[i].GetHashCode();
+				int ibyte = (int)chName[i];
 				// 48~57 => 0~9 
 				if(!(( ibyte >= 48 && ibyte <= 57 )))
 				{
@@ -379,7 +378,7 @@ public class gPTBuffer
 			int iPoint = 0;
 			for(int i = 0; i < chName.Length; ++i)
 			{
-				int ibyte = chName[i].GetHashCode();
+				int ibyte = (int)chName[i];
 				if(((ibyte >= 'a' && ibyte <= 'z') || (ibyte >= '0' && ibyte <= '9') || (ibyte == '@' || ibyte == '.' || (ibyte >= 'A' && ibyte <= 'Z'))))
 				{
 					if(ibyte == '@') 
@@ -645,7 +644,7 @@ public class gPTBuffer
 		}
 		do{
 			string nTmpNum = (nNumber % 10).ToString();
-			tmpChar[nPos++] = (char)nTmpNum.GetHashCode ();
+			tmpChar[nPos++] = nTmpNum[0];
 			nNumber /= 10;
 			if(nNumber != 0)
 			{

@@ -80,7 +80,7 @@ public class webJoin : MonoBehaviour {
             if (token.Length > 2)
             {
                 string szMsg = token[1].Trim();
-                int nCode = szMsg[0].GetHashCode();
+                int nCode = (int)szMsg[0];
                 if (nCode >= 0x30 && nCode <= 0x39)
                 {
                     JoinResult = int.Parse(szMsg);

@@ -127,7 +127,7 @@ public class webServerSet : MonoBehaviour {
 			
 			int nCode = 100;
 			if (token.Length != 0)
-				nCode = token[0].GetHashCode();
+				nCode = token[0][0];
 			
 			if (nCode >= 0x30 && nCode <= 0x39)
 			{

@@ -126,6 +126,12 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in created) Added(mb);
 		}
 
+		internal static void Created(GameObject go)
+		{
+			if (makingAsset) go.isAsset = true;
+			else objects.Add(go);
+		}
+
 		internal static void Added(MonoBehaviour mb)
 		{
 			if (deferredAwake != null) { deferredAwake.Add(mb); return; }
@@ -323,6 +329,64 @@ namespace UnityEngine
 					else if (v is IList list && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
 						f.SetValue(c, Activator.CreateInstance(f.FieldType, list));
 				}
+		}
+
+		// ---- scene wiring ----------------------------------------------------------------------
+
+		/// <summary>
+		/// What a scene file holds for a script: each public or [SerializeField] field of a GameObject or
+		/// Component type that is still null gets the scene's object of that type when the scene has one
+		/// (scene), else a new child named after the field holding that component; an array gets the
+		/// length that length(field) names, each element such a child (field name and index).
+		/// </summary>
+		public static void Wire(Component c, Func<FieldInfo, int> length, Func<Type, Component> scene, int depth = 0)
+		{
+			if (depth > 3) return;
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.IsInitOnly || f.IsNotSerialized || f.GetValue(c) != null) continue;
+					Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+					if (!(type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract))) continue;
+					if (!f.FieldType.IsArray)
+					{
+						Component existing = type == typeof(GameObject) ? null : scene(type);
+						f.SetValue(c, existing != null ? existing : Child(c, f.Name, type, length, scene, depth));
+						continue;
+					}
+					Array a = Array.CreateInstance(type, length(f));
+					for (int i = 0; i < a.Length; i++) a.SetValue(Child(c, f.Name + i, type, length, scene, depth), i);
+					f.SetValue(c, a);
+				}
+		}
+
+		static bool makingAsset;
+
+		/// <summary>
+		/// A prefab asset: an object that is not in the scene and runs nothing; Instantiate makes live
+		/// copies of it. Its scripts are wired as a scene's are.
+		/// </summary>
+		public static GameObject Prefab(string name, Func<FieldInfo, int> length, Func<Type, Component> scene, params Type[] components)
+		{
+			makingAsset = true;
+			try
+			{
+				GameObject go = new GameObject(name);
+				foreach (Type type in components) Wire(go.AddComponent(type), length, scene);
+				return go;
+			}
+			finally { makingAsset = false; }
+		}
+
+		static object Child(Component parent, string name, Type type, Func<FieldInfo, int> length, Func<Type, Component> scene, int depth)
+		{
+			GameObject go = new GameObject(name);
+			go.transform.parent = parent.transform;
+			if (type == typeof(GameObject)) return go;
+			if (type == typeof(Transform)) return go.transform;
+			Component c = go.AddComponent(type);
+			Wire(c, length, scene, depth + 1);
+			return c;
 		}
 
 		// ---- levels ----------------------------------------------------------------------------

@@ -55,6 +55,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true;
 		internal bool keepOnLoad;
+		internal bool isAsset;
 		public Transform transform { get; private set; }
 
 		public GameObject() : this("New Game Object") { }
@@ -63,13 +64,14 @@ namespace UnityEngine
 			this.name = name;
 			transform = new Transform();
 			Attach(transform);
-			Engine.objects.Add(this);
+			Engine.Created(this);
 		}
 
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
+		// The animation clips are art that is not here: an object whose animation is asked for has one.
+		public Animation animation { get { return GetComponent<Animation>() ?? AddComponent<Animation>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public void SetActive(bool value)
@@ -92,7 +94,7 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(type);
 			Attach(c);
-			if (c is MonoBehaviour mb) Engine.Added(mb);
+			if (c is MonoBehaviour mb && !isAsset) Engine.Added(mb);
 			return c;
 		}
 
