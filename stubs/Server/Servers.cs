@@ -16,6 +16,8 @@ namespace Server
 		public static int GamePort = Port("GAME_SERVER_PORT", 18482);
 
 		public static WebServer Web;
+		public static InfoServer Info;
+		public static GameServer Game;
 
 		static int Port(string setting, int fallback)
 		{
@@ -26,7 +28,10 @@ namespace Server
 		/// <summary>Starts the stand-ins that are not already listening, and points http_proxy at the web one.</summary>
 		public static void Start()
 		{
-			if (!Listening(WebPort)) Web = new WebServer(WebPort);
+			// A port of 0 takes any free one (tests); the address given out is the one taken.
+			if (Web == null && (WebPort == 0 || !Listening(WebPort))) WebPort = (Web = new WebServer(WebPort)).Port;
+			if (Info == null && (InfoPort == 0 || !Listening(InfoPort))) InfoPort = (Info = new InfoServer(InfoPort)).Port;
+			if (Game == null && (GamePort == 0 || !Listening(GamePort))) GamePort = (Game = new GameServer(GamePort)).Port;
 			Environment.SetEnvironmentVariable("http_proxy", "http://" + Host + ":" + WebPort);
 		}
 
