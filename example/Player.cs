@@ -18,6 +18,8 @@ public static class Player
 
 	public static int Main(string[] args)
 	{
+		for (int i = 0; i + 1 < args.Length; i++)
+			if (args[i] == "--gamecode") gPTBuffer.GAMECODE = int.Parse(args[i + 1]);
 		Start();
 		Thread reader = new Thread(() =>
 		{
@@ -81,7 +83,7 @@ public static class Player
 	static void Click(string name)
 	{
 		GameObject go = GameObject.Find(name);
-		if (go == null) { Console.WriteLine("no object " + name); return; }
+		if (go == null || !Visible(go.transform)) { Console.WriteLine("no object " + name); return; }
 		Collider collider = go.GetComponent<Collider>();
 		UIButtonColor button = go.GetComponent<UIButtonColor>();
 		UIImageButton image = go.GetComponent<UIImageButton>();
@@ -107,7 +109,8 @@ public static class Player
 		if (a.Length < 2) { Console.WriteLine("send CLASS METHOD [ARG]"); return; }
 		MonoBehaviour target = Find(a[0]);
 		if (target == null) return;
-		foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+		for (System.Type t = target.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+		foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 		{
 			if (m.Name != a[1]) continue;
 			ParameterInfo[] p = m.GetParameters();
@@ -149,10 +152,21 @@ public static class Player
 			if (input.label != null) inputLabels.Add(input.label);
 		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
 		{
-			if (!mb.enabled) continue;
+			if (!mb.enabled || !Visible(mb.transform)) continue;
 			if (mb is UIInput input) output.WriteLine(Path(mb.transform) + " (input): " + input.value);
 			else if (mb is UILabel label && !inputLabels.Contains(label) && label.text.Length > 0 && label.alpha > 0f) output.WriteLine(Path(mb.transform) + ": " + label.text);
 		}
+	}
+
+	// NGUI hides a dialog by moving its panel behind the screen (a negative depth).
+	static bool Visible(Transform t)
+	{
+		for (; t != null; t = t.parent)
+		{
+			UIPanel panel = t.GetComponent<UIPanel>();
+			if (panel != null && panel.depth < 0) return false;
+		}
+		return true;
 	}
 
 	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }

@@ -282,13 +282,13 @@ public class GameMain_02 : MonoBehaviour
 
     /// <summary>
     /// Splits a long into the server's HI/LO form. Example: 1,234,567,890 gives HI=12,
-    /// LO=34,567,890. For negative input HI stays 0 and LO carries the negative remainder.
+    /// LO=34,567,890. A negative amount gives a negative HI and LO.
     /// </summary>
     public stINT64 HiLoMoneyConverter(long Money)
     {
         stINT64 retValue = new stINT64();
         retValue.nHI = 0;
-        if (Money >= 100000000)
+        if (Money >= 100000000 || Money <= -100000000)
         {
             // The cast to int holds for values below about 2.1e17.
             retValue.nHI = (int)(Money / 100000000);

@@ -1,11 +1,6 @@
-using System;
-using System.IO;
-
 /// <summary>
-/// The UI texts, one per LTEXTUIIDX, in the current language (gPTBuffer.curLanguage). They are
-/// read from Resources/LTEXTUI_&lt;LANGUAGE&gt;.txt beside the program, one line per index:
-/// NAME, a tab, the text. The table is read at the first get; Reset drops it, so that the next get
-/// reads the table of the language chosen since.
+/// The UI texts, one per LTEXTUIIDX, in the current language (TextTable). Reset drops the table, so
+/// that the next get reads the table of the language chosen since.
 /// </summary>
 public static class LTEXTUI
 {
@@ -18,24 +13,12 @@ public static class LTEXTUI
 
 	public static string get(int idx)
 	{
-		if (texts == null) texts = Load();
+		if (texts == null) texts = TextTable.Load<LTEXTUIIDX>("LTEXTUI");
 		return texts[idx];
 	}
 
 	public static void Reset()
 	{
 		texts = null;
-	}
-
-	static string[] Load()
-	{
-		string[] table = new string[(int)LTEXTUIIDX.T_MAX];
-		string path = Path.Combine(AppContext.BaseDirectory, "Resources", "LTEXTUI_" + gPTBuffer.curLanguage + ".txt");
-		foreach (string line in File.ReadAllLines(path))
-		{
-			int tab = line.IndexOf('\t');
-			table[(int)Enum.Parse<LTEXTUIIDX>(line.Substring(0, tab))] = line.Substring(tab + 1);
-		}
-		return table;
 	}
 }

@@ -46,7 +46,18 @@ public class MainHomeMenu : MonoBehaviour
 		{
 			PANExit.Instance.EnableWindow(true, OUT_TYPE.QUIT);
 		}
+
+		// The safe's check (OnSafe): a safe that opens with no password has none set yet.
+		if (bSafeCheck && webLoginBox.Instance.isDone())
+		{
+			bSafeCheck = false;
+			webLoginBox.Instance.Reset();
+			MainHomeSocketProcess.Instance.bSafeNeedsPassword = (webLoginBox.Instance.GetResultCode() == 1);
+			MainHomeSocketProcess.Instance.PP_SafeBoxInfoReq();
+		}
 	}
+
+	private bool bSafeCheck;
 
 	void SetUIText()
 	{
@@ -143,9 +154,13 @@ public class MainHomeMenu : MonoBehaviour
 	}
 
 	#region ## Screens
+	/// <summary>
+	/// The my-info screen shows my page, so it is asked for first; the screen opens when it has
+	/// come.
+	/// </summary>
 	void OnMyInfo()
 	{
-		MainHomeSocketProcess.Instance.ChangeScene(gPTBuffer.SceneMyInfo);
+		MainHomeSocketProcess.Instance.PP_MyPageReq();
 	}
 
 	void OnFriends()
@@ -180,11 +195,18 @@ public class MainHomeMenu : MonoBehaviour
 
 	/// <summary>
 	/// The safe screen shows the safe's state, so it is asked for first; the screen opens when it
-	/// has come.
+	/// has come. A safe that still opens with an empty password has none yet: its password is set
+	/// first (PANEL_SETBOXPASS), and that dialog's OK opens the safe.
 	/// </summary>
 	void OnSafe()
 	{
-		MainHomeSocketProcess.Instance.PP_SafeBoxInfoReq();
+		if (bSafeCheck)
+			return;
+
+		bSafeCheck = true;
+		PANLoading.Instance.EnableShow(LOADING_TYPE.ONLY_CIRCLE, true);
+		webLoginBox.Instance.Reset();
+		webLoginBox.Instance.ReqLoginBox(string.Empty);
 	}
 
 	void OnLogout()

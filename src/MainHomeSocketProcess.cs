@@ -131,6 +131,7 @@ public class MainHomeSocketProcess : MonoBehaviour
 		SetPEHandler((int)IK.R_INFO_FBINVITEINFO,		new ProtocolEventCall(_rec_Info_FBInviteInfo));
 
 		SetPEHandler((int)IK.R_INFO_SAFEBOXINFOREQ,		new ProtocolEventCall(_rec_Info_SafeBoxInfoReq));
+		SetPEHandler((int)IK.R_INFO_MYPAGEREQ,			new ProtocolEventCall(_rec_Info_MyPageReq));
 	}
 
 	private void Update()
@@ -1365,7 +1366,77 @@ public class MainHomeSocketProcess : MonoBehaviour
 		gPTBuffer.stSafeInfo = new R_INFO_SAFEBOXINFOREQ(m_bytebuffer);
 		Debug.Log("R_INFO_SAFEBOXINFOREQ ...");
 
+		// A safe without a password gets one first (PANEL_SETBOXPASS; its OK opens the safe).
+		if (bSafeNeedsPassword)
+		{
+			bSafeNeedsPassword = false;
+			PANLoading.Instance.EnableWindow(false);
+			PANEL_SETBOXPASS.Instance.EnableWindow(true);
+			return;
+		}
+
 		ChangeScene(gPTBuffer.SceneSafe);
+	}
+
+	/// <summary>
+	/// True while the safe's state is asked for a safe that has no password yet.
+	/// </summary>
+	public bool bSafeNeedsPassword;
+
+	//////////////////////////////////////////////////////////////////////////////////////
+	//////////////////////////////////////////////////////////////////////////////////////
+	/// <summary>
+	///  PP_MyPageReq: my page, which the my-info screen shows; the screen opens when the session
+	///  ends.
+	/// </summary>
+	public void PP_MyPageReq()
+	{
+		if (isReadyConnection())
+		{
+			connectedForMyPageReq(false);
+		}
+		else
+		{
+			OnConnectedEvent += connectedForMyPageReq;
+			OnQA_MyPageReq(QA_ACK.YES);
+		}
+	}
+
+	private void OnQA_MyPageReq(QA_ACK ack)
+	{
+		if (ack != QA_ACK.YES)
+		{
+			OnConnectedEvent -= connectedForMyPageReq;
+			return;
+		}
+
+		if (ReadyConnection() == false)
+		{
+			PANEL_NetReconnector.Instance.MessageYesNo(LTEXTMSG.get(LTEXTMSGIDX.T_FAILED_SVR_RECONNECT), OnQA_MyPageReq);
+		}
+	}
+
+	private void connectedForMyPageReq(bool bRealeaseEvent)
+	{
+		Debug.Log("MainHomeSocketProcess:connectedForMyPageReq, call event ...");
+		if (bRealeaseEvent) OnConnectedEvent -= connectedForMyPageReq;
+
+		S_INFO_MYPAGEREQ sendPacket = new S_INFO_MYPAGEREQ();
+		sendPacket.szID = gPTBuffer.szLoginID;
+		sendPacket.szSID = gPTBuffer.szLoginPW;
+		sendPacket.nLANG = (int)gPTBuffer.curLanguage;
+		sendPacket.szGAMECODE = gPTBuffer.GetGameCode();
+		sendPacket.send();
+
+		Debug.Log("Send S_INFO_MYPAGEREQ ...");
+	}
+
+	private void _rec_Info_MyPageReq()
+	{
+		MyInfoInterface.MYINFO = new R_INFO_MYPAGEREQ(m_bytebuffer);
+		Debug.Log("R_INFO_MYPAGEREQ ...");
+
+		ChangeScene(gPTBuffer.SceneMyInfo);
 	}
 
 	void OnApplicationPause(bool bPause)

@@ -15,10 +15,12 @@ namespace Server
 		{
 			AddLobbyHandlers();
 			AddTableHandlers();
+			AddOperatorHandlers();
 		}
 
 		partial void AddLobbyHandlers();
 		partial void AddTableHandlers();
+		partial void AddOperatorHandlers();
 
 		protected override void OnConnect(Session s) { s.Send(1001); }
 

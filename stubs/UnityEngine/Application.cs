@@ -39,7 +39,7 @@ namespace UnityEngine
 		public static void OpenURL(string url)
 		{
 			Console.WriteLine("OpenURL: " + url);
-			try { WWW.client.GetAsync(url).ContinueWith(t => { if (t.IsFaulted) Debug.Log(t.Exception.InnerException.Message); }); }
+			try { WWW.Client().GetAsync(url).ContinueWith(t => { if (t.IsFaulted) Debug.Log(t.Exception.InnerException.Message); }); }
 			catch (Exception e) { Debug.Log(e.Message); }
 		}
 	}

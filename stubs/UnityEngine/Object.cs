@@ -9,7 +9,9 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string m_name;
+		/// <summary>A component's name is its game object's.</summary>
+		public virtual string name { get { return m_name; } set { m_name = value; } }
 		internal bool destroyed;
 		internal object Copy() { return MemberwiseClone(); }
 
@@ -85,7 +87,6 @@ namespace UnityEngine
 		internal void Attach(Component c)
 		{
 			c.gameObject = this;
-			c.name = name;
 			components.Add(c);
 		}
 
@@ -163,6 +164,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag;
 		public Animation animation { get { return gameObject.animation; } }

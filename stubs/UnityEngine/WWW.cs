@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's WWW and WWWForm (namespace UnityEngine): real HTTP through
-// HttpClient (which takes the proxy that http_proxy names), and file:// reads. A coroutine that yields
+// HttpClient, by way of the proxy that http_proxy names, and file:// reads. A coroutine that yields
 // a WWW resumes when it is done.
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,26 @@ namespace UnityEngine
 {
 	public class WWW
 	{
-		internal static readonly HttpClient client = new HttpClient();
+		static HttpClient client;
+		static string clientProxy;
+
+		// The client for the proxy that http_proxy names now (none when it is not set); addresses on
+		// this machine are asked directly.
+		internal static HttpClient Client()
+		{
+			string proxy = Environment.GetEnvironmentVariable("http_proxy");
+			lock (typeof(WWW))
+			{
+				if (client == null || proxy != clientProxy)
+				{
+					HttpClientHandler handler = new HttpClientHandler { UseProxy = !string.IsNullOrEmpty(proxy) };
+					if (handler.UseProxy) handler.Proxy = new System.Net.WebProxy(proxy, true);
+					client = new HttpClient(handler);
+					clientProxy = proxy;
+				}
+				return client;
+			}
+		}
 		readonly Task task;
 		byte[] m_bytes = new byte[0];
 		string m_error;
@@ -35,7 +54,7 @@ namespace UnityEngine
 			try
 			{
 				if (url.StartsWith("file://")) { m_bytes = File.ReadAllBytes(url.Substring(7)); return; }
-				HttpResponseMessage reply = form == null ? await client.GetAsync(url) : await client.PostAsync(url, form.Content());
+				HttpResponseMessage reply = form == null ? await Client().GetAsync(url) : await Client().PostAsync(url, form.Content());
 				m_bytes = await reply.Content.ReadAsByteArrayAsync();
 				if (!reply.IsSuccessStatusCode) m_error = (int)reply.StatusCode + " " + reply.ReasonPhrase;
 			}
