@@ -1,6 +1,8 @@
 // The start: does the engine's part that a scene file and a user would do. It loads the first scene,
 // runs frames (about 30 a second) and takes one command a line from standard input:
 //   click NAME | send CLASS METHOD [ARG] | type CLASS.FIELD TEXT | key KEYCODE | wait SECONDS | show | quit
+// (click takes a name or a path a/b/c; a/b#2 is the second child named b)
+// (type clears the input, then types the text a character at a time)
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -82,7 +84,7 @@ public static class Player
 	// NGUI's click: a disabled button or collider takes none; OnClick reaches every script on the object.
 	static void Click(string name)
 	{
-		GameObject go = GameObject.Find(name);
+		GameObject go = Resolve(name);
 		if (go == null || !Visible(go.transform)) { Console.WriteLine("no object " + name); return; }
 		Collider collider = go.GetComponent<Collider>();
 		UIButtonColor button = go.GetComponent<UIButtonColor>();
@@ -95,10 +97,25 @@ public static class Player
 		go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 	}
 
+	// The scene's script of that class; an editor-wired button reaches it on a hidden object too.
+	// An object by name or path a/b/c; NAME#N is the N-th (from 1) of the children of that name.
+	static GameObject Resolve(string path)
+	{
+		if (path.IndexOf('#') < 0) return GameObject.Find(path);
+		int slash = path.LastIndexOf('/');
+		string[] last = path.Substring(slash + 1).Split('#');
+		GameObject parent = slash < 0 ? null : GameObject.Find(path.Substring(0, slash));
+		if (parent == null || !int.TryParse(last[1], out int n)) return null;
+		foreach (Transform child in parent.transform)
+			if (child.name == last[0] && child.gameObject.activeInHierarchy && --n == 0) return child.gameObject;
+		return null;
+	}
+
 	static MonoBehaviour Find(string className)
 	{
-		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
-			if (mb.GetType().Name == className) return mb;
+		foreach (bool hidden in new[] { false, true })
+			foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>(hidden))
+				if (mb.GetType().Name == className) return mb;
 		Console.WriteLine("no " + className + " in the scene");
 		return null;
 	}
@@ -140,7 +157,8 @@ public static class Player
 		FieldInfo f = target.GetType().GetField(cf[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		UIInput input = f == null ? null : f.GetValue(target) as UIInput;
 		if (input == null) { Console.WriteLine("no input " + a[0]); return; }
-		input.value = a.Length > 1 ? a[1] : "";
+		input.value = "";
+		input.Type(a.Length > 1 ? a[1] : "");
 	}
 
 	/// <summary>The scene's name, then each visible label and input as path: text.</summary>

@@ -182,6 +182,20 @@ public static class Scenes
 		{ "UIManager_02.spr_ChatBox", "ChatButton/spr_ChatBox" },
 		{ "UIManager_02.spr_FullScrBox", "FullScrButton/spr_FullScrBox" },	// its parent is hidden outside the web player
 		{ "UIManager_02.spr_MacroBoxs", "MacroButton{0}/spr_MacroBoxs{0}" },
+		// The captcha's parts sit on its panel, which hides them all.
+		{ "PANLogin.m_pCapcha", "Capcha" }, { "PANLogin.m_lbCapchaTitle", "Capcha/m_lbCapchaTitle" },
+		{ "PANLogin.m_lbCapchaOK", "Capcha/m_lbCapchaOK" }, { "PANLogin.m_lbCapchaCancle", "Capcha/m_lbCapchaCancle" },
+		{ "PANLogin.m_lbCapchaDefault", "Capcha/m_lbCapchaDefault" }, { "PANLogin.m_lbCapcha", "Capcha/m_lbCapcha{0}" },
+		{ "PANLogin.m_lbErrMsg", "Capcha/m_lbErrMsg" }, { "PANLogin.m_lbFailMsg", "Capcha/m_lbFailMsg" },
+		{ "PANLogin.m_sprCapchaScreen", "Capcha/m_sprCapchaScreen" }, { "PANLogin.m_inputCapcha", "Capcha/m_inputCapcha" },
+		{ "PANRegister._pCapcha", "Capcha" }, { "PANRegister.ulCapchaTitle", "Capcha/ulCapchaTitle" },
+		{ "PANRegister.lbCaptcha", "Capcha/lbCaptcha{0}" }, { "PANRegister.inputCapcha", "Capcha/inputCapcha" },
+		{ "PANRegister.lbCapchaDefult", "Capcha/lbCapchaDefult" }, { "PANRegister.sprWScreenCapcha", "Capcha/sprWScreenCapcha" },
+		{ "PANRegister.ulbCapchaOk", "Capcha/ulbCapchaOk" }, { "PANRegister.ulbCapchaCancel", "Capcha/ulbCapchaCancel" },
+		{ "MainHomeMenu.ulGiftBoxCount", "objGiftBoxCount/ulGiftBoxCount" }, { "MainHomeMenu.objGiftBoxCount", "objGiftBoxCount" },
+		// A table pad is its own panel: hiding it hides its labels.
+		{ "ByInPad_02.p_ByInPad", "" }, { "RaisePadManager_02.p_RaisePad", "" }, { "Panel_Jokbo.p_Jokbo", "" },
+		{ "PANEL_INVITE.p_Invite", "" },
 	};
 
 	/// <summary>"Class.field" -> components that the code reads from that field's object (each element's, for an array).</summary>
@@ -259,6 +273,26 @@ public static class Scenes
 		{ "Card_02", c => { Card_02 card = (Card_02)c; card._twPos.enabled = false; card._twRotate.enabled = false; } },
 		// The gift dialog of this version uses its preset buttons (mode 1), not the number rollers.
 		{ "PANEL_SetGiftGold", c => ((PANEL_SetGiftGold)c).nUIMode = 1 },
+		// The safe's confirm pop-ups are the deposit and withdrawal panels; its chips carry amounts.
+		{ "P_GOLDBOX", c =>
+			{
+				P_GOLDBOX box = (P_GOLDBOX)c;
+				box.P_InGoldBoxMsg = UnityEngine.Object.FindObjectsOfType<P_INGOLDBOXMSG>()[0].GetComponent<UIPanel>();
+				box.P_OutGoldBoxMsg = UnityEngine.Object.FindObjectsOfType<P_OUTGOLDBOXMSG>()[0].GetComponent<UIPanel>();
+				long[] chips = { 10000, 50000, 100000, 500000, 1000000, 5000000 };
+				for (int i = 0; i < box.CMoney.Length; i++) box.CMoney[i].SetMoney(chips[i]);
+			} },
+		// In the safe, the password dialogs are the box password's.
+		{ "PANChangePW", c => ((PANChangePW)c).bSafe = Application.loadedLevelName == "SCSafe" },
+		{ "PANFindPwd", c => ((PANFindPwd)c).BSafe = Application.loadedLevelName == "SCSafe" },
+		// The login captcha starts hidden; the remember-login box tells the login screen when it turns.
+		{ "PANLogin", c =>
+			{
+				PANLogin login = (PANLogin)c;
+				login.m_pCapcha.depth = -100;
+				login.toggleCheckLogin.eventReceiver = login.gameObject;
+				login.toggleCheckLogin.functionName = "CheckLogin";
+			} },
 		// Tab goes round the register dialog's own inputs.
 		{ "PANRegister", c =>
 			{

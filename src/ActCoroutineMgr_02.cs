@@ -60,7 +60,7 @@ public class ActCoroutineMgr_02 : MonoBehaviour
 	{
 		// ForEach stops after the first removal, so AllDelObj recurses until the list is empty;
 		// one frame per item is not needed because DestroyObject defers destruction.
-		objList.ForEach((value) => 
+		new List<GameObject>(objList).ForEach((value) => 
 		{				
 			if(value != null)
 				DestroyObject(value);

@@ -115,6 +115,8 @@ public class GameLobbySocketProcess : MonoBehaviour
 		SetPEHandler((int)PK.R_LOBBYUSERINFOREQUESTERROR, new ProtocolEventCall(_rec_UserInfoError));
 		SetPEHandler((int)PK.R_REQ_SENDLIKE,			new ProtocolEventCall(_rec_SendLike));
 		SetPEHandler((int)PK.R_REQ_SENDMESSAGE,			new ProtocolEventCall(_rec_SendMessage));
+		SetPEHandler((int)PK.R_REQ_USERGOLDGIFT,		new ProtocolEventCall(_rec_UserGoldGift));
+		SetPEHandler((int)PK.R_ONEUSERDISCONNECT,		new ProtocolEventCall(_rec_UserDisconnect));
 
 		SetPEHandler((int)PK.R_ONEUSERMESSAGESEND,		new ProtocolEventCall(_rec_UserMessage));
 		SetPEHandler((int)PK.R_PUSHMESSAGESEND,			new ProtocolEventCall(_rec_PushMessageSend));
@@ -424,7 +426,8 @@ public class GameLobbySocketProcess : MonoBehaviour
 
 	/// <summary>
 	/// Opens the make-room dialog of this build's game: each game family has its own, the others
-	/// (this game, 34, among them) use the common one.
+	/// (this game, 34, among them) use the common one. The window opens before its stakes are
+	/// listed: the list looks its rows up among the active objects.
 	/// </summary>
 	public void OnMakeRoom()
 	{
@@ -435,29 +438,29 @@ public class GameLobbySocketProcess : MonoBehaviour
 		{
 		case 15:	// 5/7 카드
 			REC_DLG_MAKEROOM_XITO.Instance.set_Info(gPTBuffer.stMyInfo, ref stMakeRoom);
-			REC_DLG_MAKEROOM_XITO.Instance.Show();
 			REC_DLG_MAKEROOM_XITO.Instance.EnableWindow(true);
+			REC_DLG_MAKEROOM_XITO.Instance.Show();
 			break;
 		case 1:		// 포츔
 			REC_DLG_MAKEROOM_PHOM.Instance.set_Info(gPTBuffer.stMyInfo, ref stMakeRoom);
-			REC_DLG_MAKEROOM_PHOM.Instance.Show();
 			REC_DLG_MAKEROOM_PHOM.Instance.EnableWindow(true);
+			REC_DLG_MAKEROOM_PHOM.Instance.Show();
 			break;
 		case 6:		// 체스
 		case 14:	// 장기
 			REC_DLG_MAKEROOM_JANG.Instance.set_Info(gPTBuffer.stMyInfo, ref stMakeRoom);
-			REC_DLG_MAKEROOM_JANG.Instance.Show();
 			REC_DLG_MAKEROOM_JANG.Instance.EnableWindow(true);
+			REC_DLG_MAKEROOM_JANG.Instance.Show();
 			break;
 		case 32:	// 도미노
 			REC_DLG_MAKEROOM_DOMINO.Instance.set_Info(gPTBuffer.stMyInfo, ref stMakeRoom);
-			REC_DLG_MAKEROOM_DOMINO.Instance.SetWindow();
 			REC_DLG_MAKEROOM_DOMINO.Instance.EnableWindow(true);
+			REC_DLG_MAKEROOM_DOMINO.Instance.SetWindow();
 			break;
 		default:
 			REC_DLG_MAKEROOM.Instance.set_Info(gPTBuffer.stMyInfo, ref stMakeRoom);
-			REC_DLG_MAKEROOM.Instance.Show();
 			REC_DLG_MAKEROOM.Instance.EnableWindow(true);
+			REC_DLG_MAKEROOM.Instance.Show();
 			break;
 		}
 	}
@@ -797,6 +800,47 @@ public class GameLobbySocketProcess : MonoBehaviour
 	{
 		R_REQ_SENDMESSAGE recvPacket = new R_REQ_SENDMESSAGE(GameSocket.m_bytebuffer);
 		PANEL_ScrollMessage.Instance.ShowMessage(recvPacket.szRESULTMSG);
+	}
+
+	/// <summary>
+	/// Sends the gold gift the confirm dialog holds (PANEL_GiftGoldConfirm: receiver and amount).
+	/// </summary>
+	public void PP_UserGoldGiftReq()
+	{
+		S_REQ_USERGOLDGIFT sendPacket = new S_REQ_USERGOLDGIFT();
+		sendPacket.szTOID = PANEL_GiftGoldConfirm.Instance.Get_ToId();
+		sendPacket.stGOLD.nHI = (int)(PANEL_GiftGoldConfirm.Instance.Get_GiftGold() / 100000000L);
+		sendPacket.stGOLD.nLO = (int)(PANEL_GiftGoldConfirm.Instance.Get_GiftGold() % 100000000L);
+		sendPacket.send();
+	}
+
+	/// <summary>
+	/// The gift's result; a gift sent leaves the player less gold, which the header shows.
+	/// </summary>
+	private void _rec_UserGoldGift()
+	{
+		R_REQ_USERGOLDGIFT recvPacket = new R_REQ_USERGOLDGIFT(GameSocket.m_bytebuffer);
+		PANEL_ScrollMessage.Instance.ShowMessage(recvPacket.szRESULTMSG);
+
+		if (recvPacket.nISSUCCESS == 1)
+		{
+			gPTBuffer.stMyInfo.n64Money = gPTBuffer.__INT64(recvPacket.stMONEY.nHI, recvPacket.stMONEY.nLO);
+			gPTBuffer.nCommonRefUserGold = gPTBuffer.stMyInfo.n64Money;
+			GameLobbyInterface.Instance.UpdateMyInfo(gPTBuffer.stMyInfo);
+		}
+	}
+
+	/// <summary>
+	/// The operator ended this connection: its statement, and the way back to the main home.
+	/// </summary>
+	private void _rec_UserDisconnect()
+	{
+		R_ONEUSERDISCONNECT recvPacket = new R_ONEUSERDISCONNECT(GameSocket.m_bytebuffer);
+
+		actionDisconnect = true;
+		PANLoading.Instance.EnableWindow(false);
+		PANMsgBox.Instance.Set_NetMsg(MSG_TYPE.MAIN_HOME);
+		PANMsgBox.Instance.MessageBox(string.Empty, recvPacket.szSTATEMENT, false);
 	}
 
 	private void _rec_UserMessage()

@@ -1602,3 +1602,60 @@ public class R_INTOSESSIONROOMERROR //1504
 		szERRMSG = string.Empty;
 	}
 }
+
+//--------------------------------------------------------------------
+// 골드 선물 (로비)
+public class S_REQ_USERGOLDGIFT //1048
+{
+	public string	szTOID;			// 받는 사람
+	public stINT64	stGOLD;			// 보내는 골드
+
+	public S_REQ_USERGOLDGIFT()
+	{
+		clear();
+	}
+
+	public void send()
+	{
+		ByteBuffer bBuffer = new ByteBuffer();
+
+		PKMAKER.make_String(bBuffer, szTOID);
+		stGOLD.get(bBuffer);
+
+		GameSocket.WritePacket((int)PK.S_REQ_USERGOLDGIFT, bBuffer.array(), bBuffer._nAddPos);
+	}
+
+	~S_REQ_USERGOLDGIFT() {}
+
+	public void clear()
+	{
+		szTOID = string.Empty;
+		stGOLD = new stINT64();
+	}
+}
+
+//--------------------------------------------------------------------
+// 골드 선물 결과
+public class R_REQ_USERGOLDGIFT //1049
+{
+	public int		nISSUCCESS;			// 1: 성공
+	public string	szRESULTMSG;
+	public stINT64	stMONEY;			// 보낸 뒤 내 소지금
+
+	public R_REQ_USERGOLDGIFT(ByteBuffer[] bBuffer)
+	{
+		nISSUCCESS	= PKMAKER.get_Long(bBuffer);
+		szRESULTMSG	= PKMAKER.get_String(bBuffer);
+		stMONEY		= new stINT64();
+		stMONEY.set(bBuffer);
+	}
+
+	~R_REQ_USERGOLDGIFT() {}
+
+	public void clear()
+	{
+		nISSUCCESS	= 0;
+		szRESULTMSG	= string.Empty;
+		stMONEY.clear();
+	}
+}

@@ -33,6 +33,10 @@ public class MyInfoSocketProcess : MonoBehaviour
 		m_bytebuffer = new ByteBuffer[1];
 		m_bytebuffer[0] = new ByteBuffer();
 		InitializeDelegate();
+
+		// The my page (fetched before this screen opened) brings my options fresh: they become the
+		// ones the other screens read, so the switches set here are the ones OnBack sends.
+		if (MyInfoInterface.MYINFO != null) gPTBuffer.INFO_CONNECT.stMYOPTION = MyInfoInterface.MYINFO.stMYOPTION;
 	}
 
 	bool SetPEHandler(int index , ProtocolEventCall pEvent )

@@ -69,7 +69,7 @@ public class PANEL_GiftGoldConfirm : MonoBehaviour
 
 	/// <summary>
 	/// The values stay here after closing: the request may go out only once the connection is up.
-	/// Only the friends screen has a sender for it (FriendsSocketProcess.PP_UserGoldGiftReq).
+	/// The friends screen sends it to the info server, the lobby to the game server.
 	/// </summary>
 	void OnOk()
 	{
@@ -79,6 +79,10 @@ public class PANEL_GiftGoldConfirm : MonoBehaviour
 		if (Application.loadedLevelName.Equals("SCFriends"))
 		{
 			FriendsSocketProcess.Instance.PP_UserGoldGiftReq();
+		}
+		else if (Application.loadedLevelName.Equals("SCGameLobby"))
+		{
+			GameLobbySocketProcess.Instance.PP_UserGoldGiftReq();
 		}
 	}
 

@@ -28,6 +28,7 @@ public class PANEL_MessageReply : MonoBehaviour
 	{
 		SetUIText() ;
 		EnableWindow(false) ;
+		uiMessage.onValidate = cVietnam.Instance.Telex(2, uiMessage) ;
 	}
 
 	void SetUIText()

@@ -211,7 +211,7 @@ public class PANEL_UserProfile : MonoBehaviour
 		}
 		// The button is disabled right after sending, so one open of the window allows only one
 		// invite.
-		PANEL_UserProfile.Instance.ubAddFriend.isEnabled = false;
+		ubAddFriend.isEnabled = false;
 	}
 
 	private void OnClose()

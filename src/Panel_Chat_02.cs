@@ -54,6 +54,8 @@ public class Panel_Chat_02 : MonoBehaviour
 		p_ChatWin.gameObject.SetActive(false);
 		EnableExtWindow(false);
 		EnableEmoticon(false);
+		// Typed characters pass through the Vietnamese input method when the keyboard is Telex.
+		mInput.onValidate = cVietnam.Instance.Telex(1, mInput);
 	}
 
 	void Update()

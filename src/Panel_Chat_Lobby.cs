@@ -25,6 +25,8 @@ public class Panel_Chat_Lobby : MonoBehaviour
 	void Start()
 	{
 		ulChatList.text = string.Empty;
+		// Typed characters pass through the Vietnamese input method when the keyboard is Telex.
+		mInput.onValidate = cVietnam.Instance.Telex(0, mInput);
 	}
 
 	/// <summary>

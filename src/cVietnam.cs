@@ -21,6 +21,23 @@ public class cVietnam : MonoBehaviour {
 		}//for
 	}
 
+	/// <summary>
+	/// The Telex keyboard for an input: while the keyboard option is Telex (0), each typed character
+	/// goes through buffer hIme's input method and the input shows its text.
+	/// </summary>
+	public UIInput.OnValidate Telex(int hIme, UIInput input)
+	{
+		return (text, pos, cKey) => {
+			if (Config.getInt(gPTBuffer.isPlatformWeb() ? CONFIGIDX.OPTION_KEYBOARDCHANGE_WEB : CONFIGIDX.OPTION_KEYBOARDCHANGE_PC) != 0)
+				return cKey;
+			S_VIETNAM vtm = _ImeList[hIme].stVTM;
+			if (text != vtm.wsString) vtm.clear();
+			_onChar_TELEX(hIme, cKey, vtm.vtMixString.Count - 1);
+			input.value = vtm.wsString;
+			return '\0';
+		};
+	}
+
 	public void ChatClear()
 	{
 		for(int i=0; i < _ImeList.Count; ++i)

@@ -3,6 +3,10 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
+	/// <summary>Sees each typed character: what it returns is added ('\0': nothing).</summary>
+	public delegate char OnValidate(string text, int charIndex, char addedChar);
+	public OnValidate onValidate;
+
 	public UILabel label;
 	public string defaultText;
 	public bool isSelected;
@@ -18,6 +22,16 @@ public class UIInput : MonoBehaviour
 		{
 			mValue = value ?? "";
 			if (label != null) label.text = mValue;
+		}
+	}
+
+	/// <summary>The user's typing: each character in turn, through onValidate when it is set.</summary>
+	public void Type(string typed)
+	{
+		foreach (char c in typed)
+		{
+			char added = onValidate == null ? c : onValidate(value, value.Length, c);
+			if (added != '\0') value += added;
 		}
 	}
 }

@@ -42,9 +42,20 @@ namespace Server
 			new long[] { 100000, 500000, 1000000, 5000000 },
 		};
 
-		/// <summary>A channel's level (1 beginner .. 3): channel 1 is level 1, 2 level 2, the others level 3.</summary>
-		public static int ChannelLevel(int channel) { return Math.Clamp(channel, 1, 3); }
-		public static string ChannelName(int channel) { return "Channel " + channel; }
+		/// <summary>A channel's level (1 beginner .. 3): its place in the info server's channel list (the
+		/// first is level 1), or for a channel not listed there its number (1, 2, then 3).</summary>
+		public static int ChannelLevel(int channel)
+		{
+			int i = Servers.Info == null ? -1 : Servers.Info.Channels.FindIndex(c => c.No == channel);
+			return i >= 0 ? Math.Min(i + 1, Stakes.Length) : Math.Clamp(channel, 1, Stakes.Length);
+		}
+
+		/// <summary>A channel's name as the info server lists it ("Channel N" for one it does not list).</summary>
+		public static string ChannelName(int channel)
+		{
+			InfoChannel c = Servers.Info == null ? null : Servers.Info.Channels.Find(x => x.No == channel);
+			return c != null ? c.Name : "Channel " + channel;
+		}
 
 		partial void AddLobbyHandlers()
 		{
@@ -286,7 +297,8 @@ namespace Server
 			int no = 0;
 			while (Rooms.Exists(r => r.Channel == u.Channel && r.No == no)) no++;
 			// The table has layouts for five and for seven seats.
-			Room room = new Room(this, u.Channel, no, name, open == 0 ? pwd : "", max <= 5 ? 5 : 7, rule, stake);
+			// A password locks the room (the five-card dialog sends its password with the open flag set).
+			Room room = new Room(this, u.Channel, no, name, pwd, max <= 5 ? 5 : 7, rule, stake);
 			Rooms.Add(room);
 			s.Send(1011);
 			Enter(u, room);
@@ -357,11 +369,28 @@ namespace Server
 			else RoomChanged(room.Channel, room, false);
 		}
 
-		public void DeleteRoom(Room room)
+		/// <summary>Closes every room (its users' seats go back to their accounts), as the operator's 3010 does one.</summary>
+		public void CloseRooms()
+		{
+			lock (state) foreach (Room r in Rooms.ToArray()) DeleteRoom(r, "The room was closed.");
+		}
+
+		/// <summary>
+		/// The room goes from the lobby's list; users still in it get the message (a popup that takes
+		/// them back to the lobby) and the lobby's lists.
+		/// </summary>
+		public void DeleteRoom(Room room, string msg = null)
 		{
 			room.Close();
 			Rooms.Remove(room);
 			RoomChanged(room.Channel, null, false, room.No);
+			foreach (GameUser u in room.Users.ToArray())
+			{
+				room.GameMessage(u, msg, 2, true, false);
+				u.Room = null;
+				SendLobby(u);
+			}
+			room.Users.Clear();
 		}
 
 		// ---- invitations ----

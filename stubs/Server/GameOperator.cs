@@ -51,22 +51,15 @@ namespace Server
 				int channel = PKMAKER.get_Long(buf), no = PKMAKER.get_Long(buf);
 				string msg = PKMAKER.get_String(buf);
 				Room room = Rooms.Find(r => r.Channel == channel && r.No == no);
-				if (room == null) return;
-				List<GameUser> users = new List<GameUser>(room.Users);
-				DeleteRoom(room);
-				foreach (GameUser u in users)
-				{
-					room.GameMessage(u, msg, 2, true, false);
-					u.Room = null;
-					SendLobby(u);
-				}
+				if (room != null) DeleteRoom(room, msg);
 			};
 		}
 
+		/// <summary>3002 with the statement; the connection ends a second later, once the client has read it.</summary>
 		void Disconnect(GameUser u, string statement)
 		{
 			u.S.Send(3002, b => PKMAKER.make_String(b, statement));
-			u.S.Close();
+			System.Threading.Tasks.Task.Delay(1000).ContinueWith(_ => u.S.Close());
 		}
 	}
 }

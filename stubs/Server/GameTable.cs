@@ -62,11 +62,15 @@ namespace Server
 		public int Step;
 		public long Pot;
 		int dealer = -1, turn = -1, shuffler = -1;
+		/// <summary>The seat the shuffle is offered to (-1 none).</summary>
+		public int Shuffler { get { return shuffler; } }
 		long currentBet, minRaise;
 		List<int> deck;
 		Timer timer;
 		int timerGeneration;
 		readonly List<string> history = new List<string>();
+
+		public static readonly string[] Macros = { "Hello!", "Good luck!", "Nice hand!", "Thank you!", "Bye!" };
 
 		public static long MinBuyIn(long stake) { return stake * 10; }
 		public static long MaxBuyIn(long stake) { return stake * 100; }
@@ -81,7 +85,6 @@ namespace Server
 		public List<Seat> Seated() { List<Seat> l = new List<Seat>(); foreach (Seat s in Seats) if (s != null) l.Add(s); return l; }
 		public int Watchers() { return Users.FindAll(u => SeatOf(u) == null).Count; }
 		Seat SeatOf(GameUser u) { foreach (Seat s in Seats) if (s != null && s.User == u) return s; return null; }
-		Seat SeatOf(string id) { foreach (Seat s in Seats) if (s != null && s.Id == id) return s; return null; }
 		public long StackOf(GameUser u) { Seat s = SeatOf(u); return s == null ? 0 : s.Stack; }
 		bool Running { get { return Step != 0 && Step != GAME_END; } }
 
@@ -92,7 +95,8 @@ namespace Server
 		stCHAIR Chair(int i)
 		{
 			Seat s = Seats[i];
-			if (s == null) return new stCHAIR { stUSER = GameServer.User(i, ""), nSTATE = 5 };
+			// An empty seat (USERSTATE_02 0): a watcher's table shows its sit button there.
+			if (s == null) return new stCHAIR { stUSER = GameServer.User(i, ""), nSTATE = 0 };
 			return new stCHAIR
 			{
 				stUSER = GameServer.User(i, s.Id), stPHOTO = new stPHOTO_INFO { nCONN = s.Os, szPHOTO = s.Photo },
@@ -108,6 +112,8 @@ namespace Server
 		public void SendState(GameUser u)
 		{
 			u.S.Send(1523, b => { PKMAKER.make_Long(b, Max); for (int i = 0; i < Max; i++) Chair(i).get(b); });
+			// The quick-chat phrases of the macro buttons (BTN_MACRO_W1..W5).
+			u.S.Send(1552, b => GameServer.List(b, new List<string>(Macros), m => Button(23 + Array.IndexOf(Macros, m), ENABLE, 0, m).get(b)));
 			if (!Running) return;
 			u.S.Send(1551, b =>
 			{
@@ -183,7 +189,8 @@ namespace Server
 			// A user who would sit alone gets the stand-in's own player at the table.
 			if (Seated().Count == 1) SeatNpc();
 			server.RoomUpdated(this);
-			if (!Running) Later(1000, StartHand);
+			// The next hand waits a little for whoever else is sitting down.
+			if (!Running) Later(2000, StartHand);
 		}
 
 		void SeatNpc()
@@ -192,6 +199,7 @@ namespace Server
 			if (no < 0) return;
 			Seats[no] = new Seat { No = no, Id = "NPC" + (No + 1), Sex = 1, Level = 1, Stack = MaxBuyIn(Stake), BuyIn = MaxBuyIn(Stake) };
 			ChairChanged(no, 2);
+			foreach (GameUser u in Users) GameMessage(u, Seats[no].Id + " sits down to play with you.", 1, false, false);
 		}
 
 		// 1527 S_REQ_STANDUP: now, or booked until the hand ends.
@@ -252,7 +260,8 @@ namespace Server
 		{
 			timerGeneration++;
 			timer?.Dispose();
-			foreach (Seat s in Seated()) if (s.User != null) s.User.A.Gold += s.Stack;
+			// The seats' money goes back, with what a hand cut short had taken.
+			foreach (Seat s in Seated()) if (s.User != null) s.User.A.Gold += s.Stack + (Running && s.InHand ? s.Total : 0);
 		}
 
 		// ---- timing ----
@@ -275,8 +284,11 @@ namespace Server
 		void StepTo(int step, int ms)
 		{
 			Step = step;
-			ToAll(1533, b => { PKMAKER.make_Byte(b, step); PKMAKER.make_Long(b, ms); });
+			ToAll(1533, b => { PKMAKER.make_Byte(b, step); PKMAKER.make_Long(b, T(ms)); });
 		}
+
+		/// <summary>A time the client is told (milliseconds), at the server's pace.</summary>
+		int T(int ms) { return (int)(ms * server.Pace); }
 
 		// ---- the hand ----
 
@@ -320,14 +332,14 @@ namespace Server
 		void Antes()
 		{
 			Seat d = Seats[dealer];
-			ToAll(1543, b => { U(d).get(b); PKMAKER.make_Long(b, 1000); });
+			ToAll(1543, b => { U(d).get(b); PKMAKER.make_Long(b, T(1000)); });
 			List<Seat> hand = Seated().FindAll(s => s.InHand);
 			foreach (Seat s in hand) { s.Stack -= Stake; s.Total = Stake; Pot += Stake; }
 			ToAll(1540, b =>
 			{
 				PKMAKER.make_Byte(b, START_WAIT);
-				PKMAKER.make_Long(b, 1000);
-				PKMAKER.make_Long(b, 500);
+				PKMAKER.make_Long(b, T(1000));
+				PKMAKER.make_Long(b, T(500));
 				GameServer.List(b, hand, s => new stBET_DATA { stUSER = U(s), stMONEY = GameServer.Money(s.Stack), stGAP_MONEY = GameServer.Money(s.Stack + s.Total - s.BuyIn), stTOTALBETMONEY = GameServer.Money(Stake) }.get(b));
 			});
 			Later(1500, () => { StepTo(BLIND_END, 500); Later(1000, OfferShuffle); });
@@ -336,16 +348,22 @@ namespace Server
 		/// <summary>The deck is shuffled (by the server's seed setting when one is set), then offered to the dealer's user to cut.</summary>
 		void OfferShuffle()
 		{
-			deck = new List<int>();
-			for (int i = 0; i < 28; i++) deck.Add(i);
-			Random rng = server.Seed >= 0 ? new Random(server.Seed) : new Random();
-			for (int i = deck.Count - 1; i > 0; i--) { int j = rng.Next(i + 1); (deck[i], deck[j]) = (deck[j], deck[i]); }
+			deck = Shuffled(server.Seed >= 0 ? new Random(server.Seed) : new Random());
 
 			Seat d = Seats[dealer];
 			if (d == null || d.Npc) { BasicShuffle(); return; }
 			shuffler = dealer;
 			d.User.S.Send(1563, b => { PKMAKER.make_Byte(b, 1); U(d).get(b); });
 			Later(4000, () => { shuffler = -1; d.User?.S.Send(1563, b => { PKMAKER.make_Byte(b, 0); U(d).get(b); }); BasicShuffle(); });
+		}
+
+		/// <summary>The 28 tiles in the order a shuffle with that generator leaves them (dealt from the front).</summary>
+		public static List<int> Shuffled(Random rng)
+		{
+			List<int> deck = new List<int>();
+			for (int i = 0; i < 28; i++) deck.Add(i);
+			for (int i = deck.Count - 1; i > 0; i--) { int j = rng.Next(i + 1); (deck[i], deck[j]) = (deck[j], deck[i]); }
+			return deck;
 		}
 
 		void BasicShuffle()
@@ -360,7 +378,7 @@ namespace Server
 			Seat s = SeatOf(u);
 			if (s == null || s.No != shuffler) return;
 			Step = SHUFFLE;
-			ToAll(1565, b => { PKMAKER.make_Byte(b, SHUFFLE); U(s).get(b); PKMAKER.make_Long(b, 10000); PKMAKER.make_Long(b, 1000); });
+			ToAll(1565, b => { PKMAKER.make_Byte(b, SHUFFLE); U(s).get(b); PKMAKER.make_Long(b, T(10000)); PKMAKER.make_Long(b, T(1000)); });
 			Later(10000, () => { shuffler = -1; Deal(); });
 		}
 
@@ -375,7 +393,7 @@ namespace Server
 			List<int> block = deck.GetRange(selectStart, count);
 			deck.RemoveRange(selectStart, count);
 			deck.InsertRange(first, block);
-			ToAll(1567, b => { PKMAKER.make_Long(b, 1000); PKMAKER.make_Byte(b, start); PKMAKER.make_Byte(b, end); PKMAKER.make_Byte(b, selectStart); PKMAKER.make_Byte(b, selectEnd); });
+			ToAll(1567, b => { PKMAKER.make_Long(b, T(1000)); PKMAKER.make_Byte(b, start); PKMAKER.make_Byte(b, end); PKMAKER.make_Byte(b, selectStart); PKMAKER.make_Byte(b, selectEnd); });
 			Later(1500, Deal);
 		}
 
@@ -397,17 +415,17 @@ namespace Server
 		{
 			List<Seat> hand = Seated().FindAll(s => s.Active);
 			int cards = hand.Count == 0 ? 0 : hand[0].Cards.Count;
-			int total = perCard * hand.Count * (code == 1541 ? cards : 1);
+			int total = T(perCard) * hand.Count * (code == 1541 ? cards : 1);
 			foreach (GameUser u in Users)
 				u.S.Send(code, b =>
 				{
 					PKMAKER.make_Byte(b, step);
 					PKMAKER.make_Long(b, total);
-					PKMAKER.make_Long(b, 1000);
+					PKMAKER.make_Long(b, T(1000));
 					GameServer.List(b, hand, s =>
 					{
 						U(s).get(b);
-						PKMAKER.make_Long(b, perCard);
+						PKMAKER.make_Long(b, T(perCard));
 						PKMAKER.make_Byte(b, 0);	// the client finds a 9/9 itself (CardManager_02.SetMyCount)
 						PKMAKER.make_Byte(b, 0);
 						GameServer.List(b, s.Cards, c => PKMAKER.make_Byte(b, s.User == u ? c : Back));
@@ -422,7 +440,7 @@ namespace Server
 			Step = DIVIDE;
 			int n = Seated().FindAll(s => s.Active).Count;
 			SendCards(1541, DIVIDE, 300);
-			Later(300 * 3 * n + 800, () => { StepTo(TURN_BET_1ST, 0); StartRound(); });
+			Later(300 * 3 * n + 2000, () => { StepTo(TURN_BET_1ST, 0); StartRound(); });
 		}
 
 		void StartRound()
@@ -478,7 +496,7 @@ namespace Server
 				{
 					PKMAKER.make_Byte(b, step);
 					U(p).get(b);
-					PKMAKER.make_Long(b, server.TurnTime);
+					PKMAKER.make_Long(b, T(server.TurnTime));
 					List<stBUTTONSET> buttons = new List<stBUTTONSET>();
 					stRAISE_BTN raise = new stRAISE_BTN();
 					if (us == p)
@@ -520,7 +538,8 @@ namespace Server
 		public void Bet(GameUser u, int button, long money)
 		{
 			Seat s = SeatOf(u);
-			if (s == null || turn < 0 || Seats[turn] != s || !s.CanAct || (Step != TURN_BET_1ST && Step != TURN_BET_2ND)) return;
+			// Once per turn: a second bet before the next turn is passed over.
+			if (s == null || turn < 0 || Seats[turn] != s || !s.CanAct || (s.Acted && s.Bet == currentBet) || (Step != TURN_BET_1ST && Step != TURN_BET_2ND)) return;
 			Act(s, button, money);
 		}
 
@@ -528,7 +547,7 @@ namespace Server
 		public void BookBet(GameUser u, int button)
 		{
 			Seat s = SeatOf(u);
-			if (s == null || !s.CanAct || (Seats[turn] == s)) return;
+			if (s == null || !s.CanAct || (turn >= 0 && Seats[turn] == s)) return;
 			s.Booked = s.Booked == button ? 0 : button;
 			u.S.Send(1546, b => { PKMAKER.make_Byte(b, button); PKMAKER.make_Byte(b, s.Booked == button ? 1 : 0); });
 		}
@@ -587,7 +606,7 @@ namespace Server
 				PKMAKER.make_Byte(b, fold ? 1 : 0);
 				GameServer.Money(s.Stack).get(b);
 				GameServer.Money(s.Stack + s.Total - s.BuyIn).get(b);
-				PKMAKER.make_Long(b, 500);
+				PKMAKER.make_Long(b, T(500));
 				GameServer.Money(put).get(b);
 				GameServer.Money(s.Bet).get(b);
 				GameServer.Money(Pot).get(b);
@@ -610,13 +629,13 @@ namespace Server
 					DealTo(4);
 					Step = CARD_ADD;
 					SendCards(1553, CARD_ADD, 300);
-					Later(300 * active.Count + 800, () => { Step = TURN_BET_2ND; StartRound(); });
+					Later(300 * active.Count + 2000, () => { Step = TURN_BET_2ND; StartRound(); });
 				});
 			else
 				Later(1000, () =>
 				{
 					StepTo(CARD_SET, server.SetTime);
-					ToAll(1561, b => { GameServer.List(b, active, s => U(s).get(b)); PKMAKER.make_Long(b, server.SetTime); PKMAKER.make_Long(b, 0); });
+					ToAll(1561, b => { GameServer.List(b, active, s => U(s).get(b)); PKMAKER.make_Long(b, T(server.SetTime)); PKMAKER.make_Long(b, 0); });
 					// The stand-in's own player (and anyone who sends no arrangement) plays the best split.
 					foreach (Seat s in active) Arrange(s, Best(s.Cards));
 					Later(server.SetTime, () => { StepTo(CARD_SET_CONFIRM, 1000); Later(1500, Open); });
@@ -674,12 +693,12 @@ namespace Server
 			ToAll(1548, b =>
 			{
 				PKMAKER.make_Byte(b, OPEN);
-				PKMAKER.make_Long(b, 1000);
+				PKMAKER.make_Long(b, T(1000));
 				GameServer.List(b, active, s =>
 				{
 					Tuple<int, int> p = Pairs(s.Cards);
 					U(s).get(b);
-					PKMAKER.make_Long(b, 500);
+					PKMAKER.make_Long(b, T(500));
 					PKMAKER.make_Byte(b, p.Item1 == 9 && p.Item2 == 9 ? 1 : 0);
 					PKMAKER.make_Byte(b, (Pips(s.Cards[0]) + Pips(s.Cards[1])) % 10);
 					PKMAKER.make_Byte(b, (Pips(s.Cards[2]) + Pips(s.Cards[3])) % 10);
@@ -751,12 +770,12 @@ namespace Server
 			ToAll(1550, b =>
 			{
 				PKMAKER.make_Byte(b, step);
-				PKMAKER.make_Long(b, 1000);
+				PKMAKER.make_Long(b, T(1000));
 				GameServer.Money(Pot).get(b);
 				GameServer.List(b, hand, s => new stRESULTDATA
 				{
 					stUSER = U(s), stMONEY = GameServer.Money(s.Stack), stGAP_MONEY = GameServer.Money(s.Stack - s.BuyIn),
-					nWINLOSE = winners.Contains(s) ? 2 : 3, nMOVETIME = 1000, nJOKBO1 = 0, nTOPNO = 0, stRESULTMONEY = GameServer.Money(money(s)),
+					nWINLOSE = winners.Contains(s) ? 2 : 3, nMOVETIME = T(1000), nJOKBO1 = 0, nTOPNO = 0, stRESULTMONEY = GameServer.Money(money(s)),
 				}.get(b));
 			});
 		}

@@ -84,6 +84,8 @@ namespace Server
 				szUSERIP = ((System.Net.IPEndPoint)s.client.Client.RemoteEndPoint).Address.ToString(),
 				nACCOUNTTYPE = a.IsFacebook ? 1 : 0,
 				szFACEBOOKID = a.FacebookId,
+				nGOLDINSAFE = a.SafeGold > 0 ? 1 : 0,
+				nNEWMSGCNT = NewMessages(a),
 				nGOLDGIFTPEEPER = GiftFeePerMille,
 			};
 			n.stSELFGOLDGIFTINFO.nAMOUNTLIMIT = GiftAmountLimit;

@@ -182,6 +182,7 @@ namespace Server
 				info.stCONNECTINFO.nISCONNECTED = u.Session != null && ch != null ? 1 : 0;
 				info.stCONNECTINFO.szCURGAMECODE = ch == null ? "" : "34";
 				info.stCONNECTINFO.szCURCHANNEL = ch == null ? "" : ch.Name;
+				info.nISFRIEND = IsFriend(a, u) ? 1 : 0;
 				s.Send(4055, b => { info.get(b); new stINFO_USERINFOEXT().get(b); });
 			};
 			// 4064 -> 4065: a like.
@@ -197,18 +198,8 @@ namespace Server
 					PKMAKER.make_String(b, u == null ? "There is no such user." : u == a ? "You cannot like yourself." : "You liked " + u.Nick + ".");
 				});
 			};
-			// 4073 -> 4043: a message (a friend request, a gift request ...) into the receiver's box.
-			handlers[4073] = (s, buf) =>
-			{
-				Account a = Caller(s, buf);
-				if (a == null) return;
-				Account to = Accounts.Find(PKMAKER.get_String(buf));
-				PKMAKER.get_String(buf);
-				int type = PKMAKER.get_Long(buf);
-				string text = PKMAKER.get_String(buf);
-				if (to != null) Accounts.AddMessage(to, a.Id, type, text);
-				s.Send(4043, b => PKMAKER.make_String(b, to == null ? "There is no such user." : "Your message was sent to " + to.Nick + "."));
-			};
+			// 4073 -> 4043: a message, a friend request, a gift request (the friends screen's answer).
+			handlers[4073] = SendMessage2;
 			// 4022 -> 4023: link this account with another: 0 a portal account (ID and password, linked
 			// to this Facebook account), 1 a Facebook account (its ID, linked to this portal account).
 			handlers[4022] = (s, buf) =>
@@ -253,34 +244,6 @@ namespace Server
 				bool ok = phone == a.Phone && code == a.PhoneCode && code.Length > 0;
 				if (ok) a.PhoneConfirmed = true;
 				s.Send(4069, b => { PKMAKER.make_Long(b, ok ? 1 : 0); PKMAKER.make_String(b, ok ? "Your phone is confirmed." : "The code is wrong."); });
-			};
-			// 4016 -> 4017: my page, which the main home fetches before it opens the my-info screen.
-			handlers[4016] = (s, buf) =>
-			{
-				Account a = Caller(s, buf);
-				if (a == null) return;
-				s.Send(4017, b =>
-				{
-					ProfileRecord(a).get(b);
-					MyLevelRecord(a).get(b);
-					MyOptionRecord(a).get(b);
-					new stINFO_MYPHOTO { nUSE = a.Photo.Length > 0 ? 1 : 0, szPHOTO = a.Photo }.get(b);
-				});
-			};
-			// 4111 -> 4112: the safe's state, which the main home fetches before it opens the safe screen.
-			handlers[4111] = (s, buf) =>
-			{
-				Account a = Caller(s, buf);
-				if (a == null) return;
-				s.Send(4112, b =>
-				{
-					PKMAKER.make_Long(b, a.SafeMovesLeft);
-					PKMAKER.make_Long(b, Accounts.Hi(a.Gold));
-					PKMAKER.make_Long(b, Accounts.Lo(a.Gold));
-					PKMAKER.make_Long(b, Accounts.Hi(a.SafeGold));
-					PKMAKER.make_Long(b, Accounts.Lo(a.SafeGold));
-					WriteList(b, a.SafeHistory, r => r.get(b));
-				});
 			};
 			// 4101 -> 4102: the Facebook invitation rewards and which are taken.
 			handlers[4101] = (s, buf) =>
@@ -334,8 +297,8 @@ namespace Server
 		/// </summary>
 		public List<stINFO_RANKINFO> RankRecords(Account a)
 		{
-			List<Account> players = Accounts.All();
-			players.Sort((x, y) => y.Gold.CompareTo(x.Gold));
+			// Equal gold keeps the order the accounts were made in.
+			List<Account> players = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderByDescending(Accounts.All(), p => p.Gold));
 			List<stINFO_RANKINFO> list = new List<stINFO_RANKINFO>();
 			for (int i = 0; i < players.Count; i++)
 			{

@@ -32,6 +32,10 @@ namespace Server
 			if (Web == null && (WebPort == 0 || !Listening(WebPort))) WebPort = (Web = new WebServer(WebPort)).Port;
 			if (Info == null && (InfoPort == 0 || !Listening(InfoPort))) InfoPort = (Info = new InfoServer(InfoPort)).Port;
 			if (Game == null && (GamePort == 0 || !Listening(GamePort))) GamePort = (Game = new GameServer(GamePort)).Port;
+			// Ones started before keep their ports, whatever the settings say now (a test's 0).
+			if (Web != null) WebPort = Web.Port;
+			if (Info != null) InfoPort = Info.Port;
+			if (Game != null) GamePort = Game.Port;
 			Environment.SetEnvironmentVariable("http_proxy", "http://" + Host + ":" + WebPort);
 		}
 

@@ -71,13 +71,21 @@ namespace Server
 			new Thread(Accept) { IsBackground = true }.Start();
 		}
 
+		/// <summary>Slots of the list that hold a text, not an address: the support phone and the share texts.</summary>
+		public readonly Dictionary<WEBURL, string> Texts = new Dictionary<WEBURL, string>
+		{
+			{ WEBURL.REQ_SUPPORT_PHONENUMBER, "0800 100 200" },
+			{ WEBURL.REQ_FB_SCREENSHOT_SHAREMSG, "Look at my domino hand!" },
+			{ WEBURL.REQ_FB_POSTING_GAMELINK_MSG, "Come and play dominoes with me!" },
+		};
+
 		/// <summary>The URL list in WEBURL order: each service at its own path on this server.</summary>
 		IEnumerable<string> Urls()
 		{
 			// The client appends "&..." to the two Facebook login pages: their address carries the '?'.
-			foreach (string name in Enum.GetNames(typeof(WEBURL)))
-				yield return "http://" + Servers.Host + ":" + Port + "/" + name
-					+ (name == nameof(WEBURL.REQ_FACEBOOK_LOGIN) || name == nameof(WEBURL.REQ_FB_PC_OPENURL) ? "?" : "");
+			foreach (WEBURL slot in Enum.GetValues(typeof(WEBURL)))
+				yield return Texts.TryGetValue(slot, out string text) ? text : "http://" + Servers.Host + ":" + Port + "/" + slot
+					+ (slot == WEBURL.REQ_FACEBOOK_LOGIN || slot == WEBURL.REQ_FB_PC_OPENURL ? "?" : "");
 		}
 
 		/// <summary>A service of the URL list that answers a page from the request's query.</summary>
@@ -97,13 +105,14 @@ namespace Server
 		}
 
 		// The login line: "sessionid=SID<br>info server ip|port|channel". Without a game code it is the
-		// account check of the link dialog (webCydazoCheckIn): "0|nick". A wrong password is -150
-		// (counted towards the captcha), an unknown ID 1.
+		// account check of the link dialog (webCydazoCheckIn): "0|nick". A wrong password is 2 (the
+		// client shows its message and counts it towards the captcha; webLogin shows no message for
+		// the negative codes), an unknown ID 1.
 		string Login(Dictionary<string, string> query)
 		{
 			Account a = Accounts.Find(query["userid"]);
 			if (a == null || a.IsFacebook) return "1";
-			if (a.Password != query["passwd"]) return "-150";
+			if (a.Password != query["passwd"]) return "2";
 			if (!query.ContainsKey("gcode")) return "0|" + a.Nick;
 			return SessionLine(a);
 		}
@@ -210,6 +219,7 @@ namespace Server
 			using (NetworkStream stream = client.GetStream())
 			{
 				string[] request = ReadLine(stream).Split(' ');
+				if (request.Length < 2) return;	// a probe that only looked whether the server listens
 				int length = 0;
 				string line;
 				while ((line = ReadLine(stream)).Length > 0)

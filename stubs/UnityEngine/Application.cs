@@ -12,7 +12,8 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName = "";
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		/// <summary>The machine it runs on (a test may make it another player's).</summary>
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		public static int targetFrameRate = -1;
 		/// <summary>Where the program keeps its files: GAME_DATA_PATH, or a folder in the user's data folder.</summary>
@@ -213,6 +214,6 @@ namespace UnityEngine
 	// The Android bridge: there is no Java VM on this platform, so a call is only logged.
 	public class AndroidJavaObject
 	{
-		public void Call(string methodName, params object[] args) { Debug.Log("AndroidJavaObject.Call " + methodName); }
+		public void Call(string methodName, params object[] args) { Debug.Log("AndroidJavaObject.Call " + methodName + "(" + string.Join(", ", args) + ")"); }
 	}
 }

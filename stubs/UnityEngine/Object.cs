@@ -23,12 +23,12 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
-		/// <summary>The components of that type on active objects (the player looks through these).</summary>
-		public static T[] FindObjectsOfType<T>() where T : Component
+		/// <summary>The components of that type on active objects (with includeInactive, on all objects).</summary>
+		public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Component
 		{
 			List<T> found = new List<T>();
 			foreach (GameObject go in Engine.objects)
-				if (!go.destroyed && go.activeInHierarchy)
+				if (!go.destroyed && (includeInactive || go.activeInHierarchy))
 					foreach (Component c in go.components) if (!c.destroyed && c is T t) found.Add(t);
 			return found.ToArray();
 		}

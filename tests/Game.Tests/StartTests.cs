@@ -8,12 +8,6 @@ using Xunit;
 [Collection("GameSocket")]
 public class StartTests
 {
-	static StartTests()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId));
-		Server.Servers.WebPort = Server.Servers.InfoPort = Server.Servers.GamePort = 0;
-	}
-
 	// A fresh start of the program: what a new process would have.
 	static void Start()
 	{
