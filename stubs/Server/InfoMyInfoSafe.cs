@@ -23,9 +23,6 @@ namespace Server
 
 		partial void AddMyInfoSafeHandlers()
 		{
-			// The web services of these screens (photo, e-mail page, box password).
-			if (Servers.Web != null) WebMyInfoSafe.Add(Servers.Web);
-
 			// 4016 -> 4017: my page: profile, level, options, photo.
 			handlers[4016] = (s, buf) =>
 			{

@@ -99,8 +99,6 @@ namespace Server
 				a.StatusMsg = PKMAKER.get_String(buf);
 				s.Send(4019, b => { PKMAKER.make_Long(b, 1); PKMAKER.make_String(b, "Your options are saved."); });
 			};
-			// The web service webChangePassword asks (until WebServer.cs routes it with the others).
-			if (Servers.Web != null) Servers.Web.Route(WEBURL.REQ_CHANGE_PASS, ChangePassword);
 		}
 
 		void NewsList(Session s, ByteBuffer[] buf, int reply, Dictionary<int, List<stINFO_NEWS>> items)

@@ -33,7 +33,7 @@ namespace Server
 			});
 			web.Route(WEBURL.REQ_CHANGE_EMAIL, ChangeEmailPage);
 			// The photo comes as a multipart form, its file named after the login ID.
-			Raw(web, WEBURL.REQ_UPLOAD_PHOTO, (q, body) =>
+			web.Raw(WEBURL.REQ_UPLOAD_PHOTO, (q, body) =>
 			{
 				string text = Encoding.Latin1.GetString(body);
 				int name = text.IndexOf("filename=", StringComparison.Ordinal), data = text.IndexOf("\r\n\r\n", Math.Max(name, 0), StringComparison.Ordinal);
@@ -46,7 +46,7 @@ namespace Server
 				a.PendingPhoto = file;
 				return WebServer.Page("0");
 			});
-			Raw(web, WEBURL.REQ_DOWNLOAD_PHOTO, (q, body) => { lock (photos) return photos.TryGetValue(q["photo"], out byte[] png) ? png : null; });
+			web.Raw(WEBURL.REQ_DOWNLOAD_PHOTO, (q, body) => { lock (photos) return photos.TryGetValue(q["photo"], out byte[] png) ? png : null; });
 		}
 
 		// The page that changes an account's e-mail address: a form, and what its sending did.
@@ -64,14 +64,6 @@ namespace Server
 			return done + "The e-mail address of " + a.Id + " is " + a.Email + ".<form>"
 				+ "<input type=hidden name=userid value=" + a.Id + ">New address: <input name=email> Password: <input type=password name=passwd>"
 				+ "<input type=submit value=Change></form>";
-		}
-
-		// A service that reads the request's body or answers bytes (WebServer.Route takes the query only).
-		static void Raw(WebServer web, WEBURL service, Func<Dictionary<string, string>, byte[], byte[]> answer)
-		{
-			var routes = (Dictionary<string, Func<Dictionary<string, string>, byte[], byte[]>>)typeof(WebServer)
-				.GetField("routes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(web);
-			routes["/" + service] = answer;
 		}
 	}
 }

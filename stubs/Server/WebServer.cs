@@ -68,6 +68,9 @@ namespace Server
 			Route(WEBURL.REQ_LOGINBOX, LoginBox);
 			// The portal's terms page that the register dialog opens.
 			routes["/id_member/member_eula.asp"] = (query, body) => Page("Terms of use");
+			Route(WEBURL.REQ_CHANGE_PASS, InfoServer.ChangePassword);
+			WebStore.Add(this);
+			WebMyInfoSafe.Add(this);
 			new Thread(Accept) { IsBackground = true }.Start();
 		}
 
@@ -86,6 +89,12 @@ namespace Server
 			foreach (WEBURL slot in Enum.GetValues(typeof(WEBURL)))
 				yield return Texts.TryGetValue(slot, out string text) ? text : "http://" + Servers.Host + ":" + Port + "/" + slot
 					+ (slot == WEBURL.REQ_FACEBOOK_LOGIN || slot == WEBURL.REQ_FB_PC_OPENURL ? "?" : "");
+		}
+
+		/// <summary>A service of the URL list that reads the request's body or answers bytes as they are.</summary>
+		public void Raw(WEBURL service, Func<Dictionary<string, string>, byte[], byte[]> answer)
+		{
+			routes["/" + service] = answer;
 		}
 
 		/// <summary>A service of the URL list that answers a page from the request's query.</summary>

@@ -157,6 +157,7 @@ public class NewsOptionTests
 		Open("languser", "OnOption");
 		try
 		{
+			Do("send OptionInterface OnENG");
 			string english = Shown();
 			Do("send OptionInterface OnIndo");
 			string indonesian = Shown();
