@@ -80,6 +80,10 @@ namespace Server
 		{
 			GameUser u = UserOf(s);
 			if (u == null) return;
+			// A player whose connection drops in the middle of a hand has an interrupted game: the
+			// info server offers to rejoin it, or takes the room's stake as the fine for leaving.
+			Seat seat = u.Room == null ? null : Array.Find(u.Room.Seats, x => x != null && x.User == u);
+			if (seat != null && seat.Active) { u.A.InterruptedChannel = u.Channel; u.A.ReconnectPenalty = u.Room.Stake; }
 			if (u.Room != null) LeaveRoom(u, true);
 			Users.Remove(u);
 			foreach (GameUser o in LobbyUsers(u.Channel)) o.S.Send(1047, b => PKMAKER.make_String(b, u.Id));
