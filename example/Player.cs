@@ -1,7 +1,8 @@
 // The start: does the engine's part that a scene file and a user would do. It loads the first scene,
 // runs frames (about 30 a second) and takes one command a line from standard input:
-//   click NAME | send CLASS METHOD [ARG] | type CLASS.FIELD TEXT | key KEYCODE | wait SECONDS | show | quit
-// (click takes a name or a path a/b/c; a/b#2 is the second child named b)
+//   click NAME | drag NAME NAME | send CLASS METHOD [ARG] | type CLASS.FIELD TEXT | key KEYCODE | wait SECONDS | show | quit
+// (click and drag take a name or a path a/b/c; a/b#2 is the second child named b; CLASS.FIELD#2 is the
+// second object of a script's array field)
 // (type clears the input, then types the text a character at a time)
 using System;
 using System.Collections.Concurrent;
@@ -73,6 +74,7 @@ public static class Player
 			case "wait": waitUntil = Time.time + float.Parse(rest, CultureInfo.InvariantCulture); break;
 			case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); break;
 			case "click": Click(rest); break;
+			case "drag": Drag(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries)); break;
 			case "send": Send(rest.Split(' ', 3)); break;
 			case "type": Type(rest); break;
 			case "show": Show(Console.Out); break;
@@ -97,10 +99,36 @@ public static class Player
 		go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 	}
 
-	// The scene's script of that class; an editor-wired button reaches it on a hidden object too.
-	// An object by name or path a/b/c; NAME#N is the N-th (from 1) of the children of that name.
+	// NGUI's drag: the pointer goes down on what lies under the first object, moves onto the second
+	// (the pressed object gets OnDrag, and a frame passes) and lets go there.
+	static void Drag(string[] a)
+	{
+		GameObject from = a.Length == 2 ? Resolve(a[0]) : null, to = from == null ? null : Resolve(a[1]);
+		if (to == null) { Console.WriteLine("drag: no object " + (from == null ? a[0] : a[1])); return; }
+		Input.mousePosition = ScreenPoint(from.transform.position);
+		RaycastHit[] hits = Physics.RaycastAll(UICamera.currentCamera.ScreenPointToRay(Input.mousePosition));
+		if (hits.Length == 0) { Console.WriteLine(a[0] + " takes no drag"); return; }
+		GameObject pressed = hits[0].collider.gameObject;
+		pressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		Vector3 start = Input.mousePosition;
+		Input.mousePosition = ScreenPoint(to.transform.position);
+		pressed.SendMessage("OnDrag", new Vector2(Input.mousePosition.x - start.x, Input.mousePosition.y - start.y), SendMessageOptions.DontRequireReceiver);
+		Wait(2 * FrameTime);
+		pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// Where a world position is on the screen: the UI is laid out on 1280x720 around the middle.
+	static Vector3 ScreenPoint(Vector3 world)
+	{
+		return new Vector3((world.x + 640f) * Screen.width / 1280f, (world.y + 360f) * Screen.height / 720f, 0f);
+	}
+
+	// An object by name or path a/b/c; NAME#N is the N-th (from 1) of the children of that name, and
+	// CLASS.FIELD#N the N-th object of that script's array field.
 	static GameObject Resolve(string path)
 	{
+		int dot = path.IndexOf('.');
+		if (dot > 0) return Element(path.Substring(0, dot), path.Substring(dot + 1).Split('#'));
 		if (path.IndexOf('#') < 0) return GameObject.Find(path);
 		int slash = path.LastIndexOf('/');
 		string[] last = path.Substring(slash + 1).Split('#');
@@ -111,6 +139,17 @@ public static class Player
 		return null;
 	}
 
+	static GameObject Element(string className, string[] field)
+	{
+		MonoBehaviour target = Find(className);
+		FieldInfo f = target == null ? null : target.GetType().GetField(field[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		Array array = f == null ? null : f.GetValue(target) as Array;
+		if (array == null || field.Length < 2 || !int.TryParse(field[1], out int n) || n < 1 || n > array.Length) return null;
+		Component c = array.GetValue(n - 1) as Component;
+		return c == null || !c.gameObject.activeInHierarchy ? null : c.gameObject;
+	}
+
+	// The scene's script of that class; an editor-wired button reaches it on a hidden object too.
 	static MonoBehaviour Find(string className)
 	{
 		foreach (bool hidden in new[] { false, true })

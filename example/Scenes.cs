@@ -140,7 +140,7 @@ public static class Scenes
 		{ "ChatPad.pfPAD", new Type[0] },
 		{ "REC_DLG_MAKEROOM.pfITEM", new[] { typeof(ITEM_ANTI), typeof(UIButtonMessage), typeof(UIImageButton) } },
 		{ "GameMain_02.playerPrefab", new[] { typeof(Player_02) } },
-		{ "CardManager_02.card", new[] { typeof(Card_02), typeof(UISprite), typeof(Animation) } },
+		{ "CardManager_02.card", new[] { typeof(Card_02), typeof(UISprite), typeof(Animation), typeof(UIButtonMessage) } },
 		{ "Player_02.pf_BetAction", new[] { typeof(UISprite) } },
 		{ "Player_02.pf_BetGoldAction", new[] { typeof(PF_BETTING_GOLD), typeof(UISprite) } },
 		{ "Player_02.objEffEmoticon", new[] { typeof(UISprite) } },
@@ -174,6 +174,8 @@ public static class Scenes
 		{ "REC_DLG_MAKEROOM_JANG._scAntiGrid", "PANEL_ANTILIST/Grid" },
 		// A domino is its own sprite, collider and tweens (its swap and drag move the domino itself).
 		{ "Card_02.sprMySpr", "" }, { "Card_02.boxCollider", "" }, { "Card_02._twPos", "" }, { "Card_02._twRotate", "" },
+		{ "Player_02.m_lbShuffle", "m_btnShuffle/m_lbShuffle" }, { "Player_02.m_sprShuffleCover", "m_btnShuffle/m_sprShuffleCover" },
+		{ "SHUFFLE_CARD.m_sprCard", "" },		// a card of the shuffle's row is its sprite: a click on it picks it
 		// UIManager_02.BtnSet takes a side button as its sprite's parent and turns the collider below it.
 		{ "UIManager_02.spr_MenuBox", "MenuButton/spr_MenuBox" }, { "UIManager_02.spr_OutBox", "OutButton/spr_OutBox" },
 		{ "UIManager_02.spr_JokboBox", "JokboButton/spr_JokboBox" }, { "UIManager_02.spr_MuteBox", "MuteButton/spr_MuteBox" },
@@ -269,8 +271,32 @@ public static class Scenes
 			} },
 		// Each pad knows its place: 0 shows the player, the others wait for a user.
 		{ "ChatPad", c => { CHATPADITEM[] pads = ((ChatPad)c).objPad; for (int i = 0; i < pads.Length; i++) pads[i].nPAD = i; } },
-		// A domino's tweens wait until a swap or a drag starts them.
-		{ "Card_02", c => { Card_02 card = (Card_02)c; card._twPos.enabled = false; card._twRotate.enabled = false; } },
+		// A domino's tweens wait until a swap or a drag starts them; letting go of a dragged one drops it.
+		{ "Card_02", c =>
+			{
+				Card_02 card = (Card_02)c;
+				card._twPos.enabled = false;
+				card._twRotate.enabled = false;
+				card.boxCollider.size = new Vector3(50f, 80f, 1f);
+				card.GetComponent<UIButtonMessage>().trigger = UIButtonMessage.Trigger.OnRelease;
+				Message(c, "OffDrage");
+			} },
+		// The player's four dominoes lie in a row, two pairs, where a dragged one moves (card_02's -70 to 220).
+		{ "PositionManager_02", c =>
+			{
+				float[] x = { -50f, 20f, 130f, 200f };
+				for (int i = 0; i < x.Length; i++) ((PositionManager_02)c).tr_MyCardPos[i].localPosition = new Vector3(x[i], -210f, 0f);
+			} },
+		// The mix and shuffle buttons show only when the hand offers them.
+		{ "CardManager_02", c => ((CardManager_02)c).m_btnMix.gameObject.SetActive(false) },
+		{ "Player_02", c =>
+			{
+				Player_02 p = (Player_02)c;
+				p.m_btnShuffle.gameObject.SetActive(false);
+				UIButtonMessage shuffle = p.m_btnShuffle.gameObject.AddComponent<UIButtonMessage>();
+				shuffle.target = p.gameObject;
+				shuffle.functionName = "OnShuffle";
+			} },
 		// The gift dialog of this version uses its preset buttons (mode 1), not the number rollers.
 		{ "PANEL_SetGiftGold", c => ((PANEL_SetGiftGold)c).nUIMode = 1 },
 		// The safe's confirm pop-ups are the deposit and withdrawal panels; its chips carry amounts.

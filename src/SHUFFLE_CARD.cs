@@ -7,4 +7,10 @@ using UnityEngine;
 public class SHUFFLE_CARD : MonoBehaviour
 {
 	public UISprite m_sprCard;
+
+	// A click on the card (its sprite's collider) picks its place in the row.
+	void OnClick()
+	{
+		CARD_SHUFFLE_DIVIDE.Instance.OnSelectCard(System.Array.IndexOf(CARD_SHUFFLE_DIVIDE.Instance.m_Card, this));
+	}
 }

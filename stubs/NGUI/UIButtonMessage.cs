@@ -1,10 +1,10 @@
-// Stands in for the UI kit's UIButtonMessage: on a click it sends functionName to target (its own
-// object when target is empty), with the clicked object as the argument.
+// Stands in for the UI kit's UIButtonMessage: on a click (or a press, or a release) it sends
+// functionName to target (its own object when target is empty), with the button's object as the argument.
 using UnityEngine;
 
 public class UIButtonMessage : MonoBehaviour
 {
-	public enum Trigger { OnClick }
+	public enum Trigger { OnClick, OnPress, OnRelease }
 
 	// A property, not a field, so the engine's scene loading (which gives every empty public
 	// GameObject field a new child object) leaves it empty: an unset target means this object.
@@ -20,6 +20,12 @@ public class UIButtonMessage : MonoBehaviour
 	void OnClick()
 	{
 		if (enabled && trigger == Trigger.OnClick) Send();
+	}
+
+	// Reached by SendMessage("OnPress", pressed) when the player presses or lets go of this object.
+	void OnPress(bool isPressed)
+	{
+		if (enabled && (isPressed ? trigger == Trigger.OnPress : trigger == Trigger.OnRelease)) Send();
 	}
 
 	void Send()

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's services (namespace UnityEngine): Application, Time, Input, Screen,
 // PlayerPrefs, Debug, Resources, Random and the camera, texture and physics types the code names.
-// Nothing is rendered: there is no screen, no physics scene and no device.
+// Nothing is rendered: there is no screen and no device, and a ray only meets the box colliders under its point.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,7 +55,8 @@ namespace UnityEngine
 	public static class Input
 	{
 		static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		/// <summary>The pointer in screen pixels (0, 0 at the bottom left), where the player puts it.</summary>
+		public static Vector3 mousePosition;
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		/// <summary>The player's key press: the key is up during the next frame.</summary>
 		public static void Press(KeyCode key) { up.Add(key); }
@@ -122,11 +123,31 @@ namespace UnityEngine
 		public static int Range(int min, int max) { return min == max ? min : min < max ? random.Next(min, max) : min - random.Next(min - max); }
 	}
 
-	// No physics scene: a ray hits nothing.
+	// No physics scene: a ray from the UI camera hits the enabled box colliders of active objects whose
+	// box (size times the object's scale, around its position) holds the ray's point, nearest first.
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
+		{
+			RaycastHit[] hits = RaycastAll(ray);
+			hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
+			return hits.Length > 0;
+		}
+
+		public static RaycastHit[] RaycastAll(Ray ray)
+		{
+			List<RaycastHit> hits = new List<RaycastHit>();
+			foreach (GameObject go in Engine.objects)
+			{
+				BoxCollider box = go.GetComponent<BoxCollider>();
+				if (box == null || !box.enabled || !go.activeInHierarchy) continue;
+				Vector3 p = go.transform.position + box.center, s = go.transform.localScale;
+				if (Math.Abs(ray.origin.x - p.x) * 2 < box.size.x * s.x && Math.Abs(ray.origin.y - p.y) * 2 < box.size.y * s.y)
+					hits.Add(new RaycastHit { collider = box });
+			}
+			hits.Sort((a, b) => a.collider.transform.position.z.CompareTo(b.collider.transform.position.z));
+			return hits.ToArray();
+		}
 	}
 
 	public class Camera : Behaviour
@@ -135,7 +156,8 @@ namespace UnityEngine
 		public float orthographicSize = 1f;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public static Camera[] allCameras { get { return Engine.objects.ConvertAll(g => g.GetComponent<Camera>()).FindAll(c => c != null && c.enabled && c.gameObject.activeInHierarchy).ToArray(); } }
-		public Ray ScreenPointToRay(Vector3 position) { return new Ray { origin = position }; }
+		// The UI is laid out on 1280x720 with (0, 0) at the middle of the screen.
+		public Ray ScreenPointToRay(Vector3 position) { return new Ray { origin = new Vector3(position.x * 1280f / Screen.width - 640f, position.y * 720f / Screen.height - 360f, position.z) }; }
 	}
 
 	public class Shader : Object

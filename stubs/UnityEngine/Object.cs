@@ -58,6 +58,7 @@ namespace UnityEngine
 		internal bool active = true;
 		internal bool keepOnLoad;
 		internal bool isAsset;
+		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
 		public GameObject() : this("New Game Object") { }
@@ -166,7 +167,8 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag;
+		/// <summary>A component's tag is its game object's.</summary>
+		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 

@@ -60,6 +60,7 @@ public class LobbyTests : IDisposable
 		gPTBuffer.stMyInfo.szHostIp = "127.0.0.1";
 		gPTBuffer.stMyInfo.nPort = Server.Port;
 		gPTBuffer.stMyInfo.nChannel = 1;
+		Config.setInt(CONFIGIDX.OPTION_KEYBOARDCHANGE_PC, 1);		// the English keyboard, as the login screen leaves it
 		Assert.True(GameSocket.Connect("127.0.0.1", Server.Port));
 		// The scene history as gPTBuffer.SceneLobby leaves it when the main home checks in.
 		gPTBuffer.QueueSceneName = new[] { "SCMainHome", "SCGameLobby" };

@@ -183,7 +183,7 @@ public class TableTests : IDisposable
 	}
 
 	[Fact]
-	public void The_mix_button_pairs_the_tiles_the_values_show_and_a_9_9_locks_itself()
+	public void Dragging_and_the_mix_button_pair_the_tiles_the_values_show_and_a_9_9_locks_itself()
 	{
 		// A deal where the player's tiles (the 1st, 3rd, 5th and 7th off the deck: the stand-in's
 		// player deals) make 9/9 only when paired otherwise than dealt.
@@ -205,10 +205,18 @@ public class TableTests : IDisposable
 		CardManager_02 cards = CardManager_02.Instance;
 		Func<int, int, int> pair = (x, y) => (Room.Pips(cards.Mycard[x].nCardValue) + Room.Pips(cards.Mycard[y].nCardValue)) % 10;
 		Until(() => me.m_sprLeftCount.spriteName == "NUM_SET_" + pair(0, 1) && me.m_sprRightCount.spriteName == "NUM_SET_" + pair(2, 3), 2);
+		// The first tile dragged onto the third: the two change places, and the values follow.
+		Card_02 first = cards.Mycard[0], third = cards.Mycard[2];
+		LobbyTests.Do("drag CardManager_02.Mycard#1 CardManager_02.Mycard#3", "wait 0.5");
+		Assert.Same(third, cards.Mycard[0]);
+		Assert.Same(first, cards.Mycard[2]);
+		Assert.Equal("NUM_SET_" + pair(0, 1), me.m_sprLeftCount.spriteName);
+		Assert.Equal("NUM_SET_" + pair(2, 3), me.m_sprRightCount.spriteName);
 		for (int i = 0; i < 3 && !cards._bJokbo; i++) { LobbyTests.Do("send CardManager_02 MixCard", "wait 0.8"); }
 		Assert.True(cards._bJokbo);		// 9/9: the hand locks itself
 		Assert.Equal(1, me.nMyJokbo);
 		Assert.All(cards.Mycard, c => Assert.False(c.boxCollider.enabled));
+		Assert.Contains("takes no drag", LoginRun.Printed("drag CardManager_02.Mycard#1 CardManager_02.Mycard#2"));
 		LobbyTests.Do("send CardManager_02 MixCard");
 		Assert.False(cards.m_btnMix.gameObject.activeSelf);
 		LobbyTests.Do("send BetManager_02 BetBtnClick 1");
@@ -322,13 +330,13 @@ public class TableTests : IDisposable
 		Until(() => room.Shuffler == 0);
 		Player.Wait(0.1f);
 		Assert.True(Main.players[0].m_btnShuffle.gameObject.activeSelf);
-		Main.players[0].OnShuffle();
+		LobbyTests.Do("click GameMain_02/playerPanel/Player0/m_btnShuffle");
 		CARD_SHUFFLE_DIVIDE spread = CARD_SHUFFLE_DIVIDE.Instance;
 		Until(() => spread.m_lbShuffle.enabled && (spread.m_lbShuffle.text.StartsWith("Change the card position") || spread.m_lbShuffle.text.StartsWith("Ubah posisi")), 5);
 		SHUFFLE_CARD first = spread.m_Card[0];
 		Player.Wait(0.5f);
 		// The block of the first three cards goes to place 10.
-		LobbyTests.Do("send CARD_SHUFFLE_DIVIDE OnSelectCard 0", "send CARD_SHUFFLE_DIVIDE OnSelectCard 2", "send CARD_SHUFFLE_DIVIDE OnSelectCard 10", "wait 0.5");
+		LobbyTests.Do("click CARD_SHUFFLE_DIVIDE.m_Card#1", "click CARD_SHUFFLE_DIVIDE.m_Card#3", "click CARD_SHUFFLE_DIVIDE.m_Card#11", "wait 0.5");
 		Assert.Same(first, spread.m_Card[10]);		// the move the server sent back
 		List<int> deck = Room.Shuffled(new System.Random(21));
 		List<int> block = deck.GetRange(0, 3);
