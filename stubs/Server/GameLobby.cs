@@ -207,6 +207,9 @@ namespace Server
 			string id = PKMAKER.get_String(buf);
 			GameUser u = UserOf(s), o = FindUser(id);
 			Account a = o != null ? o.A : FindAccount(id);
+			// The stand-in's own player at the user's table: its seat as a profile.
+			Seat n = a == null && u?.Room != null ? u.Room.Seated().Find(x => x.Npc && x.Id == id) : null;
+			if (n != null) a = new Account { Nick = n.Id, Sex = n.Sex, Level = n.Level, Gold = n.Stack };
 			if (a == null) { s.Send(1019, b => PKMAKER.make_String(b, "There is no user " + id + ".")); return; }
 			s.Send(1018, b =>
 			{

@@ -131,6 +131,8 @@ namespace Server
 					p.get(b);
 				});
 			});
+			// The hand's dealer (R_CURRENTSUN), as the antes told everyone who was in.
+			if (dealer >= 0 && Seats[dealer] != null) u.S.Send(1543, b => { U(Seats[dealer]).get(b); PKMAKER.make_Long(b, T(1000)); });
 		}
 
 		void ChairChanged(int i, int next)

@@ -54,6 +54,8 @@ namespace Server
 			Route(WEBURL.REQ_CHECK_VERSION, query => new Version(query["gversion"]) >= new Version(Version) ? "Y" : "N");
 			Route(WEBURL.REQ_INVITE_MSG, query => InviteTexts[query["msgtype"]]);
 			routes["/icon"] = (query, body) => UnityEngine.Png.Blank(64, 64);
+			// The default avatar of each sex (0 or 1): a blank picture (the art is not here).
+			Raw(WEBURL.REQ_DOWNLOAD_AVATAR, (query, body) => query["sex"] == "0" || query["sex"] == "1" ? UnityEngine.Png.Blank(64, 64) : null);
 			routes["/store"] = (query, body) => Page(Apps[int.Parse(query["code"])]);
 			Route(WEBURL.REQ_LOGIN, Login);
 			Route(WEBURL.REQ_REGISTER, Register);

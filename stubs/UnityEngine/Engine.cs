@@ -85,8 +85,10 @@ namespace UnityEngine
 			time += deltaTime;
 			FrameCount++;
 
-			foreach (MonoBehaviour mb in behaviours.ToArray())
+			// What a Start makes starts in the same frame, before any Update (as in Unity).
+			for (int i = 0; i < behaviours.Count; i++)
 			{
+				MonoBehaviour mb = behaviours[i];
 				if (pendingLevel != null) break;
 				if (!Runs(mb) || mb.started) continue;
 				mb.started = true;

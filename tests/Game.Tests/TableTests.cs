@@ -277,22 +277,39 @@ public class TableTests : IDisposable
 		LobbyTests.Do("send PANEL_UserProfile_DOMINO99 OnMessage", "type PANEL_MessageReply.uiMessage nice play", "send PANEL_MessageReply OnSend", "wait 0.5");
 		Assert.Equal("nice play", a.Messages[messages].Text);
 		Assert.Contains("Your message was sent to admired.", LobbyTests.WaitFor("Your message was sent to admired."));
+		// The stand-in's own player's profile opens too.
+		Main.players[Array.FindIndex(Main.players, p => p.m_lbName.text == "NPC1")].UserInfoCall();
+		Player.Wait(0.5f);
+		Assert.Equal("NPC1", profile.ulID.text);
 	}
 
 	[Fact]
-	public void A_seated_player_invites_a_lobby_user()
+	public void A_lobby_user_invited_during_a_hand_comes_in_the_hand_plays_on_and_a_seated_player_invites()
 	{
-		Room room = MakeTable("host");
-		using Peer guest = Peer.Login("guest");
-		Sit(1);
-		Main.players[1].OnInvite();
+		Server.CloseRooms();
+		using Peer dealer = Peer.Login("dealer"), guest = Peer.Login("guest");
+		dealer.MakeRoom(1000);
+		LobbyTests.EnterLobby("newcomer");
+		dealer.Send(1511, b => { PKMAKER.make_Long(b, 0); PKMAKER.make_String(b, "newcomer"); });
+		LobbyTests.WaitFor("PANInviteMsg/_scId");
+		dealer.Sit(0, 10000);		// it deals the first hand: the stand-in's player sits at seat 1
+		Room room = Server.Rooms[0];
+		Until(() => room.Shuffler == 0);		// the antes are in, the deal is to come
+		LobbyTests.Do("send PANInviteMsg OnOK");
+		Assert.StartsWith("[Game]", LobbyTests.WaitFor("[Game]", 5));
+		Until(() => CardManager_02.Instance.cardShareEnd, 5);		// this hand's deal runs to its end at the newcomer's table
+		dealer.Bet(Room.CHECK, 0);
+		dealer.Bet(Room.CHECK, 0);
+		Until(() => Main.gStep == GAME_STEP_02.IS_GAME_END);
+		Sit(2);
+		Main.players[2].OnInvite();
 		Player.Wait(0.5f);
 		Assert.Equal(200, PANEL_INVITE.Instance.p_Invite.depth);
 		lvGameUserItem row = Array.Find(PANEL_INVITE.Instance.GetComponentsInChildren<lvGameUserItem>(), r => r.m_lbId.text == "guest");
 		Assert.NotNull(row);
 		LobbyTests.Do("send PANEL_INVITE OnSelectUser " + row.gameObject.name, "send PANEL_INVITE OnInvite");
 		ByteBuffer[] invite = guest.Wait(1016);
-		Assert.Equal("host", PKMAKER.get_String(invite));
+		Assert.Equal("newcomer", PKMAKER.get_String(invite));
 	}
 
 	[Fact]
