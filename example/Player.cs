@@ -1,8 +1,8 @@
 // The start: does the engine's part that a scene file and a user would do. It loads the first scene,
 // runs frames (about 30 a second) and takes one command a line from standard input:
-//   click NAME | drag NAME NAME | send CLASS METHOD [ARG] | type CLASS.FIELD TEXT | key KEYCODE | wait SECONDS | show | quit
-// (click and drag take a name or a path a/b/c; a/b#2 is the second child named b; CLASS.FIELD#2 is the
-// second object of a script's array field)
+//   click NAME | point NAME | drag NAME NAME | send CLASS METHOD [ARG] | type CLASS.FIELD TEXT | key KEYCODE | wait SECONDS | show | quit
+// (click, point and drag take a name or a path a/b/c; a/b#2 is the second child named b; CLASS.FIELD#2 is
+// the second object of a script's array field)
 // (type clears the input, then types the text a character at a time)
 using System;
 using System.Collections.Concurrent;
@@ -18,6 +18,7 @@ public static class Player
 	const float FrameTime = 1f / 30f;
 	static readonly BlockingCollection<string> commands = new BlockingCollection<string>();
 	static float waitUntil;
+	static GameObject hovered;
 
 	public static int Main(string[] args)
 	{
@@ -74,6 +75,7 @@ public static class Player
 			case "wait": waitUntil = Time.time + float.Parse(rest, CultureInfo.InvariantCulture); break;
 			case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); break;
 			case "click": Click(rest); break;
+			case "point": Point(rest); break;
 			case "drag": Drag(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries)); break;
 			case "send": Send(rest.Split(' ', 3)); break;
 			case "type": Type(rest); break;
@@ -97,6 +99,17 @@ public static class Player
 			return;
 		}
 		go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// NGUI's hover: the pointer leaves what it was over (OnHover false) and comes over the object (OnHover true).
+	static void Point(string name)
+	{
+		GameObject go = Resolve(name);
+		if (go == null || !Visible(go.transform)) { Console.WriteLine("no object " + name); return; }
+		if (hovered != null) hovered.SendMessage("OnHover", false, SendMessageOptions.DontRequireReceiver);
+		hovered = go;
+		Input.mousePosition = ScreenPoint(go.transform.position);
+		go.SendMessage("OnHover", true, SendMessageOptions.DontRequireReceiver);
 	}
 
 	// NGUI's drag: the pointer goes down on what lies under the first object, moves onto the second
@@ -172,8 +185,12 @@ public static class Player
 			ParameterInfo[] p = m.GetParameters();
 			if (p.Length > 1) continue;
 			object[] args = p.Length == 0 ? null : new[] { Argument(p[0].ParameterType, a.Length > 2 ? a[2] : null, target) };
-			object result = m.Invoke(target, args);
-			if (result is System.Collections.IEnumerator routine) target.StartCoroutine(routine);
+			try
+			{
+				object result = m.Invoke(target, args);
+				if (result is System.Collections.IEnumerator routine) target.StartCoroutine(routine);
+			}
+			catch (TargetInvocationException e) { Debug.Log(e.InnerException); }	// as the engine's messages do
 			return;
 		}
 		Console.WriteLine("no method " + a[1] + " on " + a[0]);

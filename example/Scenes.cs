@@ -43,7 +43,7 @@ public static class Scenes
 			typeof(FBUserManager), typeof(FacebookAddressManager), typeof(CSlangFilter) } },
 		{ "SCStore", new[] { typeof(StoreInterface), typeof(PANEL_SelectPayment), typeof(webShop), typeof(webPPCard) } },
 		{ "SCNews", new[] { typeof(NewsInterface), typeof(NewsSocketProcess) } },
-		{ "SCHelp", new Type[0] },
+		{ "SCHelp", new[] { typeof(HelpInterface) } },
 		{ "SCOption", new[] { typeof(OptionInterface), typeof(OptionSocketProcess), typeof(PANChangePW), typeof(webChangePassword),
 			typeof(webAppInfos) } },
 		{ "SCSafe", new[] { typeof(P_GOLDBOX), typeof(P_INGOLDBOXMSG), typeof(P_OUTGOLDBOXMSG), typeof(SafeSocketProcess),
@@ -195,6 +195,24 @@ public static class Scenes
 		{ "PANRegister.lbCapchaDefult", "Capcha/lbCapchaDefult" }, { "PANRegister.sprWScreenCapcha", "Capcha/sprWScreenCapcha" },
 		{ "PANRegister.ulbCapchaOk", "Capcha/ulbCapchaOk" }, { "PANRegister.ulbCapchaCancel", "Capcha/ulbCapchaCancel" },
 		{ "MainHomeMenu.ulGiftBoxCount", "objGiftBoxCount/ulGiftBoxCount" }, { "MainHomeMenu.objGiftBoxCount", "objGiftBoxCount" },
+		// A ranking row's buttons take their own clicks.
+		{ "MainHomeRankingInfoItem.ubmLinkFriend", "ubLinkFriend" }, { "MainHomeRankingInfoItem.ubmUserInfo", "ubUserInfo" },
+		{ "MainHomeRankingInfoItem.ubmTake", "ubTake" },
+		// A popup's labels sit on its panel, which hides them.
+		{ "PANRegister.m_lbFailMsg", "Capcha/m_lbFailMsg" },
+		{ "UIManager_02.p_GoShopReqMsg", "p_GoShopReqMsg" }, { "UIManager_02.m_lbGoShop", "p_GoShopReqMsg/m_lbGoShop" },
+		{ "UIManager_02.p_FoldOutReqMsg", "p_FoldOutReqMsg" }, { "UIManager_02.m_lbOut", "p_FoldOutReqMsg/m_lbOut" },
+		{ "UIManager_02.lb_FoldOutBtnOk", "p_FoldOutReqMsg/lb_FoldOutBtnOk" }, { "UIManager_02.lb_FoldOutBtnCancel", "p_FoldOutReqMsg/lb_FoldOutBtnCancel" },
+		{ "UIManager_02.p_FoldStandUpReqMsg", "p_FoldStandUpReqMsg" }, { "UIManager_02.m_lbStandUp", "p_FoldStandUpReqMsg/m_lbStandUp" },
+		{ "UIManager_02.p_DisconnectMsg", "p_DisconnectMsg" }, { "UIManager_02.m_lbDisconnet", "p_DisconnectMsg/m_lbDisconnet" },
+		{ "MyInfoInterface.upWarning", "upWarning" }, { "MyInfoInterface.ulWarningTitle", "upWarning/ulWarningTitle" },
+		{ "MyInfoInterface.ulWarningMsg", "upWarning/ulWarningMsg" }, { "MyInfoInterface.ulWarningBtnTakePic", "upWarning/ulWarningBtnTakePic" },
+		{ "MyInfoInterface.ulWarningBtnTakeAlbum", "upWarning/ulWarningBtnTakeAlbum" },
+		{ "MyInfoInterface.ulWarningBtnCancel", "upWarning/ulWarningBtnCancel" },
+		{ "cPanelAllUser.mPanel", "mPanel" }, { "cPanelAllUser.ulTitle", "mPanel/ulTitle" }, { "cPanelAllUser.ulID", "mPanel/ulID" },
+		{ "cPanelAllUser.ulLevel", "mPanel/ulLevel" }, { "cPanelAllUser.ulWhere", "mPanel/ulWhere" },
+		{ "cPanelAllUser.ulBtnCancel", "mPanel/ulBtnCancel" },
+		{ "FriendsInfoMessageItem.ulShare", "ubShare/ulShare" },
 		// A table pad is its own panel: hiding it hides its labels.
 		{ "ByInPad_02.p_ByInPad", "" }, { "RaisePadManager_02.p_RaisePad", "" }, { "Panel_Jokbo.p_Jokbo", "" },
 		{ "PANEL_INVITE.p_Invite", "" },
@@ -207,6 +225,7 @@ public static class Scenes
 		{ "BetManager_02.m_objPotGold", new[] { typeof(UISprite) } },
 		{ "BetManager_02.m_objSidePotGold", new[] { typeof(UISprite) } },
 		{ "CardManager_02.m_btnMix", new[] { typeof(BoxCollider) } },
+		{ "OptionInterface.uslSound", new[] { typeof(BoxCollider) } },
 		{ "SHUFFLE_CARD.m_sprCard", new[] { typeof(BoxCollider) } },
 		{ "RaisePadManager_02.spr_AllinBtn", new[] { typeof(UIButton) } },
 		{ "RaisePadManager_02.spr_PotBtn", new[] { typeof(UIButton) } },
@@ -248,6 +267,7 @@ public static class Scenes
 			new Part("L_BETACTIONSILVER", typeof(UILabel)), new Part("S_BETACTIONSILVER", typeof(UISprite)),
 			new Part("L_betActionMoney", typeof(UILabel)) } },
 		{ "PANEL_SetGiftGold.pfBtnItem", new[] { new Part("Label", typeof(UILabel)) } },
+		{ "FriendsCatalogOfMessage.pfITEM", new[] { new Part("ubDelete", typeof(UIButton)) } },
 		{ "UIManager_02.p_PublicMsg", new[] { new Part("L_Title", typeof(UILabel)), new Part("L_Message", typeof(UILabel)) } },
 		{ "OptionInterface", new[] { new Part("VersionButton", typeof(UIButton)) } },
 		{ "PANEL_SetGiftGold", new[] { new Part("OkButton", typeof(UIButton), typeof(UIButtonMessage)) } },
@@ -262,6 +282,18 @@ public static class Scenes
 		{ "ITEM_ANTI", c => Message(c, "OnSELECTANTI") },
 		{ "RollNumberItem", c => Message(c, "OnSelectItem") },
 		{ "lvGameUserItem", c => Message(c, "OnSelectUser") },
+		{ "GameLobbyRoomItemA", RoomRow }, { "GameLobbyRoomItemB", RoomRow }, { "GameLobbyRoomItemC", RoomRow },
+		// A message row reads its message on a click; its buttons act on its message.
+		{ "FriendsInfoMessageItem", c =>
+			{
+				FriendsInfoMessageItem row = (FriendsInfoMessageItem)c;
+				Button(row.gameObject, "OnMessageBody");
+				Button(row.transform.FindChild("ubDelete").gameObject, "OnMessageDelete", row.gameObject);
+				Button(row.utPhoto.gameObject, "OnMessagePhoto", row.gameObject);
+				Button(row.ubAddFriend.gameObject, "OnAddFriend", row.gameObject);
+				Button(row.ubBlockFriend.gameObject, "OnBlockFriend", row.gameObject);
+				Button(row.ubShare.gameObject, "OnShare", row.gameObject);
+			} },
 		{ "MainHomeRankingInfoItem", c =>
 			{
 				MainHomeRankingInfoItem row = (MainHomeRankingInfoItem)c;
@@ -269,8 +301,13 @@ public static class Scenes
 				row.ubmUserInfo.functionName = "OnBtnUserInfo";
 				row.ubmTake.functionName = "OnBtnTake";
 			} },
-		// Each pad knows its place: 0 shows the player, the others wait for a user.
-		{ "ChatPad", c => { CHATPADITEM[] pads = ((ChatPad)c).objPad; for (int i = 0; i < pads.Length; i++) pads[i].nPAD = i; } },
+		// Each pad knows its place: 0 shows the player, the others wait for a user (a click opens that user's profile).
+		{ "ChatPad", c =>
+			{
+				CHATPADITEM[] pads = ((ChatPad)c).objPad;
+				for (int i = 0; i < pads.Length; i++) pads[i].nPAD = i;
+				for (int i = 1; i < pads.Length; i++) Button(pads[i].gameObject, "OnPhotoClick");
+			} },
 		// A domino's tweens wait until a swap or a drag starts them; letting go of a dragged one drops it.
 		{ "Card_02", c =>
 			{
@@ -289,13 +326,29 @@ public static class Scenes
 			} },
 		// The mix and shuffle buttons show only when the hand offers them.
 		{ "CardManager_02", c => ((CardManager_02)c).m_btnMix.gameObject.SetActive(false) },
+		// A seat's sit and invite buttons and its player's picture.
 		{ "Player_02", c =>
 			{
 				Player_02 p = (Player_02)c;
 				p.m_btnShuffle.gameObject.SetActive(false);
-				UIButtonMessage shuffle = p.m_btnShuffle.gameObject.AddComponent<UIButtonMessage>();
-				shuffle.target = p.gameObject;
-				shuffle.functionName = "OnShuffle";
+				Button(p.m_btnShuffle.gameObject, "OnShuffle", p.gameObject);
+				Button(p.btnSit.gameObject, "SitDownCall", p.gameObject);
+				Button(p.texProfile.gameObject, "UserInfoCall", p.gameObject);
+				Button(p.m_btnInvite.gameObject, "OnInvite", p.gameObject);
+			} },
+		// The table's questions start hidden.
+		{ "UIManager_02", c =>
+			{
+				UIManager_02 u = (UIManager_02)c;
+				foreach (UIPanel popup in new[] { u.p_GoShopReqMsg, u.p_FoldOutReqMsg, u.p_FoldStandUpReqMsg, u.p_DisconnectMsg }) popup.depth = -100;
+			} },
+		// The volume slider is 300 wide with its caption at its left end; a change of its value is OnSliderChange.
+		{ "OptionInterface", c =>
+			{
+				OptionInterface o = (OptionInterface)c;
+				o.uslSound.GetComponent<BoxCollider>().size = new Vector3(300f, 30f, 1f);
+				o.ulSound.transform.localPosition = new Vector3(-150f, 0f, 0f);
+				o.uslSound.onChange = o.OnSliderChange;
 			} },
 		// The gift dialog of this version uses its preset buttons (mode 1), not the number rollers.
 		{ "PANEL_SetGiftGold", c => ((PANEL_SetGiftGold)c).nUIMode = 1 },
@@ -339,6 +392,23 @@ public static class Scenes
 	{
 		UIButtonMessage button = c.GetComponent<UIButtonMessage>();
 		if (button != null) button.functionName = functionName;
+	}
+
+	// A button of the scene: the message that the object sends to target (its own object when null) on the trigger.
+	static void Button(GameObject go, string functionName, GameObject target = null, UIButtonMessage.Trigger trigger = UIButtonMessage.Trigger.OnClick)
+	{
+		UIButtonMessage button = go.AddComponent<UIButtonMessage>();
+		button.target = target;
+		button.functionName = functionName;
+		button.trigger = trigger;
+	}
+
+	// A lobby row joins its room on a click, and shows who plays there while the pointer is over it.
+	static void RoomRow(Component c)
+	{
+		Button(c.gameObject, "OnRoom");
+		Button(c.gameObject, "OverMouse", null, UIButtonMessage.Trigger.OnMouseOver);
+		Button(c.gameObject, "OutMouse", null, UIButtonMessage.Trigger.OnMouseOut);
 	}
 
 	static int Length(FieldInfo f)

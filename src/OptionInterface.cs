@@ -296,6 +296,10 @@ public class OptionInterface : MonoBehaviour
 		// 3G Down
 		SetSwitch3GDown (Config.getInt ((int)CONFIGIDX.OPTION_3GPHOTODOWN) == 1 ? true : false);
 
+		// message, friend request
+		SetSwitchMessage (gPTBuffer.INFO_CONNECT.stMYOPTION.nRECMSG == 1 ? true : false);
+		SetSwitchFriendReq (gPTBuffer.INFO_CONNECT.stMYOPTION.nRECINVITEFRIEND == 1 ? true : false);
+
 		// Setting Panel
 		SetPanel();
 		
@@ -574,8 +578,6 @@ public class OptionInterface : MonoBehaviour
 	
 	public void OnBack()
 	{
-		// The message and friend-request flags sent here hold 0 until SetSwitchMessage or
-		// SetSwitchFriendReq changes them on this screen.
 		OptionSocketProcess.Instance.PP_OptionChange(bMessage, bFriendReq, gPTBuffer.INFO_CONNECT.stMYOPTION.szSTATUSMSG);
 		OptionSocketProcess.Instance.GotoSceneMainHome();
 	}

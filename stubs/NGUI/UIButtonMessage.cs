@@ -1,10 +1,11 @@
-// Stands in for the UI kit's UIButtonMessage: on a click (or a press, or a release) it sends
-// functionName to target (its own object when target is empty), with the button's object as the argument.
+// Stands in for the UI kit's UIButtonMessage: on a click (or a press, a release, the pointer coming over
+// or leaving) it sends functionName to target (its own object when target is empty), with the button's
+// object as the argument.
 using UnityEngine;
 
 public class UIButtonMessage : MonoBehaviour
 {
-	public enum Trigger { OnClick, OnPress, OnRelease }
+	public enum Trigger { OnClick, OnMouseOver, OnMouseOut, OnPress, OnRelease }
 
 	// A property, not a field, so the engine's scene loading (which gives every empty public
 	// GameObject field a new child object) leaves it empty: an unset target means this object.
@@ -26,6 +27,12 @@ public class UIButtonMessage : MonoBehaviour
 	void OnPress(bool isPressed)
 	{
 		if (enabled && (isPressed ? trigger == Trigger.OnPress : trigger == Trigger.OnRelease)) Send();
+	}
+
+	// Reached by SendMessage("OnHover", isOver) when the pointer comes over this object or leaves it.
+	void OnHover(bool isOver)
+	{
+		if (enabled && (isOver ? trigger == Trigger.OnMouseOver : trigger == Trigger.OnMouseOut)) Send();
 	}
 
 	void Send()

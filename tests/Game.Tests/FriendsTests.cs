@@ -122,7 +122,7 @@ public class FriendsTests : IDisposable
 	{
 		Accounts.AddMessage(a, b.Id, 0, "Hello there");
 		LogIn(a);
-		Player.Execute("send FriendsInfoMessageItem OnMessageBody");
+		Player.Execute("click FriendsCatalogOfMessage/ugRoot/0000000");
 		Assert.Contains("PANEL_MessageView/ulMessage: Hello there", Shown());
 		Player.Execute("send PANEL_MessageView OnReply");
 		Player.Execute("type PANEL_MessageReply.uiMessage Hi back");
@@ -156,11 +156,11 @@ public class FriendsTests : IDisposable
 		Accounts.AddMessage(a, b.Id, 0, "first");
 		Accounts.AddMessage(a, b.Id, 0, "second");
 		LogIn(a);
-		Do("send FriendsInfoMessageItem OnMessageDelete");
+		Do("click FriendsCatalogOfMessage/ugRoot/0000001/ubDelete");		// the second row, the older message
 		string shown = Shown();
 		Assert.Contains("(1/100)", shown);
-		Assert.DoesNotContain(": second", shown);
-		Assert.Contains(": first", shown);
+		Assert.DoesNotContain(": first", shown);
+		Assert.Contains(": second", shown);
 		Assert.Single(a.Messages);
 	}
 
@@ -177,7 +177,7 @@ public class FriendsTests : IDisposable
 
 		LogIn(a);
 		Assert.Contains(": " + b.Nick + " asks to be your friend.", Shown());
-		Do("send FriendsInfoMessageItem OnAddFriend");
+		Do("click FriendsCatalogOfMessage/ugRoot/0000000/ubAddFriend");
 		Assert.Contains("You and " + b.Nick + " are friends now.", Shown());
 		Assert.Contains("(0/100)", Shown());
 		Do("send FriendsInterface OnMenuFriends");
@@ -190,7 +190,7 @@ public class FriendsTests : IDisposable
 	{
 		Accounts.AddMessage(a, b.Id, 1, b.Nick + " asks to be your friend.");
 		LogIn(a);
-		Player.Execute("send FriendsInfoMessageItem OnBlockFriend");
+		Player.Execute("click FriendsCatalogOfMessage/ugRoot/0000000/ubBlockFriend");
 		Do("send PANEL_QA OnYES");
 		Assert.Contains("You blocked " + b.Nick + ".", Shown());
 		Assert.Contains("(0/100)", Shown());

@@ -194,6 +194,14 @@ public class LobbyTests : IDisposable
 		return Array.Find(GameLobbyRoomInfos.Instance.ugRoot.GetComponentsInChildren<GameLobbyRoomItemC>(), r => r.INFO.nNO == no);
 	}
 
+	/// <summary>The path of an object, as click and point take it.</summary>
+	public static string PathOf(Component c)
+	{
+		string path = c.name;
+		for (Transform t = c.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+		return path;
+	}
+
 	[Fact]
 	public void Joining_a_room_from_the_list_opens_its_table_and_a_locked_one_says_the_password_is_wrong()
 	{
@@ -202,11 +210,11 @@ public class LobbyTests : IDisposable
 		a.MakeRoom(5000, "77");
 		b.MakeRoom(5000);
 		EnterLobby("joiner");
-		Row(0).SendMessage("OnRoom");
+		Do("click " + PathOf(Row(0)));
 		Assert.Contains("PANMsgBox/_scMsg: The password is wrong.", WaitFor("PANMsgBox/_scMsg"));
 		Assert.Equal("SCGameLobby", Application.loadedLevelName);
 		Do("send PANMsgBox OnOk");
-		Row(1).SendMessage("OnRoom");
+		Do("click " + PathOf(Row(1)));		// the second row
 		Assert.StartsWith("[Game]", WaitFor("[Game]", 5));
 		Assert.Equal(1, gPTBuffer.intoRoomInfo.nNO);
 		Assert.Contains(Server.Rooms.Find(r => r.No == 1).Users, u => u.Id == "joiner");
@@ -292,12 +300,12 @@ public class LobbyTests : IDisposable
 	{
 		CloseRooms();
 		EnterLobby("fan", 5000000);
-		using Peer star = Peer.Login("star");
+		using Peer first = Peer.Login("starfirst"), star = Peer.Login("star");
 		Account a = Accounts.Find("star");
 		int likes = a.Likes, messages = a.Messages.Count;
 		Player.Wait(0.5f);
-		CHATPADITEM pad = Array.Find(ChatPad.Instance.objPad, p => p.lbUserID.text == "star");
-		pad.SendMessage("OnPhotoClick");
+		CHATPADITEM pad = Array.Find(ChatPad.Instance.objPad, p => p.lbUserID.text == "star");		// the second user's pad
+		Do("click " + PathOf(pad));
 		Player.Wait(0.5f);
 		PANEL_UserProfile_DOMINO99 profile = PANEL_UserProfile_DOMINO99.Instance;
 		Assert.Equal("star", profile.ulID.text);
@@ -342,11 +350,20 @@ public class LobbyTests : IDisposable
 	}
 
 	[Fact]
-	public void Help_opens_its_scene_and_back_and_escape_go_to_the_main_home()
+	public void Help_turns_its_pages_and_goes_back_to_the_lobby_and_back_and_escape_go_to_the_main_home()
 	{
+		CloseRooms();
 		EnterLobby("helpseeker");
 		Do("send GameLobbyMenu OnHelp", "wait 0.5");
 		Assert.Equal("SCHelp", Application.loadedLevelName);
+		Assert.Contains("HelpInterface/ulTitle: PG1_TITLE\nHelpInterface/ulMessage: PG1_MSG1\nPG1_MSG2", Shown());
+		Do("send HelpInterface OnRight", "send HelpInterface OnRight");
+		Assert.Contains("HelpInterface/ulTitle: PG2_TITLE\nHelpInterface/ulMessage: PG2_MSG1\nPG2_MSG2\nPG2_MSG3\nPG2_MSG4\nPG2_MSG5\n", Shown());
+		using Peer host = Peer.Login("helphost");
+		host.MakeRoom(5000);		// made while the lobby is away: the list asked for on return holds it
+		Do("key Escape", "wait 1");
+		Assert.Equal("SCGameLobby", Application.loadedLevelName);
+		Assert.Single(Rows());
 		EnterLobby("helpseeker");
 		Do("send GameLobbyMenu OnBack", "wait 0.5");
 		Assert.Equal("SCMainHome", Application.loadedLevelName);
@@ -362,17 +379,16 @@ public class LobbyTests : IDisposable
 		CloseRooms();
 		using Peer a = Peer.Login("peeka"), b = Peer.Login("peekb");
 		a.MakeRoom(10000);
-		a.Sit(0, 100000);
 		b.MakeRoom(5000);
+		b.Sit(0, 100000);
 		EnterLobby("peeker");
-		GameLobbyRoomItemC[] rows = GameLobbyRoomInfos.Instance.ugRoot.GetComponentsInChildren<GameLobbyRoomItemC>();
-		rows[0].SendMessage("OverMouse");
+		Do("point " + PathOf(Row(1)));		// the second row
 		Assert.True(cPanelGameUser.Instance.objUser.activeSelf);
-		Assert.Equal("peeka", cPanelGameUser.Instance.lvGameItem[0].m_lbId.text);
+		Assert.Equal("peekb", cPanelGameUser.Instance.lvGameItem[0].m_lbId.text);
 		Assert.Equal("[fe9a2f]1,000", cPanelGameUser.Instance.lvGameItem[0].m_lbGold.text);
-		Assert.Equal("NPC1", cPanelGameUser.Instance.lvGameItem[1].m_lbId.text);
+		Assert.Equal("NPC2", cPanelGameUser.Instance.lvGameItem[1].m_lbId.text);
 		Assert.False(cPanelGameUser.Instance.lvGameItem[2].gameObject.activeSelf);
-		rows[0].SendMessage("OutMouse");
+		Do("point GameLobbyInterface");
 		Assert.False(cPanelGameUser.Instance.objUser.activeSelf);
 
 		Do("send GameLobbyMenu OnSortTypeC_RoomNo");		// the first click sorts from the highest
@@ -384,7 +400,7 @@ public class LobbyTests : IDisposable
 		Do("send GameLobbyMenu OnSortTypeC_Option");
 		Assert.Equal(new List<string> { "2 [fe9a2f]50", "1 [fe9a2f]100" }, Rows());
 		Do("send GameLobbyMenu OnSortTypeC_User");
-		Assert.Equal(new List<string> { "1 [fe9a2f]100", "2 [fe9a2f]50" }, Rows());
+		Assert.Equal(new List<string> { "2 [fe9a2f]50", "1 [fe9a2f]100" }, Rows());
 	}
 
 	[Fact]

@@ -219,6 +219,7 @@ public class LoginTests
 		LoginRun.Start();
 		LoginRun.Do("send PANLogin OnJOIN", "send PANRegister OnRegister");
 		Assert.Contains(Msg(LTEXTMSGIDX.REGISTER_ERR_INPUT_NONE), LoginRun.Shown());
+		Assert.DoesNotContain("m_lbFailMsg", LoginRun.Shown());		// the captcha's, hidden with it
 		LoginRun.Do("send PANMsgBox OnOk", "type PANRegister._scEditID abc12", "type PANRegister._scEditPWD secret9",
 			"type PANRegister._scEditPWDConfirm secret9", "type PANRegister._scEditEMAIL abc@mail.example", "send PANRegister OnRegister");
 		Assert.Contains(Msg(LTEXTMSGIDX.REGISTER_ERR_INPUT_ID), LoginRun.Shown());

@@ -110,9 +110,9 @@ public class NewsOptionTests
 	{
 		Open("optionuser", "OnOption");
 		Assert.True(OptionInterface.Instance.usVersionNew.enabled);
-		OptionInterface.Instance.uslSound.value = 0.4f;
-		Do("send OptionInterface OnSliderChange", "send OptionInterface OnInviteOFF", "send OptionInterface OnTelex");
-		Assert.Equal(400, Config.getInt(CONFIGIDX.OPTION_VOLUME));
+		Do("drag OptionInterface/uslSound OptionInterface/ulSound");		// from the slider's middle to its left end
+		Assert.Equal(0, Config.getInt(CONFIGIDX.OPTION_VOLUME));
+		Do("send OptionInterface OnInviteOFF", "send OptionInterface OnTelex");
 		Assert.Equal(1, Config.getInt(CONFIGIDX.DIS_INVITE));
 		Assert.Equal(0, Config.getInt(CONFIGIDX.OPTION_KEYBOARDCHANGE_PC));
 		Do("send OptionInterface OnInviteON", "send OptionInterface OnEnglish");
@@ -139,7 +139,7 @@ public class NewsOptionTests
 	}
 
 	[Fact]
-	public void Messages_and_friend_requests_are_saved_on_back_and_seen_at_the_next_login()
+	public void Messages_and_friend_requests_are_saved_on_back_seen_at_the_next_login_and_kept_by_a_plain_back()
 	{
 		Account a = Open("quietuser", "OnOption");
 		Do("send OptionInterface OnMessageOFF", "send OptionInterface OnFriendReqON", "send OptionInterface OnBack", "wait 3");
@@ -149,6 +149,8 @@ public class NewsOptionTests
 		Assert.Equal("SCLogin", Application.loadedLevelName);
 		Login("quietuser", "secret1");
 		Assert.Equal((0, 1), (gPTBuffer.INFO_CONNECT.stMYOPTION.nRECMSG, gPTBuffer.INFO_CONNECT.stMYOPTION.nRECINVITEFRIEND));
+		Do("send MainHomeMenu OnOption", "wait 3", "send OptionInterface OnBack", "wait 3");
+		Assert.Equal((0, 1), (a.RecMsg, a.RecInvite));		// Back with no switch touched keeps them
 	}
 
 	[Fact]
