@@ -243,5 +243,6 @@ public static class Player
 		return true;
 	}
 
-	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
+	/// <summary>The path of an object, as click, point and drag take it.</summary>
+	public static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
 }

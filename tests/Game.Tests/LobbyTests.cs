@@ -194,14 +194,6 @@ public class LobbyTests : IDisposable
 		return Array.Find(GameLobbyRoomInfos.Instance.ugRoot.GetComponentsInChildren<GameLobbyRoomItemC>(), r => r.INFO.nNO == no);
 	}
 
-	/// <summary>The path of an object, as click and point take it.</summary>
-	public static string PathOf(Component c)
-	{
-		string path = c.name;
-		for (Transform t = c.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
-		return path;
-	}
-
 	[Fact]
 	public void Joining_a_room_from_the_list_opens_its_table_and_a_locked_one_says_the_password_is_wrong()
 	{
@@ -210,11 +202,11 @@ public class LobbyTests : IDisposable
 		a.MakeRoom(5000, "77");
 		b.MakeRoom(5000);
 		EnterLobby("joiner");
-		Do("click " + PathOf(Row(0)));
+		Do("click " + Player.Path(Row(0).transform));
 		Assert.Contains("PANMsgBox/_scMsg: The password is wrong.", WaitFor("PANMsgBox/_scMsg"));
 		Assert.Equal("SCGameLobby", Application.loadedLevelName);
 		Do("send PANMsgBox OnOk");
-		Do("click " + PathOf(Row(1)));		// the second row
+		Do("click " + Player.Path(Row(1).transform));		// the second row
 		Assert.StartsWith("[Game]", WaitFor("[Game]", 5));
 		Assert.Equal(1, gPTBuffer.intoRoomInfo.nNO);
 		Assert.Contains(Server.Rooms.Find(r => r.No == 1).Users, u => u.Id == "joiner");
@@ -305,7 +297,7 @@ public class LobbyTests : IDisposable
 		int likes = a.Likes, messages = a.Messages.Count;
 		Player.Wait(0.5f);
 		CHATPADITEM pad = Array.Find(ChatPad.Instance.objPad, p => p.lbUserID.text == "star");		// the second user's pad
-		Do("click " + PathOf(pad));
+		Do("click " + Player.Path(pad.transform));
 		Player.Wait(0.5f);
 		PANEL_UserProfile_DOMINO99 profile = PANEL_UserProfile_DOMINO99.Instance;
 		Assert.Equal("star", profile.ulID.text);
@@ -382,7 +374,7 @@ public class LobbyTests : IDisposable
 		b.MakeRoom(5000);
 		b.Sit(0, 100000);
 		EnterLobby("peeker");
-		Do("point " + PathOf(Row(1)));		// the second row
+		Do("point " + Player.Path(Row(1).transform));		// the second row
 		Assert.True(cPanelGameUser.Instance.objUser.activeSelf);
 		Assert.Equal("peekb", cPanelGameUser.Instance.lvGameItem[0].m_lbId.text);
 		Assert.Equal("[fe9a2f]1,000", cPanelGameUser.Instance.lvGameItem[0].m_lbGold.text);

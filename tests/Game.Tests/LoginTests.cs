@@ -341,7 +341,7 @@ public class LoginTests
 		APPInfoIcon[] icons = LoginRun.Find<PANLogin>().ugAppGrid.GetComponentsInChildren<APPInfoIcon>();
 		Assert.Equal(Servers.Web.Apps.Count, icons.Length);
 		Assert.Equal("http://127.0.0.1:" + Servers.WebPort + "/store?code=" + int.Parse(icons[0].gameCode), icons[0].marketURL);
-		string logged = LoginRun.Logged("send PANLogin OnAppIcon " + Path(icons[0].transform));
+		string logged = LoginRun.Logged("send PANLogin OnAppIcon " + Player.Path(icons[0].transform));
 		Assert.Contains("AndroidJavaObject.Call OpenOtherApp", logged);
 	}
 
@@ -386,5 +386,4 @@ public class LoginTests
 		}
 	}
 
-	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
 }

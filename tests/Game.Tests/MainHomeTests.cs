@@ -9,7 +9,6 @@ using Xunit;
 [Collection("GameSocket")]
 public class MainHomeTests
 {
-	static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
 
 	/// <summary>The ranking row of that user, or null.</summary>
 	static MainHomeRankingInfoItem RankRow(string id)
@@ -129,7 +128,7 @@ public class MainHomeTests
 		Assert.True(mine.usFocus.enabled);
 		Assert.NotNull(LinkRow(FriendLinkKind.PhoneConfirm));
 
-		LoginRun.Do("click " + Path(row.ubUserInfo.transform));
+		LoginRun.Do("click " + Player.Path(row.ubUserInfo.transform));
 		Player.Wait(1f);
 		string shown = LoginRun.Shown();
 		Assert.Contains("PANEL_UserProfile_DOMINO99/ulID: RichOne", shown);
@@ -148,7 +147,7 @@ public class MainHomeTests
 		Player.Wait(1.5f);
 		MainHomeRankingInfoItem row = RankRow(to.Id);
 		Assert.True(row.ubTake.gameObject.activeSelf);
-		LoginRun.Do("click " + Path(row.ubTake.transform));
+		LoginRun.Do("click " + Player.Path(row.ubTake.transform));
 		Player.Wait(1f);
 		Assert.Equal("You sent 100 gold to " + to.Nick + ".", Scroll());
 		Assert.False(row.ubTake.gameObject.activeSelf);
@@ -164,7 +163,7 @@ public class MainHomeTests
 		Player.Wait(1.5f);
 		MainHomeRankingInfoItem gift = GiftRows()[0];
 		Assert.Equal(from.Nick + " sent you 100 gold.", gift.ulRankID.text);
-		LoginRun.Do("click " + Path(gift.ubTake.transform));
+		LoginRun.Do("click " + Player.Path(gift.ubTake.transform));
 		Player.Wait(1f);
 		Assert.Equal(800000000 + 10000, to.Gold);
 		Assert.Equal("[fe9a2f]8,000,100", LoginRun.Find<MainHomeInterface>().ulGoldVar.text);
@@ -185,7 +184,7 @@ public class MainHomeTests
 		List<MainHomeRankingInfoItem> rows = GiftRows();
 		Assert.Equal(3, rows.Count);
 
-		LoginRun.Do("click " + Path(rows[1].ubTake.transform));
+		LoginRun.Do("click " + Player.Path(rows[1].ubTake.transform));
 		Player.Wait(1.5f);
 		Assert.Equal(2, GiftRows().Count);
 		Assert.Equal("2", menu.ulGiftBoxCount.text);
@@ -205,7 +204,7 @@ public class MainHomeTests
 	public void Linking_a_phone_checks_the_number_sends_a_code_and_takes_the_link_row_away()
 	{
 		Account a = LoginRun.StartLoggedIn("phone");
-		LoginRun.Do("click " + Path(LinkRow(FriendLinkKind.PhoneConfirm).ubLinkFriend.transform));
+		LoginRun.Do("click " + Player.Path(LinkRow(FriendLinkKind.PhoneConfirm).ubLinkFriend.transform));
 		LoginRun.Do("type PANEL_PhoneConfirm.uiPhone 0812-555", "send PANEL_PhoneConfirm OnREQ");
 		Assert.Equal(LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PHONE), Scroll());
 		LoginRun.Do("type PANEL_PhoneConfirm.uiPhone 0812555", "send PANEL_PhoneConfirm OnREQ");
@@ -230,7 +229,7 @@ public class MainHomeTests
 			LoginRun.Do("send PANFacebookLogin OnFacebookLogin");
 			Player.Wait(5f);
 			Account fb = Accounts.ByFacebook(Servers.Web.FacebookUserId);
-			LoginRun.Do("click " + Path(LinkRow(FriendLinkKind.Cydazo).ubLinkFriend.transform));
+			LoginRun.Do("click " + Player.Path(LinkRow(FriendLinkKind.Cydazo).ubLinkFriend.transform));
 			LoginRun.Do("type PANEL_CydazoCheck.uiID " + portal.Id, "type PANEL_CydazoCheck.uiPassword wrong1", "send PANEL_CydazoCheck OnOK");
 			Player.Wait(1f);
 			Assert.Equal(LTEXTUI.get(LTEXTUIIDX.LINKAGE_CYDAZO_IDPW_ERR), Scroll());
@@ -249,7 +248,7 @@ public class MainHomeTests
 	public void A_portal_account_links_Facebook_and_invites_Facebook_friends()
 	{
 		Account a = LoginRun.StartLoggedIn("fblnk");
-		string logged = LoginRun.Logged("click " + Path(LinkRow(FriendLinkKind.Facebook).ubLinkFriend.transform));
+		string logged = LoginRun.Logged("click " + Player.Path(LinkRow(FriendLinkKind.Facebook).ubLinkFriend.transform));
 		Assert.Contains("AndroidJavaObject.Call JavaOpenWeb", logged);
 		// The Facebook login page answers through the host.
 		LoginRun.Do("send MainHomeRankingInfo FacebookIdConnection 0|100000000099");

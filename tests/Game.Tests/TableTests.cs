@@ -33,7 +33,7 @@ public class TableTests : IDisposable
 	/// <summary>Sits at the seat through its sit button and the buy-in pad (the pad's least, or most).</summary>
 	static void Sit(int seat, bool most = false)
 	{
-		LobbyTests.Do("click " + LobbyTests.PathOf(Main.players[seat].btnSit), "wait 0.5");
+		LobbyTests.Do("click " + Player.Path(Main.players[seat].btnSit.transform), "wait 0.5");
 		LobbyTests.Do(most ? "send ByInPad_02 OnByInMax" : "send ByInPad_02 OnByInMin", "send ByInPad_02 OnByInOk", "wait 1");
 	}
 
@@ -72,7 +72,7 @@ public class TableTests : IDisposable
 	{
 		Account a = LobbyTests.NewAccount("sitter");
 		MakeTable("sitter", 50000);		// 500 gold: less than the most a seat takes (1,000)
-		LobbyTests.Do("click " + LobbyTests.PathOf(Main.players[1].btnSit), "wait 0.5");
+		LobbyTests.Do("click " + Player.Path(Main.players[1].btnSit.transform), "wait 0.5");
 		ByInPad_02 pad = ByInPad_02.Instance;
 		Assert.Equal(200, pad.p_ByInPad.depth);
 		Assert.Equal("[fe9a2f]100", pad.lb_MinGold.text);
@@ -154,7 +154,7 @@ public class TableTests : IDisposable
 		other.Join("bookpeer", room.No);
 		// The player sits (the stand-in's own player takes seat 0, and deals), then the other user, before the
 		// hand starts: the order is seat 1, 2, 0.
-		LobbyTests.Do("click " + LobbyTests.PathOf(Main.players[2].btnSit), "wait 0.5", "send ByInPad_02 OnByInMin", "send ByInPad_02 OnByInOk");
+		LobbyTests.Do("click " + Player.Path(Main.players[2].btnSit.transform), "wait 0.5", "send ByInPad_02 OnByInMin", "send ByInPad_02 OnByInOk");
 		other.Sit(1, 10000);
 		Until(() => Main.gStep == GAME_STEP_02.IS_TURN_BET_1ST);
 		Until(() => BetManager_02.Instance.lb_BetLabel[2].text == "Any Call");
@@ -266,7 +266,7 @@ public class TableTests : IDisposable
 		Account a = Accounts.Find("admired");
 		int likes = a.Likes, messages = a.Messages.Count;
 		Player.Wait(1f);
-		LobbyTests.Do("click " + LobbyTests.PathOf(Main.players[3].texProfile));
+		LobbyTests.Do("click " + Player.Path(Main.players[3].texProfile.transform));
 		Player.Wait(0.5f);
 		PANEL_UserProfile_DOMINO99 profile = PANEL_UserProfile_DOMINO99.Instance;
 		Assert.Equal("admired", profile.ulID.text);
@@ -278,7 +278,7 @@ public class TableTests : IDisposable
 		Assert.Equal("nice play", a.Messages[messages].Text);
 		Assert.Contains("Your message was sent to admired.", LobbyTests.WaitFor("Your message was sent to admired."));
 		// The stand-in's own player's profile opens too.
-		LobbyTests.Do("click " + LobbyTests.PathOf(Array.Find(Main.players, p => p.m_lbName.text == "NPC1").texProfile), "wait 0.5");
+		LobbyTests.Do("click " + Player.Path(Array.Find(Main.players, p => p.m_lbName.text == "NPC1").texProfile.transform), "wait 0.5");
 		Assert.Equal("NPC1", profile.ulID.text);
 	}
 
@@ -302,7 +302,7 @@ public class TableTests : IDisposable
 		Until(() => Main.gStep == GAME_STEP_02.IS_GAME_END);
 		Sit(2);
 		Player.Wait(1f);		// the seats' buttons are set a second after sitting: one free seat shows the invite button
-		LobbyTests.Do("click " + LobbyTests.PathOf(Array.Find(Main.players, p => p.m_btnInvite.gameObject.activeInHierarchy).m_btnInvite), "wait 0.5");
+		LobbyTests.Do("click " + Player.Path(Array.Find(Main.players, p => p.m_btnInvite.gameObject.activeInHierarchy).m_btnInvite.transform), "wait 0.5");
 		Assert.Equal(200, PANEL_INVITE.Instance.p_Invite.depth);
 		lvGameUserItem row = Array.Find(PANEL_INVITE.Instance.GetComponentsInChildren<lvGameUserItem>(), r => r.m_lbId.text == "guest");
 		Assert.NotNull(row);
@@ -398,7 +398,7 @@ public class TableTests : IDisposable
 	{
 		Room room = MakeTable("pauper");
 		Accounts.Find("pauper").Gold = 500;		// 5 gold: less than the table's least buy-in
-		LobbyTests.Do("click " + LobbyTests.PathOf(Main.players[2].btnSit));
+		LobbyTests.Do("click " + Player.Path(Main.players[2].btnSit.transform));
 		Until(() => UIManager_02.Instance.p_GoShopReqMsg.depth == 200, 5);
 		LobbyTests.Do("send UIManager_02 GoShopRegYes");
 		Until(() => Application.loadedLevelName == "SCGameLobby", 5);
@@ -487,7 +487,7 @@ public class TableTests : IDisposable
 		Room room = MakeTable("shortstack");
 		using Peer other = new Peer(Server.Port);
 		other.Join("deepstack", room.No, 5000000);
-		LobbyTests.Do("click " + LobbyTests.PathOf(Main.players[2].btnSit), "wait 0.5", "send ByInPad_02 OnByInMin", "send ByInPad_02 OnByInOk");		// 100 gold
+		LobbyTests.Do("click " + Player.Path(Main.players[2].btnSit.transform), "wait 0.5", "send ByInPad_02 OnByInMin", "send ByInPad_02 OnByInOk");		// 100 gold
 		other.Sit(1, 100000);		// 1,000 gold; the order is seat 1, 2 (the player), 0
 		other.Bet(Room.CHECK, 0);
 		Until(MyTurn);
