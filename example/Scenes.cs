@@ -226,6 +226,8 @@ public static class Scenes
 		{ "BetManager_02.m_objSidePotGold", new[] { typeof(UISprite) } },
 		{ "CardManager_02.m_btnMix", new[] { typeof(BoxCollider) } },
 		{ "OptionInterface.uslSound", new[] { typeof(BoxCollider) } },
+		{ "ByInPad_02.sld_ByIn", new[] { typeof(BoxCollider) } },
+		{ "RaisePadManager_02.sld_RaiseGage", new[] { typeof(BoxCollider) } },
 		{ "SHUFFLE_CARD.m_sprCard", new[] { typeof(BoxCollider) } },
 		{ "RaisePadManager_02.spr_AllinBtn", new[] { typeof(UIButton) } },
 		{ "RaisePadManager_02.spr_PotBtn", new[] { typeof(UIButton) } },
@@ -349,6 +351,22 @@ public static class Scenes
 				o.uslSound.GetComponent<BoxCollider>().size = new Vector3(300f, 30f, 1f);
 				o.ulSound.transform.localPosition = new Vector3(-150f, 0f, 0f);
 				o.uslSound.onChange = o.OnSliderChange;
+			} },
+		// The buy-in slider is 300 wide, the least and most buy-in shown beyond its ends; a change of its value is OnByInSlider.
+		{ "ByInPad_02", c =>
+			{
+				ByInPad_02 pad = (ByInPad_02)c;
+				pad.sld_ByIn.GetComponent<BoxCollider>().size = new Vector3(300f, 30f, 1f);
+				pad.lb_MinGold.transform.localPosition = new Vector3(-250f, 0f, 0f);
+				pad.lb_MaxGold.transform.localPosition = new Vector3(250f, 0f, 0f);
+				pad.sld_ByIn.onChange = pad.OnByInSlider;
+			} },
+		// The raise gauge is 300 wide; a change of its value is OnGageChange.
+		{ "RaisePadManager_02", c =>
+			{
+				RaisePadManager_02 pad = (RaisePadManager_02)c;
+				pad.sld_RaiseGage.GetComponent<BoxCollider>().size = new Vector3(300f, 30f, 1f);
+				pad.sld_RaiseGage.onChange = pad.OnGageChange;
 			} },
 		// The gift dialog of this version uses its preset buttons (mode 1), not the number rollers.
 		{ "PANEL_SetGiftGold", c => ((PANEL_SetGiftGold)c).nUIMode = 1 },

@@ -78,6 +78,8 @@ public class TableTests : IDisposable
 		Assert.Equal("[fe9a2f]100", pad.lb_MinGold.text);
 		Assert.Equal("[fe9a2f]1,000", pad.lb_MaxGold.text);
 		Assert.Equal("[fe9a2f]500", pad.lb_MyGold.text);
+		LobbyTests.Do("drag ByInPad_02/sld_ByIn ByInPad_02/lb_MinGold");
+		Assert.Equal("[fe9a2f]100", pad.lb_ByInGold.text);		// the slider's left end: the least buy-in
 		LobbyTests.Do("send ByInPad_02 OnByInMax");
 		Assert.Equal("[fe9a2f]500", pad.lb_ByInGold.text);		// no more than the player holds
 		LobbyTests.Do("send ByInPad_02 OnByInDown");
