@@ -61,6 +61,13 @@ public static class LoginRun
 		Player.Wait(3.5f);
 	}
 
+	/// <summary>Runs frames until the condition holds (at most seconds).</summary>
+	public static void Until(Func<bool> condition, float seconds = 20f)
+	{
+		for (float t = 0; t < seconds && !condition(); t += 0.1f) Player.Wait(0.1f);
+		Assert.True(condition(), "timed out");
+	}
+
 	/// <summary>A fresh start and the login of a new account, up to the main home with its lists.</summary>
 	public static Account StartLoggedIn(string prefix)
 	{

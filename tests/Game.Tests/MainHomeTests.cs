@@ -178,22 +178,19 @@ public class MainHomeTests
 		LoginRun.LogIn(a.Id, a.Password);
 		Player.Wait(1.5f);
 		MainHomeMenu menu = LoginRun.Find<MainHomeMenu>();
-		Assert.Equal("3", menu.ulGiftBoxCount.text);
+		LoginRun.Until(() => menu.ulGiftBoxCount.text == "3" && !GameSocket.isActive);
 		LoginRun.Do("send MainHomeMenu OnGoldBox");
-		Player.Wait(1.5f);
+		LoginRun.Until(() => GiftRows().Count == 3 && !GameSocket.isActive);
 		List<MainHomeRankingInfoItem> rows = GiftRows();
-		Assert.Equal(3, rows.Count);
 
 		LoginRun.Do("click " + Player.Path(rows[1].ubTake.transform));
-		Player.Wait(1.5f);
-		Assert.Equal(2, GiftRows().Count);
+		LoginRun.Until(() => GiftRows().Count == 2 && !GameSocket.isActive);
 		Assert.Equal("2", menu.ulGiftBoxCount.text);
 		Assert.Equal(1000000 + 20000, a.Gold);
 		Assert.Equal("+200", LoginRun.Find<PANEL_TakeGoldAni>().ulGold.text);
 
 		LoginRun.Do("send MainHomeGoldBox GoldBoxReceiveAllReq");
-		Player.Wait(1.5f);
-		Assert.Empty(GiftRows());
+		LoginRun.Until(() => GiftRows().Count == 0);
 		Assert.Equal("0", menu.ulGiftBoxCount.text);
 		Assert.True(LoginRun.Find<MainHomeGoldBox>().ulGoldBoxEmpty.enabled);
 		Assert.Equal(1000000 + 60000, a.Gold);
@@ -208,13 +205,11 @@ public class MainHomeTests
 		LoginRun.Do("type PANEL_PhoneConfirm.uiPhone 0812-555", "send PANEL_PhoneConfirm OnREQ");
 		Assert.Equal(LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PHONE), Scroll());
 		LoginRun.Do("type PANEL_PhoneConfirm.uiPhone 0812555", "send PANEL_PhoneConfirm OnREQ");
-		Player.Wait(1f);
-		Assert.Equal("A code was sent by SMS to 0812555.", Scroll());
+		LoginRun.Until(() => Scroll() == "A code was sent by SMS to 0812555." && !GameSocket.isActive);
 		LoginRun.Do("type PANEL_PhoneConfirm.uiCode " + a.PhoneCode, "send PANEL_PhoneConfirm OnAUTH");
-		Player.Wait(1f);
+		LoginRun.Until(() => !LoginRun.Shown().Contains("PANEL_PhoneConfirm/"));
 		Assert.True(a.PhoneConfirmed);
-		Assert.DoesNotContain("PANEL_PhoneConfirm/", LoginRun.Shown());
-		Assert.Null(LinkRow(FriendLinkKind.PhoneConfirm));
+		LoginRun.Until(() => LinkRow(FriendLinkKind.PhoneConfirm) == null);
 	}
 
 	[Fact]

@@ -4,6 +4,7 @@ using System.Linq;
 using Server;
 using UnityEngine;
 using Xunit;
+using static LoginRun;
 
 // The table (scene Game) against the game server's stand-in: each test enters a room from the lobby
 // (LobbyTests' harness) and plays through the table's own code; other users are second connections.
@@ -35,13 +36,6 @@ public class TableTests : IDisposable
 	{
 		LobbyTests.Do("click " + Player.Path(Main.players[seat].btnSit.transform), "wait 0.5");
 		LobbyTests.Do(most ? "send ByInPad_02 OnByInMax" : "send ByInPad_02 OnByInMin", "send ByInPad_02 OnByInOk", "wait 1");
-	}
-
-	/// <summary>Runs frames until the condition holds (at most seconds).</summary>
-	static void Until(Func<bool> condition, float seconds = 20f)
-	{
-		for (float t = 0; t < seconds && !condition(); t += 0.1f) Player.Wait(0.1f);
-		Assert.True(condition(), "timed out");
 	}
 
 	static bool MyTurn() { return BetManager_02.Instance.lb_BetLabel[2].text == "Raise" && BetManager_02.Instance.spr_BetBox[1].GetComponent<UIButton>().isEnabled; }
