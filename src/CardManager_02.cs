@@ -1255,8 +1255,8 @@ public class CardManager_02 : MonoBehaviour
         if (first == 9 && second == 9)
         {
             _bJokbo = true;
-            GameMain_02.Instance.players[GameMain_02.Instance.nPlayTurn].nMyJokbo = 1;
-            StartCoroutine(GameMain_02.Instance.players[GameMain_02.Instance.nPlayTurn].SetJokboLabelAni(0f));
+            GameMain_02.Instance.players[GameMain_02.Instance.nMyPos].nMyJokbo = 1;
+            StartCoroutine(GameMain_02.Instance.players[GameMain_02.Instance.nMyPos].SetJokboLabelAni(0f));
             if (Instance.Mycard[0] != null)
             {
                 Instance.Mycard[0].boxCollider.enabled = false;
