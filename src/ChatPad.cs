@@ -373,6 +373,8 @@ public class ChatPad : MonoBehaviour
             // A chat always replaces a pad. It removes the unlocked pad, or if all are locked, the
             // one closest to unlocking.
             stCHATLIST_USER Temp = CheckLockPad(true);
+            if (this.FindPad(Temp) == null)
+                return;
             this.FindPad(Temp).transform.gameObject.animation.Play("ChatPadOff");
             this.FindPad(Temp).bOn = false;
             lPadOnUser.RemoveAt(FindPadIndex(Temp));
