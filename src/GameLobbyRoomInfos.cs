@@ -156,13 +156,13 @@ public class GameLobbyRoomInfos : MonoBehaviour
 
 			if (i < RoomItem.INFO.nCURCNT)
 			{
+				RoomItem.ubUsers[i].SetActive(true);
 				string szPhoto = string.Empty;
 				int nSex = 0;
 
 				// Same packed index as in UpdateTypeB: listPHOTO and listSEX only hold connected
 				// slots, so i must stay below their Count, not only below nCURCNT.
-				szPhoto = listPHOTO[i];
-				nSex = listSEX[i];
+				if (i < listPHOTO.Count)	{ szPhoto = listPHOTO[i]; nSex = listSEX[i]; }
 				// 성별값은 정확하기 때문에 카운트로 예측하지 않는다.
 				if		(i == 0)		nSex = RoomItem.INFO.nSEX1;
 				else if	(i == 1)		nSex = RoomItem.INFO.nSEX2;
@@ -269,8 +269,7 @@ public class GameLobbyRoomInfos : MonoBehaviour
 				// listPHOTO holds only the slots with nCONN > 0, so it can have fewer entries than
 				// nCURCNT; indexing past its Count throws. The seat index here is a packed index
 				// into connected slots, not the slot number.
-				szPhoto						= listPHOTO[i];
-				nSex						= listSEX[i];
+				if (i < listPHOTO.Count)	{ szPhoto = listPHOTO[i]; nSex = listSEX[i]; }
 				
 				// The second argument is true only when the photo string is non-empty, so an empty
 				// szPhoto still requests an avatar but without a photo.
