@@ -106,6 +106,7 @@ public class GameMain_02 : MonoBehaviour
     private float checkTime = 1.0f;
 
     public static DateTime focusTime;
+    private bool _bFocusDeadline = false;
 
     void Awake()
     {
@@ -207,7 +208,10 @@ public class GameMain_02 : MonoBehaviour
     void OnApplicationPause(bool input)
     {
         if (input == true)
+        {
             focusTime = DateTime.Now.AddSeconds(15);
+            _bFocusDeadline = true;
+        }
 
         bPauseOn = true;
     }
@@ -219,12 +223,15 @@ public class GameMain_02 : MonoBehaviour
     void OnApplicationFocus(bool input)
     {
         if (input == true)
-            if (bPauseOn == true)
+            if (bPauseOn == true && _bFocusDeadline)
+            {
+                _bFocusDeadline = false;
                 if ((focusTime.CompareTo(DateTime.Now) == -1))
                 {
                     GameSocket.End();
                     UIManager_02.Instance.DisconnectMsgOnoff(true);
                 }
+            }
 
         bFocusOn = true;
     }
@@ -347,7 +354,7 @@ public class GameMain_02 : MonoBehaviour
 
         if (mon1 > 0)
         {
-            retStr = mon1 + "," + mon2 + "." + nEnd + sortStr;
+            retStr = mon1 + "," + mon2.ToString("D3") + "." + nEnd + sortStr;
         }
         else
         {
@@ -916,7 +923,7 @@ public class GameMain_02 : MonoBehaviour
                    }
 
                     // With a made hand the cards are swapped into the hand layout, except when
-                    // nMyJokbo is 1. Without one, the two pairs are swapped unless both pairs
+                    // nMyJokbo is 1. Without one, a four-tile hand's pairs are swapped unless both
                     // already count to 9.
                     if (CardManager_02.Instance._bJokbo)
                     {
@@ -925,7 +932,7 @@ public class GameMain_02 : MonoBehaviour
                     }
                     else
                     {
-                        if (!((CardManager_02.Instance.GetCardCount(CardManager_02.Instance.Mycard[0].nCardValue) + CardManager_02.Instance.GetCardCount(CardManager_02.Instance.Mycard[1].nCardValue)) == 9
+                        if (CardManager_02.Instance.Mycard[3] != null && !((CardManager_02.Instance.GetCardCount(CardManager_02.Instance.Mycard[0].nCardValue) + CardManager_02.Instance.GetCardCount(CardManager_02.Instance.Mycard[1].nCardValue)) == 9
                             && (CardManager_02.Instance.GetCardCount(CardManager_02.Instance.Mycard[2].nCardValue) + CardManager_02.Instance.GetCardCount(CardManager_02.Instance.Mycard[3].nCardValue)) == 9))
                         {
                             CardManager_02.Instance.SwapMyCard();
@@ -1485,7 +1492,7 @@ public class GameMain_02 : MonoBehaviour
                         // The local player's cards sit at the fixed hand positions, scaled 1.2,
                         // face up, and stored in Mycard by slot. Slots alternate between +6 and -6
                         // degrees of tilt.
-                        CardManager_02.Instance.cardDummy[turn - 1].transform.position = PositionManager_02.Instance.GetMyCardGlobalPos(turn - 1);
+                        CardManager_02.Instance.cardDummy[nowNum - 1].transform.position = PositionManager_02.Instance.GetMyCardGlobalPos(turn - 1);
                         CardManager_02.Instance.cardDummy[nowNum - 1].transform.localScale = new Vector3(1.2f, 1.2f, 1f);
                         CardManager_02.Instance.cardInfo[nowNum - 1].nCardValue = players[idx].GetCardValue(i + 1);    
                         CardManager_02.Instance.cardInfo[nowNum - 1].CardSpriteOpen();
@@ -2339,8 +2346,11 @@ public class GameMain_02 : MonoBehaviour
             {
                 CardManager_02.Instance.thirdCardShareEnd = true;
 
-                players[nMyPos].MyCardSprOpen();
-                PositionManager_02.Instance.MoveEndAlphaOn(players[nMyPos].gameObject);
+                if (nMyPos != -1)
+                {
+                    players[nMyPos].MyCardSprOpen();
+                    PositionManager_02.Instance.MoveEndAlphaOn(players[nMyPos].gameObject);
+                }
                 players[idx].ResultCardOpen();
             }
 

@@ -435,6 +435,7 @@ public class TableTests : IDisposable
 		Assert.Equal("1.0K", Main.MoneyTostr(1000));
 		Assert.Equal("-1.5K", Main.MoneyTostr(-1599));
 		Assert.Equal("1,234.5K", Main.MoneyTostr(1234567));
+		Assert.Equal("1,050.0K", Main.MoneyTostr(1050000));
 		Assert.Equal("1234,567.8K", Main.MoneyTostr(1234567890));
 
 		// BetManager_02.SetBetBtnText: a call or a check in the middle, a raise on one's turn, else any call.
