@@ -82,7 +82,7 @@ public class GarnerelCoroutines : MonoBehaviour
 			}
 			else
 			{
-				img.alpha = 1 - ((max - min) * (elapseTime / totalTime));
+				img.alpha = max - ((max - min) * (elapseTime / totalTime));
 			}
 			
 			yield return new WaitForEndOfFrame();
@@ -119,7 +119,7 @@ public class GarnerelCoroutines : MonoBehaviour
 			}
 			else
 			{
-				img.alpha = 1 - ((max - min) * (elapseTime / totalTime));
+				img.alpha = max - ((max - min) * (elapseTime / totalTime));
 			}
 
 			yield return new WaitForEndOfFrame();
@@ -172,7 +172,7 @@ public class GarnerelCoroutines : MonoBehaviour
 			}
 			else
 			{
-				tex.alpha = 1 - ((max - min) * (elapseTime / totalTime));
+				tex.alpha = max - ((max - min) * (elapseTime / totalTime));
 			}
 			
 			yield return new WaitForEndOfFrame();
@@ -1725,6 +1725,7 @@ public class GarnerelCoroutines : MonoBehaviour
 						{
 							spriteNum = roopStart;
 							nowCnt += 1;
+							yield return new WaitForEndOfFrame();
 							continue;
 						}
 
