@@ -849,8 +849,8 @@ public class MyInfoInterface : MonoBehaviour
 		
 		
 		currentMsg = uiMyMsg.value;
-		// The options sent come from gPTBuffer.INFO_CONNECT, not from MYINFO.
-		MyInfoSocketProcess.Instance.PP_OptionChange(gPTBuffer.INFO_CONNECT.stMYOPTION.nRECMSG, gPTBuffer.INFO_CONNECT.stMYOPTION.nRECINVITEFRIEND, currentMsg);
+		// The options sent come from MYINFO, where the option toggles store the user's choices.
+		MyInfoSocketProcess.Instance.PP_OptionChange(MYINFO.stMYOPTION.nRECMSG, MYINFO.stMYOPTION.nRECINVITEFRIEND, currentMsg);
 		
 		return;
 	}
