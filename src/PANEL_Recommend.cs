@@ -315,7 +315,13 @@ public class PANEL_Recommend : MonoBehaviour
 		if (szInviteFBIDarray.Length == 0)
 			return;
 
-		StartCoroutine(Check_FBInviteReward());
+		StartCoroutine(ClaimRewardThenClose());
+	}
+
+	IEnumerator ClaimRewardThenClose()
+	{
+		yield return StartCoroutine(Check_FBInviteReward());
+		EnableWindow(false);
 	}
 
 	void OnFacebook()
@@ -410,9 +416,11 @@ public class PANEL_Recommend : MonoBehaviour
 
 	void OnCancel()
 	{
-		// Closing the panel is what claims the reward for invites sent in this session.
+		// Closing the panel is what claims the reward for invites sent in this session; with a
+		// claim pending the panel hides once the claim has completed.
 		ReceiveFBFriendsGold();
-		EnableWindow(false);
+		if (szInviteFBIDarray.Length == 0)
+			EnableWindow(false);
 	}
 
 	void Check_FBInviteReceiveGold()
