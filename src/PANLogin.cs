@@ -349,7 +349,7 @@ public class PANLogin : MonoBehaviour {
 			gPTBuffer.szRealPW								= _scEditPWD.value;
 
 			Config.setString(CONFIGIDX.LOGIN_ID,			_scEditID.value);
-			Config.setString(CONFIGIDX.LOGIN_PASS,			_scEditPWD.value);
+			Config.setString(CONFIGIDX.LOGIN_PASS,			toggleCheckLogin.value ? _scEditPWD.value : string.Empty);
 			Config.setString(CONFIGIDX.IDSAVE,				_scEditID.value);
 
 			if(!gPTBuffer.bFixConnectInfoServer) {
@@ -605,7 +605,7 @@ public class PANLogin : MonoBehaviour {
 		gPTBuffer.szRealPW								= _scEditPWD.value;
 		
 		Config.setString(CONFIGIDX.LOGIN_ID,			_scEditID.value);
-		Config.setString(CONFIGIDX.LOGIN_PASS,			_scEditPWD.value);
+		Config.setString(CONFIGIDX.LOGIN_PASS,			toggleCheckLogin.value ? _scEditPWD.value : string.Empty);
 		Config.setString(CONFIGIDX.IDSAVE,				_scEditID.value);
 
 		if(!gPTBuffer.bFixConnectInfoServer) {

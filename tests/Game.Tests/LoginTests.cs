@@ -164,6 +164,7 @@ public class LoginTests
 		Assert.Equal(a.Nick, gPTBuffer.INFO_CONNECT.stMYINFO.szNICK);
 		Assert.Contains("ulRankID: " + a.Nick, shown);
 		Assert.Contains("MainHomeInterface/ulGoldVar: [fe9a2f]23,456", shown);
+		Assert.Equal("", Config.getString(CONFIGIDX.LOGIN_PASS));		// kept only for a remembered login
 	}
 
 	[Fact]
