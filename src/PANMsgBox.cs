@@ -142,7 +142,7 @@ public class PANMsgBox : MonoBehaviour
 			if (gPTBuffer.isPlatformWeb())
 			{
 				StoreInterface.Instance.CallPPCard();
-				return;
+				break;
 			}
 
 
