@@ -325,6 +325,12 @@ public class PANRegister : MonoBehaviour
 		
 		string szPwdConfirm = _scEditPWDConfirm.value.ToLower();
 		
+		if (!szPwd.Equals(szPwdConfirm))
+		{
+			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWDCONFIRM));
+			return;
+		}
+		
 		if(!InfoCheck(INFOCHECK.EMAIL, _scEditEMAIL.value))
 		{
 			PANMsgBox.Instance.MessageBox(string.Empty, LTEXTMSG.get(LTEXTMSGIDX.REGISTER_ERR_INPUT_EMAIL));

@@ -221,7 +221,7 @@ public class LoginTests
 	}
 
 	[Fact]
-	public void Register_input_checks_5_character_ID_bad_email_ID_taken()
+	public void Register_input_checks_5_character_ID_unconfirmed_password_bad_email_ID_taken()
 	{
 		Account taken = LoginRun.NewAccount("taken");
 		LoginRun.Start();
@@ -231,7 +231,9 @@ public class LoginTests
 		LoginRun.Do("send PANMsgBox OnOk", "type PANRegister._scEditID abc12", "type PANRegister._scEditPWD secret9",
 			"type PANRegister._scEditPWDConfirm secret9", "type PANRegister._scEditEMAIL abc@mail.example", "send PANRegister OnRegister");
 		Assert.Contains(Msg(LTEXTMSGIDX.REGISTER_ERR_INPUT_ID), LoginRun.Shown());
-		LoginRun.Do("send PANMsgBox OnOk", "type PANRegister._scEditID " + taken.Id, "type PANRegister._scEditEMAIL abc@mail", "send PANRegister OnRegister");
+		LoginRun.Do("send PANMsgBox OnOk", "type PANRegister._scEditID " + taken.Id, "type PANRegister._scEditPWDConfirm secret8", "send PANRegister OnRegister");
+		Assert.Contains(Msg(LTEXTMSGIDX.REGISTER_ERR_INPUT_PWDCONFIRM), LoginRun.Shown());
+		LoginRun.Do("send PANMsgBox OnOk", "type PANRegister._scEditPWDConfirm secret9", "type PANRegister._scEditEMAIL abc@mail", "send PANRegister OnRegister");
 		Assert.Contains(Msg(LTEXTMSGIDX.REGISTER_ERR_INPUT_EMAIL), LoginRun.Shown());
 		LoginRun.Do("send PANMsgBox OnOk", "type PANRegister._scEditEMAIL abc@mail.example", "send PANRegister OnRegister");
 		LoginRun.Do("type PANRegister.inputCapcha " + LoginRun.Captcha("lbCaptcha"), "send PANRegister OnCapcha");
