@@ -2689,30 +2689,29 @@ public class Player_02 : MonoBehaviour {
 			StopCoroutine(m_crtRightCount);
 		}
 				
-		// Two nines with more than three cards mark the local seat's hand as rank 1. That write
-		// goes to players[nMyPos], not to this seat, so it assumes nMyPos is a valid index.
+		// Two nines with more than three cards mark this seat's hand as rank 1.
 		if(GetCardCnt() > 3 && nLeft == 9 && nRight == 9)
 		{
 			CardManager_02.Instance._bJokbo = true;
-			GameMain_02.Instance.players[GameMain_02.Instance.nMyPos].nMyJokbo = 1;
+			nMyJokbo = 1;
 			m_sprLeftCount.gameObject.SetActive(false);
 			m_sprLeftCountBG.gameObject.SetActive(false);
 			
 			m_sprRightCount.gameObject.SetActive(false);
 			m_sprRightCountBG.gameObject.SetActive(false);
 
-			StartCoroutine(GameMain_02.Instance.players[GameMain_02.Instance.nMyPos].SetJokboLabelAni(0f));
+			StartCoroutine(SetJokboLabelAni(0f));
 
-			if(CardManager_02.Instance.Mycard[0] != null) {
+			if(index == GameMain_02.Instance.nMyPos && CardManager_02.Instance.Mycard[0] != null) {
 				CardManager_02.Instance.Mycard[0].boxCollider.enabled = false;
 			}
-			if(CardManager_02.Instance.Mycard[1] != null) {
+			if(index == GameMain_02.Instance.nMyPos && CardManager_02.Instance.Mycard[1] != null) {
 				CardManager_02.Instance.Mycard[1].boxCollider.enabled = false;
 			}
-			if(CardManager_02.Instance.Mycard[2] != null) {
+			if(index == GameMain_02.Instance.nMyPos && CardManager_02.Instance.Mycard[2] != null) {
 				CardManager_02.Instance.Mycard[2].boxCollider.enabled = false;
 			}
-			if(CardManager_02.Instance.Mycard[3] != null) {
+			if(index == GameMain_02.Instance.nMyPos && CardManager_02.Instance.Mycard[3] != null) {
 				CardManager_02.Instance.Mycard[3].boxCollider.enabled = false;
 			}
 		} else {
