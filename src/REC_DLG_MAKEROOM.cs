@@ -318,6 +318,7 @@ public class REC_DLG_MAKEROOM : MonoBehaviour {
 
         // A saved rule of 1 restores the mission highlight. Any other saved value, including 0, 2
         // or 3, shows tradition.
+        _nCurSelRule = Config.getInt(CONFIGIDX.BIXA_VALUE1) == 1 ? 1 : 0;
         SwitchTraditionOrMission(Config.getInt(CONFIGIDX.BIXA_VALUE1) == 1 ? false : true);
 
         //limits
