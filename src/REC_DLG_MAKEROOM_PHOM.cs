@@ -309,6 +309,7 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 					num++;
 				}
 			}
+			this._scAntiGrid.Reposition();
 			// With no money the 0 stake is chosen. If there is no default, or the largest
 			// affordable stake is below it, the largest affordable one is chosen. Otherwise the
 			// default is used. Example: default 1000 and largest affordable 500 gives 500.
