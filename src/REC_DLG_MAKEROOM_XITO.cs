@@ -790,7 +790,6 @@ ITEM_ANTI[]	items = _scAntiGrid.gameObject.GetComponentsInChildren< ITEM_ANTI >(
 		_pR_Info.nRule2 = autobetIndex;
 		_pR_Info.nRule3 = 0;
 		_pR_Info.nRule4 = _nCurSelRule;
-		_pR_Info.bOpen = true;
 		_pR_Info.nRule5 = 0;
 		
 		_pR_Info.bIpblock = false;
