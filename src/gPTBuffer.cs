@@ -392,7 +392,7 @@ public class gPTBuffer
 				}
 			}
 			
-			if((iAcount != 1 || iPoint != 1))
+			if((iAcount != 1 || iPoint < 1))
 			{
 				return false;
 			}
@@ -1269,7 +1269,7 @@ public class gPTBuffer
 					ulGold.text = "[fe9a2f]" + GetMoneyString(tempMoney);
 					if(isMinus)
 					{
-						ulGold.text = "[fe9a2f]-" + GetSilverMoneyString(tempMoney);
+						ulGold.text = "[fe9a2f]-" + GetMoneyString(tempMoney);
 					}
 					ulGold.transform.localPosition = new Vector3((orgX - startPos) + gap + labelX / 2, orgY);
 					sprSilverMark.transform.localPosition = new Vector3(ulGold.transform.localPosition.x + labelX / 2 + spriteX / 2 + gap, orgY + 1);

@@ -46,7 +46,7 @@ public class RulesTests : IDisposable
     }
 
     // Sign-up e-mail: letters, digits, _ - . @; exactly one @ and at least one dot. (gPTBuffer's own
-    // e-mail rule, used by no caller, is stricter: no _ or -, exactly one dot.)
+    // e-mail rule, used by no caller, is stricter: no _ or -.)
     [Theory]
     [InlineData("me@mail.com", true, true)]
     [InlineData("first_last@mail.co.id", false, true)]
@@ -81,6 +81,15 @@ public class RulesTests : IDisposable
     public void GetMoneyString_groups_by_three(long money, bool shortForm, string text)
     {
         Assert.Equal(text, gPTBuffer.GetMoneyString(money, shortForm));
+    }
+
+    // A whole-gold loss under 10,000 gold, centred (a seat's result), is minus the gold.
+    [Fact]
+    public void SetGoldSilver_centres_a_whole_gold_loss_as_minus_the_gold()
+    {
+        UILabel gold = Dormant<UILabel>();
+        gPTBuffer.SetGoldSilver(-500, gold, Dormant<UISprite>(), Dormant<UILabel>(), Dormant<UISprite>(), GOLD_SORT.CENTER);
+        Assert.Equal("[fe9a2f]-5", gold.text);
     }
 
     [Theory]
