@@ -213,100 +213,100 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 	/// </summary>
 	public void Show()
 	{
-		int num = 0;
-		Transform transform = base.transform.FindChild("PANEL_ANTILIST/Grid").transform;
+		int i1 = 0;
+		Transform tfTransform = base.transform.FindChild("PANEL_ANTILIST/Grid").transform;
 		// GetComponentsInChildren includes the grid itself at index 0, so the loop stops above 0
 		// and keeps the grid.
-		Transform[] componentsInChildren = transform.GetComponentsInChildren<Transform>(true);
-		for (int i = componentsInChildren.Length - 1; i > 0; i--)
+		Transform[] childList = tfTransform.GetComponentsInChildren<Transform>(true);
+		for (int i = childList.Length - 1; i > 0; i--)
 		{
 			// DestroyImmediate is needed here. _input_EntryMoney scans the grid's children, and
 			// stale items would still be found if their destruction were deferred.
-			UnityEngine.Object.DestroyImmediate(componentsInChildren[i].gameObject);
+			UnityEngine.Object.DestroyImmediate(childList[i].gameObject);
 		}
 		this._pR_Info.csANTE.setLevel(this._stInfo.nChLevel);
-		int num2 = 0;
-		long num3 = 0L;
-		long num4 = this._pR_Info.csANTE.get_Default();
+		int nMaxSize = 0;
+		long nMaxMoney = 0L;
+		long nDefaulMoney = this._pR_Info.csANTE.get_Default();
 		if (this._stInfo.nPlatinum == 1)
 		{
-			int num5 = 0;
-			num2 = this._pR_Info.csANTE.get_Count(this._stInfo.nChLevel, ref num5);
+			int nDefaulIdx = 0;
+			nMaxSize = this._pR_Info.csANTE.get_Count(this._stInfo.nChLevel, ref nDefaulIdx);
 			// Stakes are added from the last index down to 0.
-			for (int j = num2 - 1; j >= 0; j--)
+			for (int j = nMaxSize - 1; j >= 0; j--)
 			{
 				if (this._input_EntryMoney(j, this._stInfo.nChLevel))
 				{
-					string text = string.Empty;
-					long anteText = this._pR_Info.csANTE.getAnte_char(j, ref text);
-					GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
-					gameObject.name = "ITEM_ANTI";
-					gameObject.transform.parent = transform;
-					gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-					UILabel componentInChildren = gameObject.GetComponentInChildren<UILabel>();
-					if (anteText == 0L)
+					string szAntiMoney = string.Empty;
+					long nAntiMoney = this._pR_Info.csANTE.getAnte_char(j, ref szAntiMoney);
+					GameObject item = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
+					item.name = "ITEM_ANTI";
+					item.transform.parent = tfTransform;
+					item.transform.localPosition = new Vector3(0f, 0f, 0f);
+					item.transform.localScale = new Vector3(1f, 1f, 1f);
+					UILabel pL = item.GetComponentInChildren<UILabel>();
+					if (nAntiMoney == 0L)
 					{
-						componentInChildren.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
-						UISprite component = gameObject.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						component.enabled = false;
+						pL.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pS.enabled = false;
 					}
 					else
 					{
-						UISprite component2 = gameObject.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						componentInChildren.color = Color.white;
-						gPTBuffer.SetGold(anteText, componentInChildren, component2, GOLD_SORT.CENTER, false, false, false);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pL.color = Color.white;
+						gPTBuffer.SetGold(nAntiMoney, pL, pS, GOLD_SORT.CENTER, false, false, false);
 					}
-					UIButtonMessage component3 = gameObject.GetComponent<UIButtonMessage>();
-					component3.target = base.gameObject;
-					ITEM_ANTI component4 = gameObject.GetComponent<ITEM_ANTI>();
-					component4._nAntiMoney = anteText;
-					component4._szAntiMoney = text;
-					// num3 tracks the largest stake the player can enter. Disabled items never
+					UIButtonMessage pUIRoomEntryButton = item.GetComponent<UIButtonMessage>();
+					pUIRoomEntryButton.target = base.gameObject;
+					ITEM_ANTI pITEM_Anti = item.GetComponent<ITEM_ANTI>();
+					pITEM_Anti._nAntiMoney = nAntiMoney;
+					pITEM_Anti._szAntiMoney = szAntiMoney;
+					// nMaxMoney tracks the largest stake the player can enter. Disabled items never
 					// raise it.
-					if (num3 < anteText)
+					if (nMaxMoney < nAntiMoney)
 					{
-						num3 = anteText;
+						nMaxMoney = nAntiMoney;
 					}
-					num++;
+					i1++;
 				}
 				else
 				{
 					// Stakes that are unaffordable, or whose amount is already in the grid, are
 					// still listed but greyed and disabled.
-					string text2 = string.Empty;
-					long anteText2 = this._pR_Info.csANTE.getAnte_char(j, ref text2);
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
-					gameObject2.name = "ITEM_ANTI";
-					gameObject2.transform.parent = transform;
-					gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f);
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					UILabel componentInChildren2 = gameObject2.GetComponentInChildren<UILabel>();
-					if (anteText2 == 0L)
+					string szAntiMoney = string.Empty;
+					long nAntiMoney = this._pR_Info.csANTE.getAnte_char(j, ref szAntiMoney);
+					GameObject item = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
+					item.name = "ITEM_ANTI";
+					item.transform.parent = tfTransform;
+					item.transform.localPosition = new Vector3(0f, 0f, 0f);
+					item.transform.localScale = new Vector3(1f, 1f, 1f);
+					UILabel pL = item.GetComponentInChildren<UILabel>();
+					if (nAntiMoney == 0L)
 					{
-						componentInChildren2.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
-						UISprite component5 = gameObject2.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						component5.enabled = false;
+						pL.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pS.enabled = false;
 					}
 					else
 					{
-						UISprite component6 = gameObject2.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						componentInChildren2.color = Color.white;
-						gPTBuffer.SetGold(anteText2, componentInChildren2, component6, GOLD_SORT.CENTER, false, false, false);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pL.color = Color.white;
+						gPTBuffer.SetGold(nAntiMoney, pL, pS, GOLD_SORT.CENTER, false, false, false);
 						// Grey is applied after the amount is written, so the item reads as
 						// unavailable.
-						componentInChildren2.color = Color.gray;
-						component6.color = Color.gray;
+						pL.color = Color.gray;
+						pS.color = Color.gray;
 					}
-					UIImageButton component7 = gameObject2.GetComponent<UIImageButton>();
-					component7.isEnabled = false;
-					component7.GetComponentsInChildren<UISprite>()[1].color = Color.gray;
-					UIButtonMessage component8 = gameObject2.GetComponent<UIButtonMessage>();
-					component8.target = base.gameObject;
-					ITEM_ANTI component9 = gameObject2.GetComponent<ITEM_ANTI>();
-					component9._nAntiMoney = anteText2;
-					component9._szAntiMoney = text2;
-					num++;
+					UIImageButton pB = item.GetComponent<UIImageButton>();
+					pB.isEnabled = false;
+					pB.GetComponentsInChildren<UISprite>()[1].color = Color.gray;
+					UIButtonMessage pUIRoomEntryButton = item.GetComponent<UIButtonMessage>();
+					pUIRoomEntryButton.target = base.gameObject;
+					ITEM_ANTI pITEM_Anti = item.GetComponent<ITEM_ANTI>();
+					pITEM_Anti._nAntiMoney = nAntiMoney;
+					pITEM_Anti._szAntiMoney = szAntiMoney;
+					i1++;
 				}
 			}
 			this._scAntiGrid.Reposition();
@@ -317,87 +317,87 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 			{
 				this._set_Default(0L);
 			}
-			else if (num4 == 0L || num3 < num4)
+			else if (nDefaulMoney == 0L || nMaxMoney < nDefaulMoney)
 			{
-				this._set_Default(num3);
+				this._set_Default(nMaxMoney);
 			}
 			else
 			{
-				this._set_Default(num4);
+				this._set_Default(nDefaulMoney);
 			}
 		}
 		else
 		{
-			int num6 = 0;
-			num2 = this._pR_Info.csANTE.get_Count(this._stInfo.nChLevel, ref num6);
-			for (int k = num2 - 1; k >= 0; k--)
+			int nDefaulIdx = 0;
+			nMaxSize = this._pR_Info.csANTE.get_Count(this._stInfo.nChLevel, ref nDefaulIdx);
+			for (int k = nMaxSize - 1; k >= 0; k--)
 			{
 				if (this._input_EntryMoney(k, this._stInfo.nChLevel))
 				{
-					string text3 = string.Empty;
-					long anteText3 = this._pR_Info.csANTE.getAnte_char(k, ref text3);
-					GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
-					gameObject3.name = "ITEM_ANTI";
-					gameObject3.transform.parent = transform;
-					gameObject3.transform.localPosition = new Vector3(0f, 0f, 0f);
-					gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-					UILabel[] componentsInChildren2 = gameObject3.GetComponentsInChildren<UILabel>(true);
-					if (anteText3 == 0L)
+					string szAntiMoney = string.Empty;
+					long nAntiMoney = this._pR_Info.csANTE.getAnte_char(k, ref szAntiMoney);
+					GameObject item = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
+					item.name = "ITEM_ANTI";
+					item.transform.parent = tfTransform;
+					item.transform.localPosition = new Vector3(0f, 0f, 0f);
+					item.transform.localScale = new Vector3(1f, 1f, 1f);
+					UILabel[] pLs = item.GetComponentsInChildren<UILabel>(true);
+					if (nAntiMoney == 0L)
 					{
-						componentsInChildren2[0].text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
-						UISprite component10 = gameObject3.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						component10.enabled = false;
+						pLs[0].text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pS.enabled = false;
 					}
 					else
 					{
-						UISprite component11 = gameObject3.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						componentsInChildren2[0].color = Color.white;
-						gPTBuffer.SetGold(anteText3, componentsInChildren2[0], component11, GOLD_SORT.CENTER, false, false, false);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pLs[0].color = Color.white;
+						gPTBuffer.SetGold(nAntiMoney, pLs[0], pS, GOLD_SORT.CENTER, false, false, false);
 					}
-					UIButtonMessage component12 = gameObject3.GetComponent<UIButtonMessage>();
-					component12.target = base.gameObject;
-					ITEM_ANTI component13 = gameObject3.GetComponent<ITEM_ANTI>();
-					component13._nAntiMoney = anteText3;
-					component13._szAntiMoney = text3;
-					if (num3 < anteText3)
+					UIButtonMessage pUIRoomEntryButton = item.GetComponent<UIButtonMessage>();
+					pUIRoomEntryButton.target = base.gameObject;
+					ITEM_ANTI pITEM_Anti = item.GetComponent<ITEM_ANTI>();
+					pITEM_Anti._nAntiMoney = nAntiMoney;
+					pITEM_Anti._szAntiMoney = szAntiMoney;
+					if (nMaxMoney < nAntiMoney)
 					{
-						num3 = anteText3;
+						nMaxMoney = nAntiMoney;
 					}
-					num++;
+					i1++;
 				}
 				else
 				{
-					string text4 = string.Empty;
-					long anteText4 = this._pR_Info.csANTE.getAnte_char(k, ref text4);
-					GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
-					gameObject4.name = "ITEM_ANTI";
-					gameObject4.transform.parent = transform;
-					gameObject4.transform.localPosition = new Vector3(0f, 0f, 0f);
-					gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-					UILabel[] componentsInChildren3 = gameObject4.GetComponentsInChildren<UILabel>(true);
-					if (anteText4 == 0L)
+					string szAntiMoney = string.Empty;
+					long nAntiMoney = this._pR_Info.csANTE.getAnte_char(k, ref szAntiMoney);
+					GameObject item = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
+					item.name = "ITEM_ANTI";
+					item.transform.parent = tfTransform;
+					item.transform.localPosition = new Vector3(0f, 0f, 0f);
+					item.transform.localScale = new Vector3(1f, 1f, 1f);
+					UILabel[] pLs = item.GetComponentsInChildren<UILabel>(true);
+					if (nAntiMoney == 0L)
 					{
-						componentsInChildren3[0].text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
-						UISprite component14 = gameObject4.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						component14.enabled = false;
+						pLs[0].text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pS.enabled = false;
 					}
 					else
 					{
-						UISprite component15 = gameObject4.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						componentsInChildren3[0].color = Color.white;
-						gPTBuffer.SetGold(anteText4, componentsInChildren3[0], component15, GOLD_SORT.CENTER, false, false, false);
-						componentsInChildren3[0].color = Color.gray;
-						component15.color = Color.gray;
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pLs[0].color = Color.white;
+						gPTBuffer.SetGold(nAntiMoney, pLs[0], pS, GOLD_SORT.CENTER, false, false, false);
+						pLs[0].color = Color.gray;
+						pS.color = Color.gray;
 					}
-					UIImageButton component16 = gameObject4.GetComponent<UIImageButton>();
-					component16.isEnabled = false;
-					component16.GetComponentsInChildren<UISprite>()[1].color = Color.gray;
-					UIButtonMessage component17 = gameObject4.GetComponent<UIButtonMessage>();
-					component17.target = base.gameObject;
-					ITEM_ANTI component18 = gameObject4.GetComponent<ITEM_ANTI>();
-					component18._nAntiMoney = anteText4;
-					component18._szAntiMoney = text4;
-					num++;
+					UIImageButton pB = item.GetComponent<UIImageButton>();
+					pB.isEnabled = false;
+					pB.GetComponentsInChildren<UISprite>()[1].color = Color.gray;
+					UIButtonMessage pUIRoomEntryButton = item.GetComponent<UIButtonMessage>();
+					pUIRoomEntryButton.target = base.gameObject;
+					ITEM_ANTI pITEM_Anti = item.GetComponent<ITEM_ANTI>();
+					pITEM_Anti._nAntiMoney = nAntiMoney;
+					pITEM_Anti._szAntiMoney = szAntiMoney;
+					i1++;
 				}
 			}
 			this._scAntiGrid.Reposition();
@@ -405,13 +405,13 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 			{
 				this._set_Default(0L);
 			}
-			else if (num4 == 0L || num3 < num4)
+			else if (nDefaulMoney == 0L || nMaxMoney < nDefaulMoney)
 			{
-				this._set_Default(num3);
+				this._set_Default(nMaxMoney);
 			}
 			else
 			{
-				this._set_Default(num4);
+				this._set_Default(nDefaulMoney);
 			}
 		}
 		// HOLLA_VALUE2 holds the mission checkbox (1 = checked). HOLLA_VALUE1 holds the attach
@@ -420,11 +420,11 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 		this._nCurSelRuleAttach = Config.getInt(CONFIGIDX.HOLLA_VALUE1);
 		this.ucbAll.value = ((Config.getInt(CONFIGIDX.HOLLA_VALUE2) != 1) ? false : true);
 		this.SwitchTraditionOrMission((Config.getInt(CONFIGIDX.HOLLA_VALUE1) != 1) ? true : false);
-		string text5 = LTEXTMSG.get(LTEXTMSGIDX.MAKEROOM_LIMITMSG);
+		string str = LTEXTMSG.get(LTEXTMSGIDX.MAKEROOM_LIMITMSG);
 		// The amount is wrapped in NGUI colour markup; "[-]" ends the colour.
-		text5 = text5.Replace("[@money]", "[fe9a2f]" + gPTBuffer.GetMoneyString(this._pR_Info.csANTE.GetLimitAnti(this._stInfo.nChLevel), true, true) + "[-]");
-		text5 = text5.Replace("[@channel]", gPTBuffer.stMyInfo.szChannelName);
-		this.m_lbLimitMsg.text = text5;
+		str = str.Replace("[@money]", "[fe9a2f]" + gPTBuffer.GetMoneyString(this._pR_Info.csANTE.GetLimitAnti(this._stInfo.nChLevel), true, true) + "[-]");
+		str = str.Replace("[@channel]", gPTBuffer.stMyInfo.szChannelName);
+		this.m_lbLimitMsg.text = str;
 	}
 
 	/// <summary>
@@ -434,23 +434,22 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 	/// </summary>
 	private bool _input_EntryMoney(int nNo, int nChLevel)
 	{
-		long num = 0L;
-		num = this._pR_Info.csANTE.getAnte(nChLevel, nNo, ref num);
-		int childCount = this._scAntiGrid.gameObject.transform.childCount;
-		string text = string.Empty;
-		ITEM_ANTI[] componentsInChildren = this._scAntiGrid.gameObject.GetComponentsInChildren<ITEM_ANTI>();
-		foreach (ITEM_ANTI iTEM_ANTI in componentsInChildren)
+		long getMoney = 0L;
+		getMoney = this._pR_Info.csANTE.getAnte(nChLevel, nNo, ref getMoney);
+		string szAntiMoney = string.Empty;
+		ITEM_ANTI[] pITEM_ANTI = this._scAntiGrid.gameObject.GetComponentsInChildren<ITEM_ANTI>();
+		foreach (ITEM_ANTI it in pITEM_ANTI)
 		{
-			text = iTEM_ANTI._szAntiMoney;
-			long num2 = 0L;
-			int num3 = this._pR_Info.csANTE.check_Ante_char(this._stInfo.nChLevel, ref text);
-			long anti = this._pR_Info.csANTE.getAnte(this._stInfo.nChLevel, num3, ref num2);
-			if (anti == num)
+			szAntiMoney = it._szAntiMoney;
+			long getMoney2 = 0L;
+			int getIdx1 = this._pR_Info.csANTE.check_Ante_char(this._stInfo.nChLevel, ref szAntiMoney);
+			long getMoney3 = this._pR_Info.csANTE.getAnte(this._stInfo.nChLevel, getIdx1, ref getMoney2);
+			if (getMoney3 == getMoney)
 			{
 				return false;
 			}
 		}
-		return this._pR_Info.csANTE.check_entry(this._stInfo.n64Money, num);
+		return this._pR_Info.csANTE.check_entry(this._stInfo.n64Money, getMoney);
 	}
 
 	/// <summary>
@@ -459,45 +458,44 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 	/// </summary>
 	private void _set_Default(long nDefaulMoney)
 	{
-		int num = 0;
-		string text = string.Empty;
-		ITEM_ANTI[] componentsInChildren = this._scAntiGrid.gameObject.GetComponentsInChildren<ITEM_ANTI>(true);
-		int num2 = 0;
+		string szAntiMoney = string.Empty;
+		ITEM_ANTI[] pITEM_ANTIs = this._scAntiGrid.gameObject.GetComponentsInChildren<ITEM_ANTI>(true);
+		int i2 = 0;
 		// The scroll bar is reset first. The position for the chosen item is applied 0.1 s later
 		// by SerScroll.
 		this.upAntiLIst.GetComponent<UIScrollView>().horizontalScrollBar.value = 0f;
-		foreach (ITEM_ANTI iTEM_ANTI in componentsInChildren)
+		foreach (ITEM_ANTI it in pITEM_ANTIs)
 		{
-			text = iTEM_ANTI._szAntiMoney;
-			long nAnte = 0L;
-			int num3 = this._pR_Info.csANTE.check_Ante_char(this._stInfo.nChLevel, ref text);
-			long anti = this._pR_Info.csANTE.getAnte(this._stInfo.nChLevel, num3, ref nAnte);
-			if (anti == nDefaulMoney)
+			szAntiMoney = it._szAntiMoney;
+			long getMoney2 = 0L;
+			int getIdx1 = this._pR_Info.csANTE.check_Ante_char(this._stInfo.nChLevel, ref szAntiMoney);
+			long getMoney3 = this._pR_Info.csANTE.getAnte(this._stInfo.nChLevel, getIdx1, ref getMoney2);
+			if (getMoney3 == nDefaulMoney)
 			{
-				iTEM_ANTI.set_Default(true);
-				this._nCurSelAnti = iTEM_ANTI._nAntiMoney;
-				this._szCurSelAnti = iTEM_ANTI._szAntiMoney;
-				float num4 = 0f;
-				float num5 = (float)componentsInChildren.Length;
+				it.set_Default(true);
+				this._nCurSelAnti = it._nAntiMoney;
+				this._szCurSelAnti = it._szAntiMoney;
+				float pos = 0f;
+				float size = (float)pITEM_ANTIs.Length;
 				// Items in the first three positions scroll to the start and items in the last
 				// three scroll to the end. All others leave the bar at 0. Example: 10 items with
 				// the match at index 8 gives 10 - 8 = 2 < 3, so the bar goes to 1.
-				if (num2 < 3)
+				if (i2 < 3)
 				{
-					num4 = 0f;
+					pos = 0f;
 				}
-				else if (num5 - (float)num2 < 3f)
+				else if (size - (float)i2 < 3f)
 				{
-					num4 = 1f;
+					pos = 1f;
 				}
-				this.fScroll = num4;
+				this.fScroll = pos;
 				base.Invoke("SerScroll", 0.1f);
 			}
 			else
 			{
-				iTEM_ANTI.set_Default(false);
+				it.set_Default(false);
 			}
-			num2++;
+			i2++;
 		}
 	}
 
@@ -511,19 +509,19 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 	/// </summary>
 	private void OnSELECTANTI(GameObject obj)
 	{
-		ITEM_ANTI component = obj.GetComponent<ITEM_ANTI>();
-		this._nCurSelAnti = component._nAntiMoney;
-		this._szCurSelAnti = component._szAntiMoney;
-		ITEM_ANTI[] componentsInChildren = this._scAntiGrid.gameObject.GetComponentsInChildren<ITEM_ANTI>(true);
-		foreach (ITEM_ANTI iTEM_ANTI in componentsInChildren)
+		ITEM_ANTI pITEM_ANTI = obj.GetComponent<ITEM_ANTI>();
+		this._nCurSelAnti = pITEM_ANTI._nAntiMoney;
+		this._szCurSelAnti = pITEM_ANTI._szAntiMoney;
+		ITEM_ANTI[] pITEM_ANTIs = this._scAntiGrid.gameObject.GetComponentsInChildren<ITEM_ANTI>(true);
+		foreach (ITEM_ANTI it in pITEM_ANTIs)
 		{
-			if (iTEM_ANTI._nAntiMoney == this._nCurSelAnti)
+			if (it._nAntiMoney == this._nCurSelAnti)
 			{
-				iTEM_ANTI.set_Default(true);
+				it.set_Default(true);
 			}
 			else
 			{
-				iTEM_ANTI.set_Default(false);
+				it.set_Default(false);
 			}
 		}
 	}
@@ -556,12 +554,12 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 	/// </summary>
 	private bool check_password(string pwd)
 	{
-		char[] array = pwd.ToCharArray();
-		for (int i = 0; i < array.Length; i++)
+		char[] arr = pwd.ToCharArray();
+		for (int i = 0; i < arr.Length; i++)
 		{
-			char c = array[i];
-			int hashCode = (int)c;
-			if (hashCode < 48 || hashCode > 57)
+			char c = arr[i];
+			int key = (int)c;
+			if (key < 48 || key > 57)
 			{
 				return false;
 			}
@@ -594,10 +592,10 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 		}
 		// The loading screen is shown before the request is sent.
 		PANLoading.Instance.EnableShow(LOADING_TYPE.LOADING, true);
-		string szText = this._szCurSelAnti;
+		string szAntiMoney = this._szCurSelAnti;
 		// The stake text is resolved to an index, then to an amount, and the index is taken again
 		// from that amount through get_IDX.
-		this._pR_Info.nRule4 = this._pR_Info.csANTE.check_Ante_char(this._stInfo.nChLevel, ref szText);
+		this._pR_Info.nRule4 = this._pR_Info.csANTE.check_Ante_char(this._stInfo.nChLevel, ref szAntiMoney);
 		this._pR_Info.nMoney = this._pR_Info.csANTE.getAnte(this._pR_Info.nRule4, ref this._pR_Info.nMoney);
 		this._pR_Info.nRule4 = this._pR_Info.csANTE.get_IDX(this._pR_Info.nMoney);
 		this._pR_Info.nRule1 = this._nCurSelRuleAttach;
@@ -606,9 +604,9 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 		this._pR_Info.nRule5 = ((!this._pR_Info.bOpen) ? 1 : 0);
 		this._pR_Info.bIpblock = false;
 		this._pR_Info.nMaxUser = this.GetRoomOptionUsers();
-		int num = this._pR_Info.csANTE.check_Ante_char(this._stInfo.nChLevel, ref szText);
-		long nMoney = 0L;
-		nMoney = this._pR_Info.csANTE.getAnte(this._stInfo.nChLevel, num, ref nMoney);
+		int getIdx1 = this._pR_Info.csANTE.check_Ante_char(this._stInfo.nChLevel, ref szAntiMoney);
+		long getMoney = 0L;
+		getMoney = this._pR_Info.csANTE.getAnte(this._stInfo.nChLevel, getIdx1, ref getMoney);
 		// The request is sent before clear(true) resets the room info. Swapping these two steps
 		// would send an empty request.
 		gPTBuffer.req_MakeRoom(this._pR_Info);
@@ -628,16 +626,16 @@ public class REC_DLG_MAKEROOM_PHOM : MonoBehaviour
 	{
 		// With no popup value, MAX_USER is used. Anything below 2 is raised to 2. Convert.ToInt32
 		// throws on text that is not a number.
-		int num = gPTBuffer.MAX_USER;
+		int nLastSel = gPTBuffer.MAX_USER;
 		if (this._scFilterUsers.value != null)
 		{
-			num = Convert.ToInt32(this._scFilterUsers.value);
+			nLastSel = Convert.ToInt32(this._scFilterUsers.value);
 		}
-		if (num < 2)
+		if (nLastSel < 2)
 		{
-			num = 2;
+			nLastSel = 2;
 		}
-		return num;
+		return nLastSel;
 	}
 
 	private void OnCANCEL()
