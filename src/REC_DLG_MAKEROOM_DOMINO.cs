@@ -100,15 +100,15 @@ public class REC_DLG_MAKEROOM_DOMINO : MonoBehaviour
 	}
 	public void SetWindow()
 	{
-		Transform transform = base.transform.FindChild("PANEL_ANTILIST/Grid").transform;
-		Transform[] componentsInChildren = transform.GetComponentsInChildren<Transform>(true);
+		Transform tfTransform = base.transform.FindChild("PANEL_ANTILIST/Grid").transform;
+		Transform[] childList = tfTransform.GetComponentsInChildren<Transform>(true);
 		// Counts down and stops before index 0, because element 0 of GetComponentsInChildren is
 		// the grid itself. Only the ante items from the last opening are destroyed.
 		// DestroyImmediate is used so that the duplicate check in _input_EntryMoney does not see
 		// old items later in this same call.
-		for (int i = componentsInChildren.Length - 1; i > 0; i--)
+		for (int i = childList.Length - 1; i > 0; i--)
 		{
-			UnityEngine.Object.DestroyImmediate(componentsInChildren[i].gameObject);
+			UnityEngine.Object.DestroyImmediate(childList[i].gameObject);
 		}
 		_pR_Info.csANTE.setLevel(_stInfo.nChLevel);
 		int anteCount = 0;
@@ -127,29 +127,29 @@ public class REC_DLG_MAKEROOM_DOMINO : MonoBehaviour
 				{
 					string szBuffer = string.Empty;
 					long anteMoney = _pR_Info.csANTE.getAnte_char(idx, ref szBuffer);
-					GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
-					gameObject.name = "ITEM_ANTI";
-					gameObject.transform.parent = transform;
-					gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-					UILabel componentInChildren = gameObject.GetComponentInChildren<UILabel>();
+					GameObject item = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
+					item.name = "ITEM_ANTI";
+					item.transform.parent = tfTransform;
+					item.transform.localPosition = new Vector3(0f, 0f, 0f);
+					item.transform.localScale = new Vector3(1f, 1f, 1f);
+					UILabel pL = item.GetComponentInChildren<UILabel>();
 					if (anteMoney == 0)
 					{
-						componentInChildren.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
-						UISprite component = gameObject.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						component.enabled = false;
+						pL.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pS.enabled = false;
 					}
 					else
 					{
-						UISprite component2 = gameObject.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						componentInChildren.color = Color.white;
-						gPTBuffer.SetGold(anteMoney, componentInChildren, component2, GOLD_SORT.CENTER, false, false, false);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pL.color = Color.white;
+						gPTBuffer.SetGold(anteMoney, pL, pS, GOLD_SORT.CENTER, false, false, false);
 					}
-					UIButtonMessage component3 = gameObject.GetComponent<UIButtonMessage>();
-					component3.target = base.gameObject;
-					ITEM_ANTI component4 = gameObject.GetComponent<ITEM_ANTI>();
-					component4._nAntiMoney = anteMoney;
-					component4._szAntiMoney = szBuffer;
+					UIButtonMessage pUIRoomEntryButton = item.GetComponent<UIButtonMessage>();
+					pUIRoomEntryButton.target = base.gameObject;
+					ITEM_ANTI pITEM_Anti = item.GetComponent<ITEM_ANTI>();
+					pITEM_Anti._nAntiMoney = anteMoney;
+					pITEM_Anti._szAntiMoney = szBuffer;
 					if (maxAnte < anteMoney)
 					{
 						maxAnte = anteMoney;
@@ -157,35 +157,35 @@ public class REC_DLG_MAKEROOM_DOMINO : MonoBehaviour
 				}
 				else
 				{
-					string szBuffer2 = string.Empty;
-					long anteMoney2 = _pR_Info.csANTE.getAnte_char(idx, ref szBuffer2);
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
-					gameObject2.name = "ITEM_ANTI";
-					gameObject2.transform.parent = transform;
-					gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f);
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					UILabel componentInChildren2 = gameObject2.GetComponentInChildren<UILabel>();
-					if (anteMoney2 == 0)
+					string szBuffer = string.Empty;
+					long anteMoney = _pR_Info.csANTE.getAnte_char(idx, ref szBuffer);
+					GameObject item = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
+					item.name = "ITEM_ANTI";
+					item.transform.parent = tfTransform;
+					item.transform.localPosition = new Vector3(0f, 0f, 0f);
+					item.transform.localScale = new Vector3(1f, 1f, 1f);
+					UILabel pL = item.GetComponentInChildren<UILabel>();
+					if (anteMoney == 0)
 					{
-						componentInChildren2.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
-						UISprite component5 = gameObject2.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						component5.enabled = false;
+						pL.text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pS.enabled = false;
 					}
 					else
 					{
-						UISprite component6 = gameObject2.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						componentInChildren2.color = Color.white;
-						gPTBuffer.SetGold(anteMoney2, componentInChildren2, component6, GOLD_SORT.CENTER, false, false, false);
-						componentInChildren2.color = Color.gray;
-						component6.color = Color.gray;
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pL.color = Color.white;
+						gPTBuffer.SetGold(anteMoney, pL, pS, GOLD_SORT.CENTER, false, false, false);
+						pL.color = Color.gray;
+						pS.color = Color.gray;
 					}
-					UIImageButton component7 = gameObject2.GetComponent<UIImageButton>();
-					component7.isEnabled = false;
-					UIButtonMessage component8 = gameObject2.GetComponent<UIButtonMessage>();
-					component8.target = base.gameObject;
-					ITEM_ANTI component9 = gameObject2.GetComponent<ITEM_ANTI>();
-					component9._nAntiMoney = anteMoney2;
-					component9._szAntiMoney = szBuffer2;
+					UIImageButton pB = item.GetComponent<UIImageButton>();
+					pB.isEnabled = false;
+					UIButtonMessage pUIRoomEntryButton = item.GetComponent<UIButtonMessage>();
+					pUIRoomEntryButton.target = base.gameObject;
+					ITEM_ANTI pITEM_Anti = item.GetComponent<ITEM_ANTI>();
+					pITEM_Anti._nAntiMoney = anteMoney;
+					pITEM_Anti._szAntiMoney = szBuffer;
 				}
 			}
 			// Choosing the default: a player with no money gets the 0 ante. If the configured
@@ -207,73 +207,73 @@ public class REC_DLG_MAKEROOM_DOMINO : MonoBehaviour
 		}
 		else
 		{
-			int nMasterIdx2 = 0;
-			anteCount = _pR_Info.csANTE.get_Count(_stInfo.nChLevel, ref nMasterIdx2);
-			for (int idx2 = anteCount - 1; idx2 >= 0; idx2--)
+			int nMasterIdx = 0;
+			anteCount = _pR_Info.csANTE.get_Count(_stInfo.nChLevel, ref nMasterIdx);
+			for (int idx = anteCount - 1; idx >= 0; idx--)
 			{
-				if (_input_EntryMoney(idx2, _stInfo.nChLevel))
+				if (_input_EntryMoney(idx, _stInfo.nChLevel))
 				{
-					string szBuffer3 = string.Empty;
-					long anteMoney3 = _pR_Info.csANTE.getAnte_char(idx2, ref szBuffer3);
-					GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
-					gameObject3.name = "ITEM_ANTI";
-					gameObject3.transform.parent = transform;
-					gameObject3.transform.localPosition = new Vector3(0f, 0f, 0f);
-					gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-					UILabel[] componentsInChildren2 = gameObject3.GetComponentsInChildren<UILabel>(true);
-					if (anteMoney3 == 0)
+					string szBuffer = string.Empty;
+					long anteMoney = _pR_Info.csANTE.getAnte_char(idx, ref szBuffer);
+					GameObject item = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
+					item.name = "ITEM_ANTI";
+					item.transform.parent = tfTransform;
+					item.transform.localPosition = new Vector3(0f, 0f, 0f);
+					item.transform.localScale = new Vector3(1f, 1f, 1f);
+					UILabel[] pLs = item.GetComponentsInChildren<UILabel>(true);
+					if (anteMoney == 0)
 					{
-						componentsInChildren2[0].text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
-						UISprite component10 = gameObject3.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						component10.enabled = false;
+						pLs[0].text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pS.enabled = false;
 					}
 					else
 					{
-						UISprite component11 = gameObject3.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						componentsInChildren2[0].color = Color.white;
-						gPTBuffer.SetGold(anteMoney3, componentsInChildren2[0], component11, GOLD_SORT.CENTER, false, false, false);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pLs[0].color = Color.white;
+						gPTBuffer.SetGold(anteMoney, pLs[0], pS, GOLD_SORT.CENTER, false, false, false);
 					}
-					UIButtonMessage component12 = gameObject3.GetComponent<UIButtonMessage>();
-					component12.target = base.gameObject;
-					ITEM_ANTI component13 = gameObject3.GetComponent<ITEM_ANTI>();
-					component13._nAntiMoney = anteMoney3;
-					component13._szAntiMoney = szBuffer3;
-					if (maxAnte < anteMoney3)
+					UIButtonMessage pUIRoomEntryButton = item.GetComponent<UIButtonMessage>();
+					pUIRoomEntryButton.target = base.gameObject;
+					ITEM_ANTI pITEM_Anti = item.GetComponent<ITEM_ANTI>();
+					pITEM_Anti._nAntiMoney = anteMoney;
+					pITEM_Anti._szAntiMoney = szBuffer;
+					if (maxAnte < anteMoney)
 					{
-						maxAnte = anteMoney3;
+						maxAnte = anteMoney;
 					}
 				}
 				else
 				{
-					string szBuffer4 = string.Empty;
-					long anteMoney4 = _pR_Info.csANTE.getAnte_char(idx2, ref szBuffer4);
-					GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
-					gameObject4.name = "ITEM_ANTI";
-					gameObject4.transform.parent = transform;
-					gameObject4.transform.localPosition = new Vector3(0f, 0f, 0f);
-					gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
-					UILabel[] componentsInChildren3 = gameObject4.GetComponentsInChildren<UILabel>(true);
-					if (anteMoney4 == 0)
+					string szBuffer = string.Empty;
+					long anteMoney = _pR_Info.csANTE.getAnte_char(idx, ref szBuffer);
+					GameObject item = UnityEngine.Object.Instantiate(Resources.Load("Prefab/ITEM_ANTI")) as GameObject;
+					item.name = "ITEM_ANTI";
+					item.transform.parent = tfTransform;
+					item.transform.localPosition = new Vector3(0f, 0f, 0f);
+					item.transform.localScale = new Vector3(1f, 1f, 1f);
+					UILabel[] pLs = item.GetComponentsInChildren<UILabel>(true);
+					if (anteMoney == 0)
 					{
-						componentsInChildren3[0].text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
-						UISprite component14 = gameObject4.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						component14.enabled = false;
+						pLs[0].text = LTEXTUI.get(LTEXTUIIDX.COMMON_T_0ANTE);
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pS.enabled = false;
 					}
 					else
 					{
-						UISprite component15 = gameObject4.transform.FindChild("K_GOLD").GetComponent<UISprite>();
-						componentsInChildren3[0].color = Color.white;
-						gPTBuffer.SetGold(anteMoney4, componentsInChildren3[0], component15, GOLD_SORT.CENTER, false, false, false);
-						componentsInChildren3[0].color = Color.gray;
-						component15.color = Color.gray;
+						UISprite pS = item.transform.FindChild("K_GOLD").GetComponent<UISprite>();
+						pLs[0].color = Color.white;
+						gPTBuffer.SetGold(anteMoney, pLs[0], pS, GOLD_SORT.CENTER, false, false, false);
+						pLs[0].color = Color.gray;
+						pS.color = Color.gray;
 					}
-					UIImageButton component16 = gameObject4.GetComponent<UIImageButton>();
-					component16.isEnabled = false;
-					UIButtonMessage component17 = gameObject4.GetComponent<UIButtonMessage>();
-					component17.target = base.gameObject;
-					ITEM_ANTI component18 = gameObject4.GetComponent<ITEM_ANTI>();
-					component18._nAntiMoney = anteMoney4;
-					component18._szAntiMoney = szBuffer4;
+					UIImageButton pB = item.GetComponent<UIImageButton>();
+					pB.isEnabled = false;
+					UIButtonMessage pUIRoomEntryButton = item.GetComponent<UIButtonMessage>();
+					pUIRoomEntryButton.target = base.gameObject;
+					ITEM_ANTI pITEM_Anti = item.GetComponent<ITEM_ANTI>();
+					pITEM_Anti._nAntiMoney = anteMoney;
+					pITEM_Anti._szAntiMoney = szBuffer;
 				}
 			}
 			if (gPTBuffer.stMyInfo.n64Money == 0L)
@@ -303,15 +303,14 @@ public class REC_DLG_MAKEROOM_DOMINO : MonoBehaviour
 	{
 		long anteMoney = 0L;
 		anteMoney = _pR_Info.csANTE.getAnte(nChLevel, nNo, ref anteMoney);
-		string text = string.Empty;
-		ITEM_ANTI[] componentsInChildren = _gridRoomMoney.gameObject.GetComponentsInChildren<ITEM_ANTI>();
-		ITEM_ANTI[] array = componentsInChildren;
-		foreach (ITEM_ANTI iTEM_ANTI in array)
+		string szAntiMoney = string.Empty;
+		ITEM_ANTI[] pITEM_ANTI = _gridRoomMoney.gameObject.GetComponentsInChildren<ITEM_ANTI>();
+		foreach (ITEM_ANTI it in pITEM_ANTI)
 		{
-			text = iTEM_ANTI._szAntiMoney;
-			long nNo2 = 0L;
-			int nChLevel2 = _pR_Info.csANTE.check_Ante_char(_stInfo.nChLevel, ref text);
-			long itemAnte = _pR_Info.csANTE.getAnte(_stInfo.nChLevel, nChLevel2, ref nNo2);
+			szAntiMoney = it._szAntiMoney;
+			long getMoney2 = 0L;
+			int getIdx1 = _pR_Info.csANTE.check_Ante_char(_stInfo.nChLevel, ref szAntiMoney);
+			long itemAnte = _pR_Info.csANTE.getAnte(_stInfo.nChLevel, getIdx1, ref getMoney2);
 			if (itemAnte == anteMoney)
 			{
 				return false;
@@ -327,38 +326,37 @@ public class REC_DLG_MAKEROOM_DOMINO : MonoBehaviour
 	private void _set_Default(long nDefaulMoney)
 	{
 		string pBuf = string.Empty;
-		ITEM_ANTI[] componentsInChildren = _gridRoomMoney.gameObject.GetComponentsInChildren<ITEM_ANTI>(true);
-		ITEM_ANTI[] array = componentsInChildren;
-		foreach (ITEM_ANTI iTEM_ANTI in array)
+		ITEM_ANTI[] pITEM_ANTIs = _gridRoomMoney.gameObject.GetComponentsInChildren<ITEM_ANTI>(true);
+		foreach (ITEM_ANTI it in pITEM_ANTIs)
 		{
-			pBuf = iTEM_ANTI._szAntiMoney;
-			long nChLevel = 0L;
-			int nChLevel2 = _pR_Info.csANTE.check_Ante_char(_stInfo.nChLevel, ref pBuf);
-			long itemAnte = _pR_Info.csANTE.getAnte(_stInfo.nChLevel, nChLevel2, ref nChLevel);
+			pBuf = it._szAntiMoney;
+			long getMoney2 = 0L;
+			int getIdx1 = _pR_Info.csANTE.check_Ante_char(_stInfo.nChLevel, ref pBuf);
+			long itemAnte = _pR_Info.csANTE.getAnte(_stInfo.nChLevel, getIdx1, ref getMoney2);
 			if (itemAnte == nDefaulMoney)
 			{
-				iTEM_ANTI.set_Default(true);
-				_nCurSelAnti = iTEM_ANTI._nAntiMoney;
-				_szCurSelAnti = iTEM_ANTI._szAntiMoney;
+				it.set_Default(true);
+				_nCurSelAnti = it._nAntiMoney;
+				_szCurSelAnti = it._szAntiMoney;
 			}
 			else
 			{
-				iTEM_ANTI.set_Default(false);
+				it.set_Default(false);
 			}
 		}
 	}
 	/// <summary>
-	/// Accepts only characters whose hash code is in 48..57, the ASCII digits '0' to '9'. An empty
+	/// Accepts only characters whose code is in 48..57, the ASCII digits '0' to '9'. An empty
 	/// string passes, since the loop never runs; OnOK skips this check for an empty password
 	/// anyway.
 	/// </summary>
 	private bool check_password(string pwd)
 	{
-		char[] array = pwd.ToCharArray();
-		for (int i = 0; i < array.Length; i++)
+		char[] arr = pwd.ToCharArray();
+		for (int i = 0; i < arr.Length; i++)
 		{
-			int hashCode = (int)array[i];
-			if (hashCode >= 48 && hashCode <= 57)
+			int key = (int)arr[i];
+			if (key >= 48 && key <= 57)
 			{
 				continue;
 			}
@@ -371,20 +369,19 @@ public class REC_DLG_MAKEROOM_DOMINO : MonoBehaviour
 	/// </summary>
 	private void OnSELECTANTI(GameObject obj)
 	{
-		ITEM_ANTI component = obj.GetComponent<ITEM_ANTI>();
-		_nCurSelAnti = component._nAntiMoney;
-		_szCurSelAnti = component._szAntiMoney;
-		ITEM_ANTI[] componentsInChildren = _gridRoomMoney.gameObject.GetComponentsInChildren<ITEM_ANTI>(true);
-		ITEM_ANTI[] array = componentsInChildren;
-		foreach (ITEM_ANTI iTEM_ANTI in array)
+		ITEM_ANTI pITEM_ANTI = obj.GetComponent<ITEM_ANTI>();
+		_nCurSelAnti = pITEM_ANTI._nAntiMoney;
+		_szCurSelAnti = pITEM_ANTI._szAntiMoney;
+		ITEM_ANTI[] pITEM_ANTIs = _gridRoomMoney.gameObject.GetComponentsInChildren<ITEM_ANTI>(true);
+		foreach (ITEM_ANTI it in pITEM_ANTIs)
 		{
-			if (iTEM_ANTI._nAntiMoney == _nCurSelAnti)
+			if (it._nAntiMoney == _nCurSelAnti)
 			{
-				iTEM_ANTI.set_Default(true);
+				it.set_Default(true);
 			}
 			else
 			{
-				iTEM_ANTI.set_Default(false);
+				it.set_Default(false);
 			}
 		}
 	}
