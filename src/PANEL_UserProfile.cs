@@ -470,10 +470,10 @@ public class PANEL_UserProfile : MonoBehaviour
 		// The amount arrives as two fields, a high and a low part, and is joined into one long
 		// before display. Gold and silver labels are reset to white first because SetGoldSilver
 		// receives them as they stand.
-		long num2 = gPTBuffer.__INT64(this.stUSERINFO.stPROFILE.nHGOLD, this.stUSERINFO.stPROFILE.nLGOLD);
+		long nGold = gPTBuffer.__INT64(this.stUSERINFO.stPROFILE.nHGOLD, this.stUSERINFO.stPROFILE.nLGOLD);
 		this.ulGold.color = Color.white;
 		this.ulSilver.color = Color.white;
-		gPTBuffer.SetGoldSilver(num2, this.ulGold, this.usGoldMark, this.ulSilver, this.usSilverMark, GOLD_SORT.CENTER, false, false);
+		gPTBuffer.SetGoldSilver(nGold, this.ulGold, this.usGoldMark, this.ulSilver, this.usSilverMark, GOLD_SORT.CENTER, false, false);
 		this.ulLikeCount.text = this.stUSERINFO.stPROFILE.nLIKECNT.ToString();
 		AvtDownloader.Instance.reqAvatar(false, (this.stUSERINFO.stPROFILE.szPHOTO.Length <= 0) ? false : true, false, this.stUSERINFO.stPROFILE.szPHOTO, null, this.utPhoto, 90f, 90f, false, false, (int)this.stUSERINFO.stPROFILE.nSEX, false);
 		// Your own profile is matched by login ID, while the Like check above matches by nickname.
@@ -558,10 +558,10 @@ public class PANEL_UserProfile : MonoBehaviour
 			{
 				this.ulOnline.text = gPTBuffer.GET_GAMENAME() + " / " + gPTBuffer.stMyInfo.szChannelName;
 			}
-			long num2 = gPTBuffer.__INT64(this.stUSERINFOinGAME.nHMONEY, this.stUSERINFOinGAME.nLMONEY);
+			long nGold = gPTBuffer.__INT64(this.stUSERINFOinGAME.nHMONEY, this.stUSERINFOinGAME.nLMONEY);
 			this.ulGold.color = Color.white;
 			this.ulSilver.color = Color.white;
-			gPTBuffer.SetGoldSilver(num2, this.ulGold, this.usGoldMark, this.ulSilver, this.usSilverMark, GOLD_SORT.CENTER, false, false);
+			gPTBuffer.SetGoldSilver(nGold, this.ulGold, this.usGoldMark, this.ulSilver, this.usSilverMark, GOLD_SORT.CENTER, false, false);
 			this.ulLikeCount.text = this.stUSERINFOinGAME.nLIKECNT.ToString();
 			AvtDownloader.Instance.reqAvatar(false, (this.stUSERINFOinGAME.stPHOTO.szPHOTO.Length <= 0) ? false : true, false, this.stUSERINFOinGAME.stPHOTO.szPHOTO, null, this.utPhoto, 90f, 90f, false, false, (int)this.stUSERINFOinGAME.nSEX, false);
 			// The platform icon is shown only for in-game profiles. nCONN 1 or 5 shows the mobile
