@@ -28,7 +28,7 @@ public class S_ONEUSERDISCONNECT
 
         // Only the first _nAddPos bytes of the buffer array are sent, so the length written by the
         // make_ calls is what goes out.
-        GameSocket.WritePacket( 3001, vBuffer.array(), vBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_ONEUSERDISCONNECT, vBuffer.array(), vBuffer._nAddPos );
     }
 
 	// 소멸자
@@ -91,7 +91,7 @@ public class S_ONEUSERMESSAGESEND
         PKMAKER.make_String( vBuffer, szID ); 
         PKMAKER.make_String( vBuffer, szMSG ); 
 
-        GameSocket.WritePacket( 3003, vBuffer.array(), vBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_ONEUSERMESSAGESEND, vBuffer.array(), vBuffer._nAddPos );
     }
 
 	// 소멸자
@@ -159,7 +159,7 @@ public class S_PUSHMESSAGESEND
         PKMAKER.make_String( vBuffer, szID ); 
         PKMAKER.make_String( vBuffer, szMSG ); 
 
-        GameSocket.WritePacket( 3005, vBuffer.array(), vBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_PUSHMESSAGESEND, vBuffer.array(), vBuffer._nAddPos );
     }
 
 	// 소멸자
@@ -228,7 +228,7 @@ public class S_ALLDLGUSERMESSAGESEND
         PKMAKER.make_Long( vBuffer, nLIMITTIME ); 
         PKMAKER.make_String( vBuffer, szMSG ); 
 
-        GameSocket.WritePacket( 3007, vBuffer.array(), vBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_ALLDLGUSERMESSAGESEND, vBuffer.array(), vBuffer._nAddPos );
     }
 
 	// 소멸자
@@ -296,7 +296,7 @@ public class S_USERSERVICESTOP
         PKMAKER.make_Byte( vBuffer, nSTOP ); 
         PKMAKER.make_String( vBuffer, szSTATEMENT ); 
 
-        GameSocket.WritePacket( 3009, vBuffer.array(), vBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_USERSERVICESTOP, vBuffer.array(), vBuffer._nAddPos );
     }
 
 	// 소멸자
@@ -336,7 +336,7 @@ public class S_DELETEROOM
         PKMAKER.make_Long( vBuffer, nINDEX ); 
         PKMAKER.make_String( vBuffer, szMSG ); 
 
-        GameSocket.WritePacket( 3010, vBuffer.array(), vBuffer._nAddPos );
+        GameSocket.WritePacket( (int)PK.S_DELETEROOM, vBuffer.array(), vBuffer._nAddPos );
     }
 
 	// 소멸자

@@ -46,7 +46,7 @@ public class S_INFO_CONNECTREQ //4002
 		PKMAKER.make_String(bBuffer, szVERSION);
 		PKMAKER.make_String(bBuffer, szPROVIDEID);
 
-		GameSocket.WritePacket(4002, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_CONNECTREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_CONNECTREQ() {}
@@ -147,7 +147,7 @@ public class S_INFO_SENDGOLDREQ //4005
 		PKMAKER.make_String(bBuffer, szTOID);
 		PKMAKER.make_Long(bBuffer, nSENDGOLD);
 
-		GameSocket.WritePacket(4005, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_SENDGOLDREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_SENDGOLDREQ() {}
@@ -223,7 +223,7 @@ public class S_INFO_CHECKINCHANNEL //4007
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 		PKMAKER.make_Long(bBuffer, nCHNO);
 
-		GameSocket.WritePacket(4007, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_CHECKINCHANNEL, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_CHECKINCHANNEL() {}
@@ -321,7 +321,7 @@ public class S_INFO_MAININFOREQ //4010
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4010, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_MAININFOREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_MAININFOREQ() {}
@@ -437,7 +437,7 @@ public class S_INFO_RANKINFOREQ //4013
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4013, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_RANKINFOREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_RANKINFOREQ() {}
@@ -503,7 +503,7 @@ public class S_INFO_CHANNELLISTREQ //4015
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4015, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_CHANNELLISTREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_CHANNELLISTREQ() {}
@@ -543,7 +543,7 @@ public class S_INFO_MYPAGEREQ //4016
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4016, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_MYPAGEREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_MYPAGEREQ() {}
@@ -621,7 +621,7 @@ public class S_INFO_OPTIONCHANGE //4018
 		PKMAKER.make_Long(bBuffer, nRECINVITEFRIEND);
 		PKMAKER.make_String(bBuffer, szSTATUSMSG);
 
-		GameSocket.WritePacket(4018, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_OPTIONCHANGE, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_OPTIONCHANGE() {}
@@ -685,7 +685,7 @@ public class S_INFO_PHOTOINFOREQ //4020
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4020, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_PHOTOINFOREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_PHOTOINFOREQ() {}
@@ -754,7 +754,7 @@ public class S_INFO_INTERWORK //4022
 		PKMAKER.make_String(bBuffer, szPROVIDEID);
 		PKMAKER.make_String(bBuffer, szPROVIDEPW);
 
-		GameSocket.WritePacket(4022, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_INTERWORK, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_INTERWORK() {}
@@ -819,7 +819,7 @@ public class S_INFO_SYNCADDRESSREADY //4024
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4024, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_SYNCADDRESSREADY, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_SYNCADDRESSREADY() {}
@@ -889,7 +889,7 @@ public class S_INFO_SYNCADDRESSDATA //4026
 			lADDRESSLIST[i].get(bBuffer);
 		}
 
-		GameSocket.WritePacket(4026, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_SYNCADDRESSDATA, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_SYNCADDRESSDATA() {}
@@ -949,7 +949,7 @@ public class S_INFO_NEWSREQ //4028
 		PKMAKER.make_String(bBuffer, szSID);
 		PKMAKER.make_Long(bBuffer, nLANG);
 
-		GameSocket.WritePacket(4028, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_NEWSREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_NEWSREQ() {}
@@ -1011,7 +1011,7 @@ public class S_INFO_EVENTREQ //4030
 		PKMAKER.make_String(bBuffer, szSID);
 		PKMAKER.make_Long(bBuffer, nLANG);
 
-		GameSocket.WritePacket(4030, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_EVENTREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_EVENTREQ() {}
@@ -1076,7 +1076,7 @@ public class S_INFO_REFRESHMINIUSERINFO //4034
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4034, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_REFRESHMINIUSERINFO, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_REFRESHMINIUSERINFO() {}
@@ -1162,7 +1162,7 @@ public class S_INFO_FRIENDLISTREQ //4040
 		PKMAKER.make_String(bBuffer, szSID);
 		PKMAKER.make_Long(bBuffer, nLANG);
 
-		GameSocket.WritePacket(4040, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_FRIENDLISTREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_FRIENDLISTREQ() {}
@@ -1288,7 +1288,7 @@ public class S_INFO_MSGLISTREQ //4046
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_Long(bBuffer, nREQPAGE);
 
-		GameSocket.WritePacket(4046, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_MSGLISTREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_MSGLISTREQ() {}
@@ -1357,7 +1357,7 @@ public class S_INFO_BLOCKLISTREQ //4048
 		PKMAKER.make_String(bBuffer, szSID);
 		PKMAKER.make_Long(bBuffer, nLANG);
 
-		GameSocket.WritePacket(4048, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_BLOCKLISTREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_BLOCKLISTREQ() {}
@@ -1428,7 +1428,7 @@ public class S_INFO_BLOCKFRIEND //4050
 		stBLOCKFRIEND.get(bBuffer);
 		PKMAKER.make_Long(bBuffer, nBLOCKTYPE);
 
-		GameSocket.WritePacket(4050, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_BLOCKFRIEND, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_BLOCKFRIEND() {}
@@ -1502,7 +1502,7 @@ public class S_INFO_FINDFRIEND //4052
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 		PKMAKER.make_String(bBuffer, szSEARCHNICK);
 
-		GameSocket.WritePacket(4052, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_FINDFRIEND, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_FINDFRIEND() {}
@@ -1574,7 +1574,7 @@ public class S_INFO_USERINFOREQ //4054
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 		PKMAKER.make_String(bBuffer, szREQID);
 
-		GameSocket.WritePacket(4054, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_USERINFOREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_USERINFOREQ() {}
@@ -1639,7 +1639,7 @@ public class S_INFO_GOLDBOXREQ //4056
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4056, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_GOLDBOXREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_GOLDBOXREQ() {}
@@ -1714,7 +1714,7 @@ public class S_INFO_GOLDBOXRECREQ //4058
 		PKMAKER.make_Long(bBuffer, nLMSGIDX);
 		PKMAKER.make_Long(bBuffer, nISALL);
 
-		GameSocket.WritePacket(4058, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_GOLDBOXRECREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_GOLDBOXRECREQ() {}
@@ -1794,7 +1794,7 @@ public class S_INFO_SENDUSERLIKE //4064
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szREQID);
 
-		GameSocket.WritePacket(4064, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_SENDUSERLIKE, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_SENDUSERLIKE() {}
@@ -1865,7 +1865,7 @@ public class S_INFO_SETPUSHMESSAGE //4071
 		PKMAKER.make_Long(bBuffer, nSETRECEIVE);
 		PKMAKER.make_String(bBuffer, szDEVICEID);
 
-		GameSocket.WritePacket(4071, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_SETPUSHMESSAGE, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_SETPUSHMESSAGE() {}
@@ -1954,7 +1954,7 @@ public class S_INFO_SENDMESSAGE2 //4073
 		PKMAKER.make_Long(bBuffer, nLMSGIDX);
 		PKMAKER.make_Long(bBuffer, nGAMECODENUM);
 
-		GameSocket.WritePacket(4073, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_SENDMESSAGE2, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_SENDMESSAGE2() {}
@@ -2007,7 +2007,7 @@ public class S_INFO_VERSIONINFOREQ2 //4077
 		PKMAKER.make_Long(bBuffer, nDEVICETYPE);
 		PKMAKER.make_String(bBuffer, szPROVIDEID);
 
-		GameSocket.WritePacket(4077, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_VERSIONINFOREQ2, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_VERSIONINFOREQ2() {}
@@ -2049,7 +2049,7 @@ public class S_INFO_ACTIVITYCHECK //4078
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4078, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_ACTIVITYCHECK, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_ACTIVITYCHECK() {}
@@ -2120,7 +2120,7 @@ public class S_INFO_RECONNECTIONGAME //4080
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 		PKMAKER.make_Long(bBuffer, nCHNO);
 
-		GameSocket.WritePacket(4080, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_RECONNECTIONGAME, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_RECONNECTIONGAME() {}
@@ -2164,7 +2164,7 @@ public class S_INFO_FBINVITEINFO //4101
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 		PKMAKER.make_String(bBuffer, szFACEBOOKIDNO);
 
-		GameSocket.WritePacket(4101, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_FBINVITEINFO, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_FBINVITEINFO() {}
@@ -2237,7 +2237,7 @@ public class S_INFO_FBINVITECOUNT //4103
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 		PKMAKER.make_Long(bBuffer, nINVITECNT);
 
-		GameSocket.WritePacket(4103, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_FBINVITECOUNT, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_FBINVITECOUNT() {}
@@ -2290,7 +2290,7 @@ public class S_INFO_USERGOLDGIFTREQ //4104
 		PKMAKER.make_Long(bBuffer, nSENDGOLD_L);
 		PKMAKER.make_String(bBuffer, szTOID);
 
-		GameSocket.WritePacket(4104, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_USERGOLDGIFTREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_USERGOLDGIFTREQ() {}
@@ -2359,7 +2359,7 @@ public class S_INFO_FBCASESHAREINFOREQ //4106
 		PKMAKER.make_Long(bBuffer, nMSGIDX_H);
 		PKMAKER.make_Long(bBuffer, nMSGIDX_L);
 
-		GameSocket.WritePacket(4106, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_FBCASESHAREINFOREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_FBCASESHAREINFOREQ() {}
@@ -2435,7 +2435,7 @@ public class S_INFO_FBCASESHAREREWARD //4108
 		PKMAKER.make_Long(bBuffer, nMSGIDX_L);
 		PKMAKER.make_String(bBuffer, szCASECD);
 
-		GameSocket.WritePacket(4108, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_FBCASESHAREREWARD, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_FBCASESHAREREWARD() {}
@@ -2498,7 +2498,7 @@ public class S_INFO_SAFEBOXINFOREQ //4111
 		PKMAKER.make_Long(bBuffer, nLANG);
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 
-		GameSocket.WritePacket(4111, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_SAFEBOXINFOREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_SAFEBOXINFOREQ() {}
@@ -2591,7 +2591,7 @@ public class S_INFO_SAFEBOXIOREQ //4113
 		PKMAKER.make_Long(bBuffer, nTRANSGOLD_L);
 		PKMAKER.make_Long(bBuffer, nALLOUT);
 
-		GameSocket.WritePacket(4113, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_SAFEBOXIOREQ, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_SAFEBOXIOREQ() {}
@@ -2656,7 +2656,7 @@ public class S_INFO_REQAUTHPHONEREADY //4066
 		PKMAKER.make_String(bBuffer, szGAMECODE);
 		PKMAKER.make_String(bBuffer, szPHONENUM);
 
-		GameSocket.WritePacket(4066, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_REQAUTHPHONEREADY, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_REQAUTHPHONEREADY() {}
@@ -2718,7 +2718,7 @@ public class S_INFO_REQAUTHPHONE //4068
 		PKMAKER.make_String(bBuffer, szPHONENUM);
 		PKMAKER.make_String(bBuffer, szAUTHNUM);
 
-		GameSocket.WritePacket(4068, bBuffer.array(), bBuffer._nAddPos);
+		GameSocket.WritePacket((int)IK.S_INFO_REQAUTHPHONE, bBuffer.array(), bBuffer._nAddPos);
 	}
 
 	~S_INFO_REQAUTHPHONE() {}

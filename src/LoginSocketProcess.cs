@@ -50,10 +50,10 @@ public class LoginSocketProcess : MonoBehaviour {
         {
             ptFunc[i] = null;
         }
-		SetPEHandler(4000,	new ProtocolEventCall(_rec_Connected));
-		SetPEHandler(4001,	new ProtocolEventCall(_rec_ConnectEnd));
-		SetPEHandler(4003,	new ProtocolEventCall(_rec_ConnectRequest));
-		SetPEHandler(4012,	new ProtocolEventCall(_rec_ReqError));
+		SetPEHandler((int)IK.R_INFO_CONNECTED,	new ProtocolEventCall(_rec_Connected));
+		SetPEHandler((int)IK.R_INFO_CONNECTEDEND,	new ProtocolEventCall(_rec_ConnectEnd));
+		SetPEHandler((int)IK.R_INFO_CONNECTREQ,	new ProtocolEventCall(_rec_ConnectRequest));
+		SetPEHandler((int)IK.R_INFO_REQERR,	new ProtocolEventCall(_rec_ReqError));
     }
 
     // Use this for initialization

@@ -75,14 +75,14 @@ public class OptionSocketProcess : MonoBehaviour
 					
 		// Handlers for 4000 and 4001 drive the connect-then-send flow and the scene change on
 		// close, so every socket process registers them.
-		SetPEHandler(4000,new ProtocolEventCall(_rec_Connected));						// R_INFO_CONNECTED		
-		SetPEHandler(4001,new ProtocolEventCall(_rec_ConnectEnd));						// R_INFO_CONNECTEDEND						
+		SetPEHandler((int)IK.R_INFO_CONNECTED,new ProtocolEventCall(_rec_Connected));						// R_INFO_CONNECTED		
+		SetPEHandler((int)IK.R_INFO_CONNECTEDEND,new ProtocolEventCall(_rec_ConnectEnd));						// R_INFO_CONNECTEDEND						
 		
-		SetPEHandler(4012, new ProtocolEventCall(_rec_ReqError));							// R_INFO_REQERR						
-		SetPEHandler(4039, new ProtocolEventCall(_rec_Info_VersionInfoReq));			// R_INFO_VERSIONINFOREQ					
+		SetPEHandler((int)IK.R_INFO_REQERR, new ProtocolEventCall(_rec_ReqError));							// R_INFO_REQERR						
+		SetPEHandler((int)IK.R_INFO_VERSIONINFOREQ, new ProtocolEventCall(_rec_Info_VersionInfoReq));			// R_INFO_VERSIONINFOREQ					
 		
 				
-		SetPEHandler(4072,new ProtocolEventCall(_rec_Info_SetPushMessage));				// R_INFO_SETPUSHMESSAGE	
+		SetPEHandler((int)IK.R_INFO_SETPUSHMESSAGE,new ProtocolEventCall(_rec_Info_SetPushMessage));				// R_INFO_SETPUSHMESSAGE	
 	}	
 
 	void Update()

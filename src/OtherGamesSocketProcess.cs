@@ -65,13 +65,13 @@ public class OtherGamesSocketProcess : MonoBehaviour
 			ptFunc[i] = null;
 		}	
 					
-		SetPEHandler(4000,new ProtocolEventCall(_rec_Connected));						// R_INFO_CONNECTED		
-		SetPEHandler(4001,new ProtocolEventCall(_rec_ConnectEnd));						// R_INFO_CONNECTEDEND						
+		SetPEHandler((int)IK.R_INFO_CONNECTED,new ProtocolEventCall(_rec_Connected));						// R_INFO_CONNECTED		
+		SetPEHandler((int)IK.R_INFO_CONNECTEDEND,new ProtocolEventCall(_rec_ConnectEnd));						// R_INFO_CONNECTEDEND						
 		
-		SetPEHandler(4012, new ProtocolEventCall(_rec_ReqError));							// R_INFO_REQERR									
+		SetPEHandler((int)IK.R_INFO_REQERR, new ProtocolEventCall(_rec_ReqError));							// R_INFO_REQERR									
 				
 		// 4008 carries the channel check-in answer, which starts the reconnect.
-		SetPEHandler(4008,new ProtocolEventCall(_rec_Info_CheckInChannel));	// R_INFO_CHECKINCHANNEL		
+		SetPEHandler((int)IK.R_INFO_CHECKINCHANNEL,new ProtocolEventCall(_rec_Info_CheckInChannel));	// R_INFO_CHECKINCHANNEL		
 
 	}	
 

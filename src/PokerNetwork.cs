@@ -45,7 +45,7 @@ public class S_REQ_STANDUP //1527
         // The length passed is _nAddPos, the write position after the last field, not the size of
         // the array returned by array(). 1527 is the request code; the payload is only the
         // sequence number.
-        GameSocket.WritePacket(1527, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_REQ_STANDUP, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_REQ_STANDUP() {}
@@ -121,7 +121,7 @@ public class S_REQ_SENDTO_TIP //1530
         
         PKMAKER.make_Long(bBuffer, nIDX);
         
-        GameSocket.WritePacket(1530, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_REQ_SENDTO_TIP, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_REQ_SENDTO_TIP() {}
@@ -220,7 +220,7 @@ public class S_GAMESYNC //1534
         // The step is written as one byte after the sequence number, so it must fit in a byte.
         PKMAKER.make_Byte(bBuffer, nSTEP);
         
-        GameSocket.WritePacket(1534, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_GAMESYNC, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_GAMESYNC() {}
@@ -254,7 +254,7 @@ public class S_REQ_BUYIN_INFO //1535
         // The seat number goes out as a Long, unlike the step fields, which are single bytes.
         PKMAKER.make_Long(bBuffer, nSIT_NO);
         
-        GameSocket.WritePacket(1535, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_REQ_BUYIN_INFO, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_REQ_BUYIN_INFO() {}
@@ -336,7 +336,7 @@ public class S_REQ_BUYINSET //1537
         stBUYINMONEY.get(bBuffer);
         PKMAKER.make_Long(bBuffer, nBUYIN_PER);
         
-        GameSocket.WritePacket(1537, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_REQ_BUYINSET, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_REQ_BUYINSET() {}
@@ -581,7 +581,7 @@ public class S_BETTING //1544
         PKMAKER.make_Byte(bBuffer, nBTNIDX);
         stBETMONEY.get(bBuffer);
         
-        GameSocket.WritePacket(1544, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_BETTING, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_BETTING() {}
@@ -617,7 +617,7 @@ public class S_BET_BOOKING //1545
         // Unlike S_BETTING, a reservation carries only the one-byte button ID and no amount.
         PKMAKER.make_Byte(bBuffer, nBTNIDX);
         
-        GameSocket.WritePacket(1545, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_BET_BOOKING, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_BET_BOOKING() {}
@@ -993,7 +993,7 @@ public class S_BONESET //1556
             byTEMP.get(bBuffer);
         }
         
-        GameSocket.WritePacket(1556, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_BONESET, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_BONESET() {}
@@ -1107,7 +1107,7 @@ public class S_EMO_TOSEND //1559
         PKMAKER.make_String(bBuffer, szTOID);
         PKMAKER.make_Byte(bBuffer, nEMOINDEX);
         
-        GameSocket.WritePacket(1559, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_EMO_TOSEND, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_EMO_TOSEND() {}
@@ -1246,7 +1246,7 @@ public class S_REQ_DOSHUFFLE //1564
         // No game value is sent, but the payload still carries the sequence number.
         PKMAKER.make_Long(bBuffer, nIDX);
         
-        GameSocket.WritePacket(1564, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_REQ_DOSHUFFLE, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_REQ_DOSHUFFLE() {}
@@ -1322,7 +1322,7 @@ public class S_REQ_SHUFFLEDONE // 1566
         PKMAKER.make_Byte(bBuffer, nSELECTSTART);
         PKMAKER.make_Byte(bBuffer, nSELECTEND);
         
-        GameSocket.WritePacket(1566, bBuffer.array(), bBuffer._nAddPos);
+        GameSocket.WritePacket((int)PK.S_REQ_SHUFFLEDONE, bBuffer.array(), bBuffer._nAddPos);
     }
     
     ~S_REQ_SHUFFLEDONE() {}

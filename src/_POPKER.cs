@@ -595,7 +595,7 @@ public class S_REQ_SITDOWN
 		PKMAKER.make_Byte(bBuffer,nSERIAL);
 		// Only the first _nAddPos bytes of the buffer array are written, which covers just the
 		// Long index and the one-byte serial added above.
-		GameSocket.WritePacket(1525,bBuffer.array(),bBuffer._nAddPos);
+		GameSocket.WritePacket((int)PK.S_REQ_SITDOWN,bBuffer.array(),bBuffer._nAddPos);
 	}
 	
 	~S_REQ_SITDOWN()
