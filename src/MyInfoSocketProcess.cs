@@ -35,7 +35,7 @@ public class MyInfoSocketProcess : MonoBehaviour
 		InitializeDelegate();
 
 		// The my page (fetched before this screen opened) brings my options fresh: they become the
-		// ones the other screens read, so the switches set here are the ones OnBack sends.
+		// ones the other screens read (the linkage's confirmed phone among them).
 		if (MyInfoInterface.MYINFO != null) gPTBuffer.INFO_CONNECT.stMYOPTION = MyInfoInterface.MYINFO.stMYOPTION;
 	}
 
