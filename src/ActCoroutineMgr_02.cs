@@ -40,9 +40,8 @@ public class ActCoroutineMgr_02 : MonoBehaviour
 
 	public void AllStopDelObj()
 	{
-		// The lambda removes from the same list ForEach walks, so at most the first item is
-		// handled per call. The list is left with the rest.
-		objList.ForEach((value) => 
+		// Walks a copy, as AllDelObj does, because the lambda removes from objList.
+		new List<GameObject>(objList).ForEach((value) => 
 		{				
 			if(value.activeSelf)
 			{
@@ -58,8 +57,7 @@ public class ActCoroutineMgr_02 : MonoBehaviour
 
 	public void AllDelObj()
 	{
-		// ForEach stops after the first removal, so AllDelObj recurses until the list is empty;
-		// one frame per item is not needed because DestroyObject defers destruction.
+		// Walks a copy, because the lambda removes from objList; DestroyObject defers destruction.
 		new List<GameObject>(objList).ForEach((value) => 
 		{				
 			if(value != null)
@@ -67,7 +65,7 @@ public class ActCoroutineMgr_02 : MonoBehaviour
 			objList.Remove(value);
 		});
 
-		// Recursion depth grows with list size, one call per object removed.
+		// Only objects added while the copy was walked are left for another pass.
 		if(objList.Count > 0)
 			AllDelObj();
 	}

@@ -1531,46 +1531,50 @@ public class GameMain_02 : MonoBehaviour
                         }
                         else
                         {
-                            if (j == 1)
+                            if (turn == 1)
                             {
-                                if (players[idx].GetCardCnt() == 2)
+                                if (packet.lUSERSTATE[j].lCARDS.Count == 2)
                                 {
                                     CardManager_02.Instance.cardDummy[players[idx].GetCardNum(1) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum) + PositionManager_02.Instance.LocalToGlobalTransVector(cardAddPos);
                                 }
-                                else if (players[idx].GetCardCnt() == 3)
+                                else if (packet.lUSERSTATE[j].lCARDS.Count == 3)
                                 {
                                     CardManager_02.Instance.cardDummy[players[idx].GetCardNum(1) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum) + PositionManager_02.Instance.LocalToGlobalTransVector(cardAddPos * 2f);
                                 }
-                                else if (players[idx].GetCardCnt() == 4)
+                                else if (packet.lUSERSTATE[j].lCARDS.Count == 4)
                                 {
                                     CardManager_02.Instance.cardDummy[players[idx].GetCardNum(1) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum) + PositionManager_02.Instance.LocalToGlobalTransVector(cardAddPos * 3f);
                                 }
                             }
-                            else if (j == 2)
+                            else if (turn == 2)
                             {
-                                if (players[idx].GetCardCnt() == 2)
+                                if (packet.lUSERSTATE[j].lCARDS.Count == 2)
                                 {
                                     CardManager_02.Instance.cardDummy[players[idx].GetCardNum(2) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum);
                                 }
-                                else if (players[idx].GetCardCnt() == 3)
+                                else if (packet.lUSERSTATE[j].lCARDS.Count == 3)
                                 {
                                     CardManager_02.Instance.cardDummy[players[idx].GetCardNum(2) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum) + PositionManager_02.Instance.LocalToGlobalTransVector(cardAddPos);
                                 }
-                                else if (players[idx].GetCardCnt() == 4)
+                                else if (packet.lUSERSTATE[j].lCARDS.Count == 4)
                                 {
                                     CardManager_02.Instance.cardDummy[players[idx].GetCardNum(2) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum) + PositionManager_02.Instance.LocalToGlobalTransVector(cardAddPos * 2f);
                                 }
                             }
-                            else if (j == 3)
+                            else if (turn == 3)
                             {
-                                if (players[idx].GetCardCnt() == 3)
+                                if (packet.lUSERSTATE[j].lCARDS.Count == 3)
                                 {
                                     CardManager_02.Instance.cardDummy[players[idx].GetCardNum(3) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum);
                                 }
-                                else if (players[idx].GetCardCnt() == 4)
+                                else if (packet.lUSERSTATE[j].lCARDS.Count == 4)
                                 {
                                     CardManager_02.Instance.cardDummy[players[idx].GetCardNum(3) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum) + PositionManager_02.Instance.LocalToGlobalTransVector(cardAddPos);
                                 }
+                            }
+                            else if (turn == 4)
+                            {
+                                CardManager_02.Instance.cardDummy[players[idx].GetCardNum(4) - 1].transform.position = PositionManager_02.Instance.GetCardPos(nMaxPeople, players[idx].nPosNum);
                             }
 
                         } //else end

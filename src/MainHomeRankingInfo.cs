@@ -164,16 +164,15 @@ public class MainHomeRankingInfo : MonoBehaviour
 		string szMsg = string.Empty;
 
 		provideNick = PANEL_CydazoCheck.Instance.GetCheckedReturnNick();
-		// An empty nickname goes straight to the link request with whatever ID and password are
-		// stored from before. Nothing is confirmed first.
+		provideID = PANEL_CydazoCheck.Instance.GetCheckedID();
+		providePW = PANEL_CydazoCheck.Instance.GetCheckedPassword();
+		// An empty nickname goes straight to the link request with the checked ID and password.
+		// Nothing is confirmed first.
 		if(provideNick.Length == 0)
 		{
 			MainHomeSocketProcess.Instance.PP_InetrWork(0, provideID, providePW);
 			return;
 		}
-
-		provideID = PANEL_CydazoCheck.Instance.GetCheckedID();
-		providePW = PANEL_CydazoCheck.Instance.GetCheckedPassword();
 		
 		szMsg += LTEXTUI.get(LTEXTUIIDX.LINKAGE_FB_TO_CYDAZO_1) + " [" + provideNick + "]" + "\n";
 		szMsg += LTEXTUI.get(LTEXTUIIDX.LINKAGE_FB_TO_CYDAZO_2);

@@ -485,18 +485,17 @@ public class PANEL_Linkage : MonoBehaviour
 		string szMsg = string.Empty ;
 
 		provideNick = PANEL_CydazoCheck.Instance.GetCheckedReturnNick() ;
-		// An empty nickname from the check panel sends the link request at once with the id and
-		// password already held, skipping the confirmation.
+		// 연결할 계정 입력 받기
+		provideID = PANEL_CydazoCheck.Instance.GetCheckedID() ;
+		providePW = PANEL_CydazoCheck.Instance.GetCheckedPassword() ;
+		// An empty nickname from the check panel sends the link request at once with the checked
+		// id and password, skipping the confirmation.
 		if (provideNick.Length == 0)
 		{
 			// 추가, 동화로 연결 요청 한다 .
 			MyInfoSocketProcess.Instance.PP_InetrWork(0, provideID, providePW) ;
 			return ;
 		}
-
-		// 연결할 계정 입력 받기
-		provideID = PANEL_CydazoCheck.Instance.GetCheckedID() ;
-		providePW = PANEL_CydazoCheck.Instance.GetCheckedPassword() ;
 
 		szMsg += LTEXTUI.get(LTEXTUIIDX.LINKAGE_FB_TO_CYDAZO_1) + " [" + provideNick + "]\n"  ;
 		szMsg += LTEXTUI.get(LTEXTUIIDX.LINKAGE_FB_TO_CYDAZO_2) ;

@@ -313,8 +313,9 @@ public class UIManager_02 : MonoBehaviour
     public void BtnSet(BTN_IDX_02 idx, BTN_STATE_02 state, string msg = "", long betMoney = 0)
     {
         int tmpBetIdx = 0;
-        // Only TmpLabel is reset. TmpBtnObj keeps its value from the previous call for ids that do
-        // not assign it, such as BTN_MACRO.
+        // Both are reset, so an id that maps no object here, such as BTN_MACRO, changes no other
+        // call's button.
+        TmpBtnObj = null;
         TmpLabel = null;
         switch (idx)
         {

@@ -235,6 +235,18 @@ public class MainHomeTests
 			Player.Wait(1f);
 			Assert.Equal(portal.Id, fb.LinkedId);
 			Assert.Null(LinkRow(FriendLinkKind.Cydazo));
+
+			// A portal account with no nickname is linked at once, with the ID and password just checked.
+			Account bare = LoginRun.NewAccount("portn");
+			bare.Nick = "";
+			Servers.Web.FacebookUserId = "1000" + LoginRun.NewId("");
+			LoginRun.Start();
+			LoginRun.Do("send PANFacebookLogin OnFacebookLogin");
+			Player.Wait(5f);
+			LoginRun.Do("click " + Player.Path(LinkRow(FriendLinkKind.Cydazo).ubLinkFriend.transform));
+			LoginRun.Do("type PANEL_CydazoCheck.uiID " + bare.Id, "type PANEL_CydazoCheck.uiPassword " + bare.Password, "send PANEL_CydazoCheck OnOK");
+			Player.Wait(1f);
+			Assert.Equal(bare.Id, Accounts.ByFacebook(Servers.Web.FacebookUserId).LinkedId);
 		}
 		finally { Servers.Web.FacebookUserId = kept; }
 	}

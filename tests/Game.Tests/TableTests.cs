@@ -326,6 +326,15 @@ public class TableTests : IDisposable
 		Assert.NotEqual(volume, NGUITools.soundVolume);
 		LobbyTests.Do("send UIManager_02 MuteBtnClick");
 		Assert.Equal(volume, NGUITools.soundVolume);
+		// The macro id maps no button of its own: the one set before it keeps its state.
+		UIManager_02.Instance.BtnSet(BTN_IDX_02.BTN_EXIT, BTN_STATE_02.BTN_ENABLE);
+		UIManager_02.Instance.BtnSet(BTN_IDX_02.BTN_MACRO, BTN_STATE_02.BTN_DISABLE);
+		Assert.True(UIManager_02.Instance.spr_OutBox.transform.parent.GetComponentInChildren<BoxCollider>().enabled);
+		// The effects kept for a stop are all reset and let go.
+		ActCoroutineMgr_02.Instance.AddCrtObj(new GameObject("effect1"));
+		ActCoroutineMgr_02.Instance.AddCrtObj(new GameObject("effect2"));
+		ActCoroutineMgr_02.Instance.AllStopDelObj();
+		Assert.Empty(ActCoroutineMgr_02.Instance.objList);
 
 		Sit(1);
 		Until(MyTurn);
@@ -423,6 +432,25 @@ public class TableTests : IDisposable
 		LobbyTests.Do("send UIManager_02 DisconnectMsgYes", "wait 1.5");
 		Assert.Equal("SCMainHome", Application.loadedLevelName);
 		Assert.False(GameSocket.isActive && Server.FindUser("lonely") != null);
+	}
+
+	[Fact]
+	public void A_watcher_who_comes_in_mid_hand_sees_the_tiles_laid_out_from_the_last()
+	{
+		Server.CloseRooms();
+		using Peer host = Peer.Login("midhost");
+		host.MakeRoom(1000);
+		host.Sit(3, 10000);		// the stand-in's player takes seat 0
+		Until(() => Server.Rooms[0].Step == Room.TURN_BET_1ST);		// three tiles each are dealt
+		LobbyTests.EnterLobby("midwatcher");
+		LobbyTests.Do("send GameLobbyRoomItemC OnRoom");
+		LobbyTests.WaitFor("[Game]", 5);
+		Until(() => CardManager_02.Instance.cardShareEnd, 5);		// the snapshot is in; the seats move for a second more
+		// On the minus side (every anchor here is at x 0) a seat's tiles end at its anchor, 30 apart.
+		foreach (Player_02 seat in new[] { Main.players[0], Main.players[3] })
+			for (int k = 1; k <= 3; k++)
+				Assert.Equal(PositionManager_02.Instance.GetCardPos(Main.nMaxPeople, seat.nPosNum) + PositionManager_02.Instance.LocalToGlobalTransVector(new Vector3(-30f * (3 - k), 0f, 0f)),
+					CardManager_02.Instance.cardDummy[seat.GetCardNum(k) - 1].transform.position);
 	}
 
 	[Fact]
